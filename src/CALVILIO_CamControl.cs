@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleJSON;
 public class CALVILIO_CamControl : MonoBehaviour
 {
 	public CamFollow pCamFollow;

@@ -1,6 +1,5 @@
 using Facebook.Unity;
 using UnityEngine;
-using DG.Tweening;
 using UnityEngine.UI;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DG.Tweening;
 using UnityEngine.SceneManagement;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector {
@@ -9,25 +8,14 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	public static CALVILIO_Textures pCalvilio_Textures;
 	public static int nScreenMode;
 
-	public static CALVILIO_Animator pAnim_HS_menudwn, pAnim_HS_menuBG;
-	public static CALVILIO_Animator pAnim_MissionCompleted_star1, pAnim_MissionCompleted_star3, pAnim_MailBox, pAnim_StartupAlert;
-	public static CALVILIO_Button But_HS_Acheivement,
-	But_HS_LuckWheel, But_HS_Missions, But_HS_Chase, But_HS_Missions_Icon, But_HS_LeaderBoard, But_HS_Settings, But_HS_Life, But_HS_MailBox,
-	But_HS_SendLife, But_HS_AllShare, But_HS_MoreGames, But_HS_FreeLife, But_HS_Shop, But_HS_FConnect, But_HS_Menu,But_Survive_UseKey,But_Survive_Watchvideo;
 
 	static bool bSuriviveRewardedVideoAvailable;
 
-	static CALVILIO_Button But_Pause_Back, But_Pause_Boost, But_Pause_Resume;
-	static CALVILIO_Button But_NotEnoughKeys_Close, But_NotEnoughKeys_Purchase1, But_NotEnoughKeys_Purchase2, But_NotEnoughKeys_Purchase3;
-	static CALVILIO_Button But_GameoverscreenRestart, But_GameoverscreenHome;
 	static int nCurBustedFaceIdx;
 	static bool bBoostUpgradeAnim;
 	static CALVILIO_Button But_Gamescreen_Pause;
 	static CALVILIO_Button But_MissonCompleted_Next;
-	static CALVILIO_Button But_MissonCompleted_Retry,But_MissonCompleted_Home;
 	static CALVILIO_Button But_Mapback;
-	static CALVILIO_Button But_Menu_back, But_Menu_Shop, But_Menu_LeaderBoard, But_Menu_Achievement,
-	But_Menu_Free, But_Menu_Settings, But_Menu_Share, But_Menu_MoreGames, But_Menu_About, But_Menu_GoogleLB, But_Menu_FBLB;
 	public static CALVILIO_Animator pAnim_coinsBG;
 	public static bool bChaseLockedAlert;
 	static float fChaseNewTap_StrtTime;
@@ -42,32 +30,20 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	public static GameObject[] pOnGui_3dObj_Hero;
 	public static GameObject pOnGUI_3dObj_Camera;
-	public static bool is3dObjNeeded;
 
 	public static GameObject heroSelection_onGUICam;
 	public static GameObject[] characters_List;
-	static bool bCanShowAdd;
 
-	static float fGcCollectStrtTime;
-	static bool bNewBadgeInMoreGames;
-	static bool bNewBadgeIsInAnim;
-	static float fNewBadgeAnimStrtTime;
 
-	static bool bSkipButEnable;
-	static bool bShowHomeScreenAd;
 
 	public static CALVILIO_Animator pAnim_GameUpdateAlert;
 
-	public static bool bLuckywheelAddingAnimEnabled;
 	static float fLuckyWheel_HandTap_StrtTime;
 	static CALVILIO_Button But_CoinWatchVideo;
-	static bool bCoinWatchVideoEnable,bCoinWatchVideo_Sound;
 	static float fCoinWatchVideo_HandTap_StrtTime;
 
 	static CALVILIO_Button But_HS_DailyChallenge;
 	static CALVILIO_Button But_DailyChallenge_Back;
-	static bool bDailyChallenge_HandAnimEnabled;
-	static bool bDailyChallenge_GiftAddingAnim;
 	static int nDailyChallenge_GiftIdx;
 
 	/// <summary>
@@ -444,10 +420,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 		GUI.EndScrollView ();
 	}
 
-	Vector2 prevTouchPos;
 	float fAbtTexY = 440;
-	public static bool bInappAlert;
-	public static bool bGameUpdateAlert;
 	/// <summary>
 	/// A drag moves the text 5 units per call in the direction opposite to the touch Y change.
 	/// Speed is not taken into account, and the wrap limits in drawAbout apply on the next draw.

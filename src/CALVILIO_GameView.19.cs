@@ -1,7 +1,5 @@
-using DG.Tweening;
 using Facebook.Unity;
 using Firebase.Analytics;
-using Stores;
 using System;
 using System.Linq;
 using UnityEngine;

@@ -10,19 +10,15 @@ using System.Linq;
 
 
 
-using CALVILIO_Communication_Structs;
-
-using ButtonAnimation;
 
 
 
-using VoodooSound;
+
 
 
 
 using Facebook.Unity;
 
-using API;
 
 
 

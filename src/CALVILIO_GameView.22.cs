@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using DG.Tweening;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

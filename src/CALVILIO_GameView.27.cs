@@ -2,8 +2,6 @@ using UnityEngine;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {
-    public static CALVILIO_Hero pHero;
-    public static CALVILIO_Textures pCalvilio_Textures;
     public static CALVILIO_Lable pCalvilio_Lable;
 
     /// <summary>
@@ -11,7 +9,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
     /// </summary>
     Rect rect_PausescreenBG;
     
-    static CALVILIO_Button But_Upgrade_Store, But_Upgrade_Cancel;
     Vector2 MenuPlusDimension;
 
     /// <summary>
@@ -21,7 +18,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
     public static CALVILIO_LuckyWheel pLuckyWheel;
     public static CALVILIO_Animator pAnim_NoSpin;
     public static Rect rect_Lw_bottom, rect_Coincount_Lw, rect_Lifecount_Lw, rect_Keycount_Lw;
-    static CALVILIO_Button But_LuckyWheel_Home, But_LuckyWheel_SpinCount;
 
     void draw_NoSpinAlert()
     {

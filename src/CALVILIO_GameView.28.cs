@@ -12,17 +12,14 @@ using UnityEditor;
 #endif
 
 #if PLATFORM_OSX
-using UnityEngine.GameCenter;
 #endif
 
 using GoogleMobileAds.Api;
-using DG.Tweening;
 using SQLite4Unity3d;
 using UnityEngine.Purchasing;
 
 
 #if UNITY_IOS || UNITY_STANDALONE_OSX
-using UnityEngine.Advertisements;
 #endif
 
 using Firebase;

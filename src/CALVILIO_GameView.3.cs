@@ -2,17 +2,11 @@ using UnityEngine;
 using System;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 using Firebase.Analytics;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {
-	public static CALVILIO_Hero pHero;
-	public static CALVILIO_Textures pCalvilio_Textures;
 
-	public static CALVILIO_Lable pCalvilio_Lable;
-	public static GameObject[] pOnGui_3dObj_Hero;
-	public static GameObject pOnGUI_3dObj_Camera;
 	public static bool is3dObjNeeded=false;
 
 	/// <summary>

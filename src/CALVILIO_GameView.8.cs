@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Facebook.Unity;
-using DG.Tweening;
-using Spine.Unity;
 using Debug = UnityEngine.Debug;
 using Random = System.Random;
 

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using DG.Tweening;
 
 using UnityEngine.UI;
 
 using Facebook.Unity;
-using Stores;
-using UnityEngine.Networking;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {
@@ -16,7 +13,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// scene loads, can still point at destroyed objects after a scene unloads, and a second
 	/// instance of this view overwrites them.
 	/// </summary>
-	public static CALVILIO_AdManager pAds;
 	/// <summary>
 	/// The nickname prompt is hidden by default, and the default-text flag starts cleared.
 	/// </summary>
@@ -70,13 +66,10 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// </summary>
 	public static Action<int> CallGetScoreFunction_Action;
 
-	public static CALVILIO_Hero pHero;
 
-	public static CALVILIO_Textures pCalvilio_Textures;
 
 	public static webView pMoregame;
 
-	public static CALVILIO_Lable pCalvilio_Lable;
 
 	Vector2 pTouchPositon;
 
@@ -87,7 +80,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// Moving to a new mode is expected to shift the current mode into the previous one and the
 	/// previous into the one before, so a back action can return two steps.
 	/// </summary>
-	public static int nScreenMode;
 
 	/// <summary>
 	/// This is the screen that was shown before nScreenMode. It is read when returning from an
@@ -349,7 +341,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 		
 	Rect rect_SurviveWindowBG;
 
-	static bool bSuriviveRewardedVideoAvailable;
 	
 	/// <summary>
 	/// ///////////////Out Of Eaneger End
@@ -359,7 +350,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// ///////////////Pause Window Strt
 	/// </summary>	
 	
-	Rect rect_PausescreenBG;
 	
 	static CALVILIO_Button But_Pause_Back;
 	
@@ -540,7 +530,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	public static List <CALVILIO_ScrollData> pCALVILIO_ScrollData_MC_FbGlobal=new List<CALVILIO_ScrollData>();
 
 	
-	static int nCurBustedFaceIdx;
 	
 	static int nCurBustedBadgeIdx;
 	
@@ -643,7 +632,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	float fUpgradeGapX; 
 
-	static bool bBoostUpgradeAnim;
 
 	Rect rect_ExitBg;
 	
@@ -673,7 +661,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// ///////////////Gamescene Strt
 	/// </summary>
-	static CALVILIO_Button But_Gamescreen_Pause;
 
 
 	public static Rect rect_Game_ChaseHeader;
@@ -763,7 +750,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// /////////////MissionCompleted strt
 	/// </summary>
-	static CALVILIO_Button But_MissonCompleted_Next;
 	
 	static CALVILIO_Button But_MissonCompleted_Retry;
 	
@@ -781,7 +767,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	static CALVILIO_Button But_MC_FB_Global;
 
-	static CALVILIO_Button But_Mapback;
 
 	
 	/// <summary>
@@ -895,7 +880,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	Rect rect_coinsText;
 
-	public static CALVILIO_Animator pAnim_coinsBG;
 
 	/// <summary>
 	/// This static list is created once per process and shared by every instance, so its entries
@@ -934,7 +918,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// ////////Alert When Player Clicks Locked Chase 
 	/// </summary>
-	public static bool bChaseLockedAlert;
 	
 	public static bool bChaseLock_Alpha;
 	
@@ -1059,8 +1042,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	
 	CALVILIO_Sprites pCALVILIO_Sprites_Chase_NewTap;
 	CALVILIO_Sprites pCALVILIO_Sprites_Mission_NewTap;
-	static float fChaseNewTap_StrtTime;
-	static float fMissionNewTap_StrtTime;
 	
 	
 	/// <summary>
@@ -1116,7 +1097,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// end
 	/// </summary>
-	bool bTouchEnabled;
 	
 	CALVILIO_Button btn_MoregameClose;
 	
@@ -1126,7 +1106,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	
 	CALVILIO_Button But_Levelupscreen_Play;
 	
-	Rect rectAboutBG;
 	
 	Rect rect_MailBoxName;
 	Rect rect_AllShareBg;
@@ -1238,9 +1217,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	calvilioSocialShare pSocialShare;
 
 
-	public static lib_FaceBook pFacebook;
 
-	public static CALVILIO_RateIt pRateit;
 
 
 	/// <summary>
@@ -1253,15 +1230,10 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// </summary>
 	int fontSz_fbName;
 	
-	public static  MapAPI pMapObj;
 
-	public static GameObject[] pOnGui_3dObj_Hero;
 
-	public static GameObject pOnGUI_3dObj_Camera;
 	
-	public static GameObject heroSelection_onGUICam;
 
-	public static GameObject[] characters_List;
 
 	float btn_SourceAngle;
 
@@ -1278,7 +1250,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// </summary>
 	static float dest_angle;
 
-	public static bool is3dObjNeeded;
 
 	float tmp_XBegan;
 
@@ -1492,18 +1463,15 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	//options for fb Leaderboard
 	bool bForcePostScoreInFbFirstLogin=false;
     
-	Vector2 MenuPlusDimension;
 	
 	public static Rect rect_GameUpdateAlert_BG;
 	public static CALVILIO_Button But_GameUpdateAlert_Close;
 	public static CALVILIO_Button But_GameUpdateAlert_Update;
-	public static CALVILIO_Animator pAnim_GameUpdateAlert;
 	
 	/// <summary>
 	/// Lucky wheel
 	/// </summary>
 	
-	public static CALVILIO_LuckyWheel pLuckyWheel;
 
 	public static bool bLuckyWheel;
 
@@ -1512,9 +1480,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// </summary>
 	public static bool bLuckywheelAddingAnimEnabled=false;
 
-	public static CALVILIO_Animator pAnim_NoSpin;
 	
-	public static Rect rect_Lw_bottom,rect_Coincount_Lw,rect_Lifecount_Lw,rect_Keycount_Lw;
 
 	static CALVILIO_Button But_LuckyWheel_Home;
 	static CALVILIO_Button But_LuckyWheel_SpinCount;
@@ -1525,12 +1491,10 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	CALVILIO_Sprites pCALVILIO_Sprites_LW_HandTap;
 	
-	static float fLuckyWheel_HandTap_StrtTime;
 
 
 	///////////Coin Watch Video/////////////////
 	
-	static CALVILIO_Button But_CoinWatchVideo;
 	
 	/// <summary>
 	/// Video coins stay off until this flag is raised. fCoinWatchVideoPrevVal keeps the last value
@@ -1542,7 +1506,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	
 	CALVILIO_Sprites pCALVILIO_Sprites_CoinWatchVideo_HandTap;
 	
-	static float fCoinWatchVideo_HandTap_StrtTime;
 	
 	static float fCoinWatchVideoPrevVal;
 	///////////////
@@ -1551,11 +1514,9 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// Daily Challange
 	/// </summary>
-	static CALVILIO_Button But_HS_DailyChallenge;
 	
 	CALVILIO_Scroller pScroller_DailyChallenge;
 	
-	static CALVILIO_Button But_DailyChallenge_Back;
 	
 	Rect ScrollViewRect_DailyChallenge;
 	Rect ScrollViewRectImg_DailyChallenge;
@@ -1605,7 +1566,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	static bool bDailyChallenge_HandAnimEnabled=false;
 	static bool bDailyChallenge_GiftAddingAnim=false;
 	
-	static int nDailyChallenge_GiftIdx;
 	
 	CALVILIO_Sprites pCALVILIO_Sprites_NickName_HandTap;
 	
@@ -1628,7 +1588,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	public static Image heroLifeBar, EnemyLifeBar, heroLifeRedBar, EnemyLifeRedBar;
 	public static Image EnemyFaceImg, HeroFaceImg, ChallengeImg, ChaseCoinImg, ChaseTintImg;
 	public static Text ChallengeCountTxt;
-	public static Sprite[] heroFaceSprites, enemyFaceSprite;
 	
 	GameObject CountDownCanvas;
 	GameObject GlowImg;

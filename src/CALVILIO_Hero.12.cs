@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SWS;
 using System;
-using Stores;
 using UnityEngine.SceneManagement;
 using Facebook.Unity ;
 using System.IO;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 using Facebook.Unity;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
@@ -38,7 +37,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	private GameObject[] HeroCharacters_Low;		//Low quality models of hero Characters to be deleted and made false on scene start
 	public int nTargetFrameRate;					//current target framerate to Game start, can change framerate for performance test
-	public int n3dModelUsageMode, n3dModelUsageMode_Prev;	//0 - High Qulaity, 1 - Low Quality
 	private GameObject[] SurpriseCharacters;		//Surprise AI Player model Array
 	private void HeroComponentsSel() 		
 	{

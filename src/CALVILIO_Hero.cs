@@ -7,13 +7,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using DG.Tweening;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 using Random=UnityEngine.Random;
 using Firebase.Analytics;
 #if UNITY_IOS
-using Prime31;
 #endif
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
@@ -21,7 +19,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
      
 	public static string currentLang = null;
 
-	public CALVILIO_PathInfo PlayerObj; //gameobject of path
 	public CALVILIO_AcceleroMeter AccObj; //gameobject of accelerometer
 	public CALVILIO_TouchHandler TchObj;
 	public CALVILIO_FileReading fileDatas;  
@@ -30,8 +27,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	//Player gameobject
 	private bool bDontShowAdOnAppPause; 
 	public static System.Func<int, int> pGetMissionInfo; 
-	public GameObject player;        //hero or player object
-	public GameObject Heroine;       //Heroine object
 	public static GameObject Hero_shadow_projector;  //heroshadow projector
 	public static GameObject AI_shadow_projector;    //aicharacter shadow projector
 	public static GameObject Hero_shadow_projector1; //hero shadow projector
@@ -54,17 +49,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	public int playerCollisionStates;  
 	public int playerCollisionStatesfrMovingObj; 
 
-	public static bool bStrtButton; //bool for pressing start screen
 
-	public static bool bPauseButton; //bool for puse
 
-	public static bool bRobbingSceneFinished; //bool for roboed
 
-	public static bool bAIplayerStart; //for setting flag that ai players have started
 
-	public static bool bBagInHeroinHand; //bool for setting flag that bag is in heroines hand
 
-	public static bool bCamStartFollow; //bool for setting flag to make camera follow player
 
 	public static bool bMissionIntro; 
 
@@ -93,7 +82,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public static bool bKickobjCanMove;
 
-	public static bool bThrwObjPicked;
 
 	public static bool bPickdObjCanThrow;
 
@@ -141,13 +129,9 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
     //Heroine scanning Gameobjects
 
-    public GameObject Hero_HandWristPos;  //path with x or right wrist
 
-    public GameObject Hero_HandWristPos_Left; //path with y or left wrist
 
-    public GameObject Heroine_Wrist; //heroine wrist
 
-    public GameObject Hero_HeadPos; //Hero head position
 
     private bool bSelectDataFrMovingBWPath;
 
@@ -159,9 +143,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 
 
-	private SkinnedMeshRenderer pHero_MeshRenderer; //skin mesh renderer               
 
-	private Material[] pHeroMaterials; //hero material      
 	private Material pKick_TrailFireMaterial; //kick on gameobject's material                         
 	private Material pHeroTransperent_Material;  //hero gameobject material that is transparent     
 
@@ -178,7 +160,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	private bool bAIMode; //to differentiate normal and AI modes
 
 
-	public int nAIPlayerIndex; //if player is AI
 
 
 	public bool bNextAIPlayerGonnaPickPurse;
@@ -186,7 +167,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	public bool bLevelUpButtonPressed;
 
 
-	public  GameObject Endless_Bag;
 
 	public static bool bBagMovingInCurve;
 	private float fEndlessBag_offset_inPicking;
@@ -200,7 +180,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public List<CALVILIO_AIPlayerData> pAIPlayerData;
 	public List<CALVILIO_HeroData> pHeroData; //List for hero data
-	public int nHeroIndex; //variable for hero index
   //Variables for placing routebased objects
   public int PartialObjPlacement_curStep; //to figure out the current step of placing objects in curve
   public float PartialObjPlacement_MinDist; //minimun distance of placement
@@ -228,16 +207,13 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public CALVILIO_Missions pMissionData; 
 
-  public int nGameMode;
 
-	public int nMissionID; 
 	public bool bMissionCompleted;
 	public bool bMissionManualEnding; 
 
 
 	//for checking if mission gameover reached from collision with gameover wall
 
-	public GameObject missionEndWall; 
 
 
 
@@ -266,8 +242,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	public int nTimeLeft_in_WordFindingMode;  
 	public int nTimeLeft_in_BringBackMode; 
 
-	private GameObject BB_CollectionItem; 
-	private GameObject BB_CollectionItemGlow; 
 	public bool bHasPicked_BBitem; //variable for checking if the required item is picked once
 	private float BB_TarAbsDistfrmStrt; 
 
@@ -283,7 +257,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
   public AudioSource _AudioSource2;
   public AudioSource _AudioSource3;
   public AudioSource _AudioSource4; 
-	public AudioSource _AudioSource5;  
   public AudioClip[] _AudioClips;   
   public AudioClip[] _AudioClips_Coin; 
   public AudioClip[] _AudioClips_BGM;  
@@ -344,7 +317,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	public int[] nTutorialStartPath; 
 	public int[] nTutorialAIindex;
   
-  public CALVILIO_CamControl pCalvilioCamControl;
 
 
 	public int nScore_Current;
@@ -380,7 +352,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 
 
-	private GameObject[] HeroCharacters_Low; 
 
 
 	public bool bFpsBased3dModelUsage_FirstTime; 
@@ -388,7 +359,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public int nDispFrames_3dModelUsage; 
 
-	public int nTargetFrameRate; 
 	public int n3dModelUsageMode; 
 	public int n3dModelUsageMode_Prev; 
 	public float fLowFpsMode_StrtTime; 
@@ -409,7 +379,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public bool b30FpsMode; 
 
-  private GameObject[] SurpriseCharacters;
   
 	private bool bSplTurning; 
 

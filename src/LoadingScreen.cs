@@ -33,8 +33,8 @@ public class LoadingScreen : MonoBehaviour
 		loadingBG = Resources.Load<Texture2D>("Images/LoadingScreen_BG");
 		loadingBarEmpty = Resources.Load<Texture2D>("Images/Character_White");
 		loadingBarFilled = Resources.Load<Texture2D>("Images/Character_Color");
-		rect_loadingBarFilled = new Rect(IGT_UIcommonFunc.ScaleX(0.0f), IGT_UIcommonFunc.ScaleY(0.0f), IGT_UIcommonFunc.ScaleX(320f), IGT_UIcommonFunc.ScaleY(480f));
-		rect_loadingBG = new Rect(IGT_UIcommonFunc.ScaleX(95f), IGT_UIcommonFunc.ScaleY(230f), IGT_UIcommonFunc.ScaleX(170f), IGT_UIcommonFunc.ScaleX(170f));
+		rect_loadingBarFilled = new Rect(CALVILIO_UIcommonFunc.ScaleX(0.0f), CALVILIO_UIcommonFunc.ScaleY(0.0f), CALVILIO_UIcommonFunc.ScaleX(320f), CALVILIO_UIcommonFunc.ScaleY(480f));
+		rect_loadingBG = new Rect(CALVILIO_UIcommonFunc.ScaleX(95f), CALVILIO_UIcommonFunc.ScaleY(230f), CALVILIO_UIcommonFunc.ScaleX(170f), CALVILIO_UIcommonFunc.ScaleX(170f));
 		// Kept across the Single-mode scene load so the screen can keep drawing and remove the
 		// loading camera afterwards.
 		UnityEngine.Object.DontDestroyOnLoad(this);
