@@ -12,7 +12,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 	/// <summary>
 	/// 180 seconds equals 3 minutes.
 	/// </summary>
-	public const float LEADERBOARD_UPDATE_INTERVAL = 180f; // 3 minutes (180 seconds)
     public static Sprite[] heroFaceSprites;
     public static Sprite[] enemyFaceSprite;
 
