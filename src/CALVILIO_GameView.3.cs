@@ -9,9 +9,6 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 	public static bool is3dObjNeeded=false;
 
-	/// <summary>
-	/// 180 seconds equals 3 minutes.
-	/// </summary>
     public static Sprite[] heroFaceSprites;
     public static Sprite[] enemyFaceSprite;
 
