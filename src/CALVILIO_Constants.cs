@@ -1115,4 +1115,39 @@ public class CALVILIO_Constants
     public static Sprite Spr_Invisible;
     public static Sprite Spr_SpeedInc;
     public static Sprite Spr_SpeedDec;
+
+	//******************** Screens, store, buttons and sounds named by callers
+	public const int NOT_PRESSED = -1;	// row index OnClickEventsInPurchaseWindow returns for no row
+	public const int PURCHASE_WINDOW_STORE = (int)ePurchaseType.Store;
+	public const int nPurchasee_IN_Store = (int)ePurchaseType.Store, nPurchasee_IN_Deals = (int)ePurchaseType.Combo, nPurchasee_IN_Boosts = (int)ePurchaseType.Boost, nPurchasee_IN_Lives = (int)ePurchaseType.FreeLife;
+	public enum StoreType { STORE_STORE, STORE_DEALS, STORE_BOOST, STORE_FREEMONEY }
+	public const int nMax_Level = 5;	// boost upgrade states 0..5
+	public const int Platform_Android = (int)CurrentPlatform.Android, Platform_IOS = (int)CurrentPlatform.Ios;
+	public const int SCROLL_TYPE_VERTICAL = 1;	// CALVILIO_Scroller: 0 horizontal, 1 vertical, 2 both
+	public const float CALVILIO_Scroller_Timer = 100f, SCROlLAnimDistSpeed = 1f, Chase_button_Angle = 0f, ANIM_REQUEST_SETTINGS = 1f;
+	public enum BUTTON_STARTUP_ANIMATION { NEW, BOUNCE, UP, DOWN, LEFT, RIGHT }
+	public enum BUTTON_STATIC_ANIMATION { NEW, BOUNCE, CUSTOM_BOUNCE, WOBBLE }
+	public enum HeroAnimationState { DEAD = 5 }
+	public enum GameStates { ScrW_GameOver_Extra = eScreenMode.ScrnMd_ChaseOverScreen, scrw_StoreScreen = eScreenMode.ScrnMd_PurchaseScreen, ScrW_DailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen }
+	public const int _homeScreen = eScreenMode.ScrnMd_MenuScreen, _gameScreen = eScreenMode.ScrnMd_GameScreen, _lvlPaused = eScreenMode.ScrnMd_PAUSESCREENSCREEN,
+		_challengeMode = eScreenMode.ScrnMd_MissionSurviveAlert, _playVideo = eScreenMode.ScrnMd_Help, _missionCompleted = eScreenMode.ScrnMd_ChaseOverScreen,
+		_skipScreen = eScreenMode.ScrnMd_PurchaseScreen, _mapScreen = eScreenMode.ScrnMd_MapScreen, _missionCompleted_collectionMode = eScreenMode.ScrnMd_MissionGameOverScreen,
+		_menuScreen = eScreenMode.ScrnMd_HeroSelectionScreen, _lvlFailed = eScreenMode.ScrnMd_NOMORELIVESAlert, _chaseMode = eScreenMode.ScrnMd_ChaseScreenStartingAnim,
+		_missionCompleted_with_Star3 = eScreenMode.ScrnMd_LandscapeGameScreen, _dailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen;
+	public const int _nMissionMode = eScreenMode.ScrnMd_MapScreen;
+	public const int _MC_Level_Up_Play = (int)ButtonID.BID_LevlupscreenPlay, _PauseBarNo = (int)ButtonID.BID_gplusealertClose, BUT_Wheel_CoinAdd = (int)ButtonID.BID_CoinWatchVideo;
+	public const int _EG_FB = (int)GameoverScrollType.GST_Facebook, _MC_Type_FB_Friends = (int)MissionCompletedScrollType.MCS_FB_Friends;
+	// ID_index of the in-app alert's offer buttons (OnButtonClick 138)
+	public const int Type_PurchaseLife = INAP_ALERT_OFFER_Life1, Type_PurchaseHeart = INAP_ALERT_OFFER_Life2, Type_PurchaseLifeFhull = INAP_ALERT_OFFER_Life3,
+		Type_KeyCatwork = INAP_ALERT_OFFER_Key1, Type_PurchaseKey = INAP_ALERT_OFFER_Key2, Type_PurchaseKeyFhull = INAP_ALERT_OFFER_Key3,
+		Type_Purchase_CoinGlass = INAP_ALERT_OFFER_Coin1, Type_Purchase_Coin1 = INAP_ALERT_OFFER_Coin2, Type_Purchase_CoinBox = INAP_ALERT_OFFER_Coin3,
+		Type_Purchase_AlteAlte2x = INAP_ALERT_OFFER_Combo1, Type_Purchase_AndAgain = INAP_ALERT_OFFER_Combo2, Type_Purchase_MvpCombo = INAP_ALERT_OFFER_Combo3;
+	public const int buttonClick1 = (int)SoundIdx.button, buttonClickUpgrade = (int)SoundIdx.transition;
+	// CALVILIO_SurpriseAIplayer.playerAction: idle kick, idle throw, running at the hero
+	public const int Surprise_PlayerAction_GTO = 0, Surprise_PlayerAction_ATO = 1, Surprise_PlayerAction_UhHa = 2;
+	public const int missionType_Collection = (int)MissionTypes.MT_Collection, missionType_Challenge = (int)MissionTypes.MT_Challenges, missionType_caching = (int)MissionTypes.MT_Catching,
+		missionType_wordSpelling = (int)MissionTypes.MT_WordFinding, missionType_bringBack = (int)MissionTypes.MT_BringBackHere, missionType_multiCollection = (int)MissionTypes.MT_MultipleCollection;
+	public const int caching_timeLeft = (int)CatchingRobberTypes.TIMER, caching_Dist = (int)CatchingRobberTypes.DISTANCE;
+	public const string learboard_AchivID_Mission = Android_GPGSIds.leaderboard_mission_leaders;
+	public const int secsInADay_86400 = 86400;
 }

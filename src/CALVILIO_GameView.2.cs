@@ -726,7 +726,7 @@ public partial class CALVILIO_GameView : MonoBehaviour ,ButtonClickListner,CALVI
 		// The same rectangle is used for both textures, and health drains toward the left.
 		pHero_Healthprograss = new CALVILIO_PrograssBar(pCalvilio_Textures.GetTexture(CALVILIO_Constants._Game_LifeBar_Red),rect_HeroHealthBar,
 		                                           pCalvilio_Textures.GetTexture(CALVILIO_Constants._Game_LifeBar_Green),rect_HeroHealthBar,
-		                                           CALVILIO_Constants.PROGRESS_BAR_MOVE_LEFT,1,1,new Rect(0,0,1,1));
+		                                           PROGRESS_BAR_MOVE_LEFT,1,1,new Rect(0,0,1,1));
 		
 		nHelath_Enemy = 1.0f;
 		rect_EnemyHealthBar = new Rect(CALVILIO_UIcommonFunc.ScaleX(320)-rect_HeroHealthBar.width,rect_HeroHealthBar.y,rect_HeroHealthBar.width,rect_HeroHealthBar.height);
@@ -859,7 +859,7 @@ public partial class CALVILIO_GameView : MonoBehaviour ,ButtonClickListner,CALVI
 		
 		
 		But_Menu_Achievement = new CALVILIO_Button(new Rect (CALVILIO_UIcommonFunc.ScaleX(226),But_Menu_Shop.getY(),But_Menu_Shop.getWidth(),But_Menu_Shop.getHeight()),
-		                                       pCalvilio_Textures.GetTexture(CALVILIO_Constants._Achievement),_GAchievement,0,true, 0,Vector2.zero,0,0.75f,0,0,0);
+		                                       pCalvilio_Textures.GetTexture(CALVILIO_Constants._Achievement),_gAchievement,0,true, 0,Vector2.zero,0,0.75f,0,0,0);
 		But_Menu_Achievement.setListener (this);
 
 

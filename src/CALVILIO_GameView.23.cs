@@ -306,7 +306,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
     /// flag 0 centres cur_rect vertically on base_rect, 1 horizontally, any other value both; e.g.
     /// base y 100 with height 40 and cur height 20 gives y 110.
     /// </summary>
-    public Rect adj_drawrect(Rect base_rect, Rect cur_rect, int flag)
+    public Rect adj_drawrect(Rect base_rect, Rect cur_rect, int flag = 0)
     {
         if (flag == 0)
         {

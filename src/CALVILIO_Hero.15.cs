@@ -1131,7 +1131,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         PlayerObj.fGameStrtDist = PlayerObj.objDistFrmStrtPoint(PlayerObj.nGameStrtPath, PlayerObj.nGameStrtPoint, //define start dist
                                                                 new Vector3(PlayerObj.animPointX, PlayerObj.animPointY, PlayerObj.animPointZ));
 
-        PlayerObj.nextExpectedPos = PlayerObj.animPointVec_Spline = PlayerCurPos = PlayerprevPos = playerbeforePrevPos =
+        nextExpectedPos = animPointVec_Spline = PlayerCurPos = PlayerprevPos = playerbeforePrevPos =
                                     new Vector3(PlayerObj.animPointX, PlayerObj.animPointY, PlayerObj.animPointZ);
 
         PlayerObj.fDistFrmStrtPnt = PlayerObj.objDistFrmStrtPoint(PlayerObj.currentPathIndex, PlayerObj.currentPoint,

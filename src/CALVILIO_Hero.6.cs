@@ -894,11 +894,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         CALVILIO_GameView.pCalvilioDispProp.Add(new CALVILIO_DisplayProperties(908, new Rect(0, 0, 0, 0), CALVILIO_GameView.pCalvilio_Textures.GetTexture(CALVILIO_Constants._SpdInc), CALVILIO_Constants.fSpdInc_StartTime, CALVILIO_Constants.fSpdInc_TotTime));
                         update_SplPowerDisplayPos();
 
-                        t3 = Camera.main.WorldToScreenPoint(col.gameObject.transform.position);
-                        s3 = new Vector3(t3.x, PlayerObj.fDeviceHeight - t3.y, 0);
-                        o3 = new Vector3(CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.x + CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.width / 2, CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.y, 0);
+                        Vector3 t3 = Camera.main.WorldToScreenPoint(col.gameObject.transform.position);
+                        Vector3 s3 = new Vector3(t3.x, PlayerObj.fDeviceHeight - t3.y, 0);
+                        Vector3 o3 = new Vector3(CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.x + CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.width / 2, CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.y, 0);
 
-                        u3 = new Vector3(o3.x, s3.y - CALVILIO_UIcommonFunc.ScaleY(40), -10);
+                        Vector3 u3 = new Vector3(o3.x, s3.y - CALVILIO_UIcommonFunc.ScaleY(40), -10);
 
                         //Start values
                         startX = (CALVILIO_UIcommonFunc.ScaleX(32) * 1);
@@ -942,11 +942,11 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         update_SplPowerDisplayPos();
 
 
-                        t3 = Camera.main.WorldToScreenPoint(col.gameObject.transform.position);
-                        s3 = new Vector3(t3.x, PlayerObj.fDeviceHeight - t3.y, 0);
-                        o3 = new Vector3(CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.x + CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.width / 2, CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.y, 0);
+                        Vector3 t3 = Camera.main.WorldToScreenPoint(col.gameObject.transform.position);
+                        Vector3 s3 = new Vector3(t3.x, PlayerObj.fDeviceHeight - t3.y, 0);
+                        Vector3 o3 = new Vector3(CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.x + CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.width / 2, CALVILIO_GameView.pCalvilioDispProp.ElementAt(CALVILIO_GameView.pCalvilioDispProp.Count - 1).drawPos.y, 0);
 
-                        u3 = new Vector3(o3.x, s3.y - CALVILIO_UIcommonFunc.ScaleY(40), -10);
+                        Vector3 u3 = new Vector3(o3.x, s3.y - CALVILIO_UIcommonFunc.ScaleY(40), -10);
 
                         //Start values
                         startX = (CALVILIO_UIcommonFunc.ScaleX(32) * 1);

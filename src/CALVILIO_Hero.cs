@@ -39,7 +39,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public static int nUserInput; //for iput by user
 
-	public static Queue<int> userInputQueue;      //user input for queue
+	public static Queue<int> userInputQueue = new Queue<int>();      //user input for queue
 
 	public static bool bGameOver; //gameover values
 	public static bool bLevelUp; //level -up

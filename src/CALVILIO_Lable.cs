@@ -65,12 +65,12 @@ public class CALVILIO_Lable
 								TextAnchor txtAlignment,
 								bool isWordWrapNeed,
 								Color fontColor,
-								float strokeWidth,
-								Color strokeColor,
-								Vector2 ShadowWidth,
-								Color shadowColor,
-								float rotaionAngle,
-								Vector2 rotationPivot)
+								float strokeWidth = 0f,
+								Color strokeColor = default(Color),
+								Vector2 ShadowWidth = default(Vector2),
+								Color shadowColor = default(Color),
+								float rotaionAngle = 0f,
+								Vector2 rotationPivot = default(Vector2))
 	{ 
 		// position is taken as the centre point, so half the size is subtracted to get the
 		// top-left corner used by GUI.Label.
@@ -135,8 +135,8 @@ public class CALVILIO_Lable
 							Color strokeColor,
 							Vector2 ShadowWidth,
 							Color shadowColor,
-							float rotaionAngle,
-							Vector2 rotationPivot)
+							float rotaionAngle = 0f,
+							Vector2 rotationPivot = default(Vector2))
 	{ 
 		if(fontSize <= 0){ fontSize = 1; }
 		 style_StrokeShadowRotation.fontSize = fontSize;
@@ -189,7 +189,7 @@ public class CALVILIO_Lable
 							float strokeWidth,
 							Color strokeColor,
 							Vector2 ShadowWidth,
-							Color shadowColor)
+							Color shadowColor = default(Color))
 	{ 
 		if(fontSize <= 0){ fontSize = 1; }
 		 style_StrokeShdow.fontSize = fontSize;
@@ -233,11 +233,11 @@ public class CALVILIO_Lable
 							string text,
 							string fontKey,
 							int fontSize,
-							TextAnchor txtAlignment,
-							bool isWordWrapNeed,
-							Color fontColor,
-							float strokeWidth,
-							Color strokeColor)
+							TextAnchor txtAlignment = TextAnchor.UpperLeft,
+							bool isWordWrapNeed = false,
+							Color fontColor = default(Color),
+							float strokeWidth = 0f,
+							Color strokeColor = default(Color))
 	{ 
 		if(fontSize <= 0){ fontSize = 1; }
 		 style_Stroke.fontSize = fontSize;
@@ -275,7 +275,7 @@ public class CALVILIO_Lable
 							bool isWordWrapNeed,
 							Color fontColor,
 							Vector2 ShadowWidth,
-							Color shadowColor)
+							Color shadowColor = default(Color))
 	{ 
 		if(fontSize <= 0){ fontSize = 1; }
 		 style_Shadow.fontSize = fontSize;
@@ -302,16 +302,16 @@ public class CALVILIO_Lable
 	public void DrawLable	(Rect position,
 							string text,
 							string fontKey,
-							int fontSize,
+							float fontSize,
 							Color fontColor,
-							TextAnchor txtAlignment,
-							bool isWordWrapNeed,
+							TextAnchor txtAlignment = TextAnchor.UpperLeft,
+							bool isWordWrapNeed = false,
 							float rotationAngle = 0f,
 							float pivotX = 0f,
 							float pivotY = 0f)
 	{
 		if(fontSize <= 0){ fontSize = 1; } 
-		style_Roation.fontSize = fontSize; 
+		style_Roation.fontSize = (int)fontSize; 
 		style_Roation.normal.textColor = fontColor;
 		style_Roation.alignment = txtAlignment;
 		style_Roation.wordWrap = isWordWrapNeed; 

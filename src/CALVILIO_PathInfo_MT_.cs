@@ -163,9 +163,9 @@ public partial class CALVILIO_PathInfo
                     // bWordPlaced is passed in so findLetterIdx can pick differently once a letter
                     // of the mission word has been placed on this path.
                     int LetterId = findLetterIdx(sCurMissionWord, bWordPlaced);
-                    // Alphabetics holds offsets from 'a'; an entry that matches a character of the
+                    // Alphabetics holds letter codes; an entry that matches a character of the
                     // mission word marks the word as started on this path.
-                    if (sCurMissionWord.Contains((char)('a' + CALVILIO_ObjPlacing.Alphabetics[LetterId])))
+                    if (sCurMissionWord.Contains((char)CALVILIO_ObjPlacing.Alphabetics[LetterId]))
                         bWordPlaced = true;
                     pObj.missionObj_PlacedDetails.Add(new CALVILIO_ObjInfo(1, Pid, fTempDis, offsetval, pos_fr_col,
                                                           findRotation(posFrFndngRot, prevPosFrFndngRot), LetterId
@@ -382,10 +382,10 @@ public partial class CALVILIO_PathInfo
                     int rnd = Random.Range(0, CALVILIO_ObjPlacing.Alphabetics.Length);
 
                     //If the word in word array skip current word.Find other word
-                    if (word.Contains((char)('a' + CALVILIO_ObjPlacing.Alphabetics[rnd])))
+                    if (word.Contains((char)CALVILIO_ObjPlacing.Alphabetics[rnd]))
                         continue;
 
-                    tempArrFrPlcmnt[i] = (char)('a' + CALVILIO_ObjPlacing.Alphabetics[rnd]);
+                    tempArrFrPlcmnt[i] = (char)CALVILIO_ObjPlacing.Alphabetics[rnd];
                     i++;
                 }
 

@@ -28,6 +28,7 @@ public class CALVILIO_SurpriseAIplayer : MonoBehaviour
     public static GameObject SurpriseAI;//surprise AI player object referece retained here
 
     public static int playerAction;//Pop-up AI player action type assigned here
+    public enum E_STATE { eHitting = CALVILIO_Constants.Surprise_PlayerAction_UhHa }	// playerAction 2: running at the hero
     public static bool bCanStart;//Randomly selected Pop-up AI player idle position offset selection completed or not
     
     Vector3 Standing_Pos;//Pop-up AI player idle position 

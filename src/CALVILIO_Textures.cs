@@ -103,7 +103,7 @@ public class CALVILIO_Textures
 		}
 	}
 
-	public void DrawTexture(string texKey, Rect ImgRect, float angle, Vector2 pivot)
+	public void DrawTexture(string texKey, Rect ImgRect, float angle = 0f, Vector2 pivot = default(Vector2))
 	{
 		if (ImageDict.ContainsKey(texKey))
 		{

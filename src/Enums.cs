@@ -329,6 +329,7 @@ public enum MissionTypes
     MT_WordFinding,
     MT_BringBackHere,
     MT_MultipleCollection,
+	CollectItems = MT_Collection, ThrowBottle = MT_Challenges, CatchRobber = MT_Catching, FindWord = MT_WordFinding, BringBackItems = MT_BringBackHere, CollectMultipleItems = MT_MultipleCollection,
 }
 /// <summary>
 /// Mission parameter slots. The three MultiColl groups repeat the same five fields for item 1, 2
@@ -646,3 +647,68 @@ internal enum EASE_ANIMATION_TYPES
     Back_easeOut,
     Back_easeInOut
 }
+
+// nScreenMode values: the OnGUI switch, setScreenMode(n) calls and their comments.
+public static class eScreenMode
+{
+	public const int ScrnMd_MenuScreen = 0, ScrnMd_GameScreen = 1, ScrnMd_PAUSESCREENSCREEN = 2, ScrnMd_MissionSurviveAlert = 3, ScrnMd_Help = 4, ScrnMd_ChaseOverScreen = 5,
+		ScrnMd_PurchaseScreen = 6, ScrnMd_MissionInfoScreen = 7, ScrnMd_CountDownScreen = 8, ScrnMd_MapScreen = 9, ScrnMd_MissionGameOverScreen = 10, ScrnMd_HeroSelectionScreen = 12,
+		ScrnMd_NOMORELIVESAlert = 16, ScrnMd_ChaseScreenStartingAnim = 20, ScrnMd_LandscapeGameScreen = 21, ScrnMd_DailyChallengeScreen = 22;
+}
+// nScrollType of the mission-complete leaderboard (OnButtonClick 65 and 66).
+public static class eMC_ScrollType { public const int eMC_FbFriends = 0, eMC_FbGlobal = 1; }
+public static class CALVILIO_CommonConstants { public const int zero = 0, one = 1; }
+// Special power object ids (CALVILIO_DisplayProperties.ID).
+public static class CALVILIO_ProductID { public const int Str_MagnetPower = 900, Str_2xpowerCoins = 903, Str_3xpowerCoins = 904, Str_Invisiblemode = 907, Str_Speedincreasepower = 908, Str_Speeddecreasepower = 909; }
+// _AudioClips slots, by the playSound(n) and _AudioClips[n] calls. Slot 0 is never loaded.
+public enum SoundIdx
+{
+	none, EFSound_SmokeShot, coin, transition, glassbreaking, slap, button, jetpack, slide, jump, glassfalling, kick, throwing,
+	bgSound_water, bgSound_forest, bgSound_wind, EFsound_shield, EFsound_Car, EFsound_supermarket, EFsound_icecreamvehicle, EFsound_policevehicle,
+	EFsound_crash, EFsound_AIhit, EFsound_teslahit, EFsound_ropehit, EFsound_swipe, CSsound_death, CSsound_footstep, CSsound_patFalling, CSsound_roll,
+	race_countdown, CSsound_ballbounce, CSsound_ConstructionZone, CSsound_CarHorn, CSsound_gate, invinsiblestatesound, EFsound_carhit, EFsound_heartbeat, spin_single
+}
+public static class CALVILIO_SoundManager { public enum SoundID { GAME_PICKUP_SWORD = (int)SoundIdx.jetpack } }
+public static class CALVILIO_SoundObjects { public const int eRunningHero = (int)SoundIdx.CSsound_footstep; }
+// Ease types passed to CALVILIO_Animator.easeFunctions; the number selects the eEaseFunction curve of the same order.
+public enum eJTween_Ease
+{
+	linear = (int)EASE_ANIMATION_TYPES.Linear, easeInOutSine = (int)EASE_ANIMATION_TYPES.Sine_easeInOut, easeOutBackAndReset = (int)EASE_ANIMATION_TYPES.Back_easeOut,
+	easeOutBounce = (int)EASE_ANIMATION_TYPES.Bounce_easeOut, easeOutElastic = (int)EASE_ANIMATION_TYPES.Elastic_easeOut, easeOutIn = (int)EASE_ANIMATION_TYPES.Cubic_easeOut
+}
+public enum CALVILIO_EaseType { bounceOutFunction = (int)EASE_ANIMATION_TYPES.Bounce_easeOut }
+public enum Easeprop { CURVE_LINEAR = (int)EASE_ANIMATION_TYPES.Linear, CURVE_ELASTIC_OUT = (int)EASE_ANIMATION_TYPES.Elastic_easeOut }
+public static class EaseFuction { public enum EASE_FUNCTIONS { BYINGUITAR = (int)eJTween_Ease.easeOutBackAndReset, EASEINBUBBLE = (int)eJTween_Ease.easeOutIn } }
+public static class CALVILIO_Animation { public enum Moving_Direction { Linear = (int)EASE_ANIMATION_TYPES.Linear } }
+// nPurchaseType: the store tabs.
+public enum ePurchaseType { Store, Combo, Boost, FreeLife }
+// nGetCurrentPlatform values, as CurrentPlatform.
+public enum eDeviceType { OtherPC = (int)CurrentPlatform.Others }
+// nAlertWin: the startup pop-up (checkAlertWin).
+public enum StartupAlertWin { None, Coin, Key, Life, Combo, Social }
+public static class CALVILIO_game_conctants { public enum eGameMode { ChaseMode } }
+public static class CALVILIO_MultiLanguages { public enum eLanguageSel { English } }
+// objType and objPlaceType of CALVILIO_ObjInfo.
+public static class CALVILIO_ThrowingObject
+{
+	public enum ObjectType { OT_IMPEDER, OT_SKILLPOINT, OT_ObjectDevistator = 9 }
+	public enum ObjectPlacement { PLACEMENT_PERCISION, PLACEMENT_SLIDE }
+}
+public enum ObjType { Small = 0, Platform = 1, Vehicle = 3 }
+public static class CALVILIO_Enums { public enum Challenges_ItemIndex { eSplPowerType_Coins, eSplPowerType_Gems } }
+// Type key of the saved level tables: level data is saved as type 1.
+public enum Intelligence_Level { Starter, Medium }
+// Daily-challenge mission types, as nMissionType (MissionTypes).
+public enum GameType { COLLECT_OBJECTS_ABOVE = 0, USE_SKILLS = 1, CATCH = 2, FIND_WORD = 3, BRING_BACK = 4, COLLECT_OBJECTS_BELOW = 5, SPIN_WHEEL = 5 }
+// Tutorial level ids (nMissionID below nTutorialLevelCount).
+public enum TutorialMissionTypes { Chase_Mode, Throw_Move, Kick_Move, Catch_Robber, CollectItems }
+public enum ChallengeInnerTypes { KICK = (int)ChallengesTypes.CT_Kick, THROW = (int)ChallengesTypes.CT_Throw, JUMP = (int)ChallengesTypes.CT_Jump, SLIDE = (int)ChallengesTypes.CT_Slide }
+public enum Prize { COINS = (int)DailyChallenge_RewardType.Coin, LIFE = (int)DailyChallenge_RewardType.Life, GOLDEN_BADGE = (int)DailyChallenge_RewardType.Spin }
+public enum CatchingRobberTypes { TIMER = (int)CatchingModeTypes.CT_Time, DISTANCE = (int)CatchingModeTypes.CT_Dist, CROSSCOUNT = (int)CatchingModeTypes.CT_Energy }
+// Slots of CALVILIO_Constants.nValArrForEachStaticObjEnableProbability.
+public enum StaticObjIndex { Column, BarricadeA, BarricadeB }
+// path_Shape_Type, as Path_Shape.
+public enum PathShape { Corner = (int)Path_Shape.PS_Curved, Straight = (int)Path_Shape.PS_Straight, Up = (int)Path_Shape.PS_Ramp }
+// nCollectionInnerItemType: collection image 8 is the watch.
+public enum Game_Content { CI_Watch = 8 }
+public enum Heroindex { GS }

@@ -1,0 +1,110 @@
+using System.Linq;
+using UnityEngine;
+
+public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
+{
+	// The Play Console's licence key of the app; none is known here.
+	const string sGooglePlayPublicKey = "";
+
+	// Coins, keys and lives each product gives, by its place in the store and deals lists, as the
+	// in-app alert labels them (CALVILIO_GameView.10.cs); the last two deals are the one-time combo offers.
+	static readonly int[,] nStoreGives = { { 10000, 0, 0 }, { 30000, 0, 0 }, { 125000, 0, 0 }, { 400000, 0, 0 }, { 1000000, 0, 0 },
+		{ 0, 30, 0 }, { 0, 120, 0 }, { 0, 300, 0 }, { 0, 750, 0 }, { 0, 0, 5 }, { 0, 0, 25 }, { 0, 0, 100 } };
+	static readonly int[,] nDealGives = { { 25000, 25, 0 }, { 50000, 0, 30 }, { 100000, 100, 100 }, { 150000, 150, 150 } };
+
+	// Registers the store and deal products (PurchaseType 0 consumable, 1 non-consumable) with billing.
+	public void INAPP_Init()
+	{
+		pCALVILIO_IAPManagerAssist = new CALVILIO_IAPManagerAssist(sGooglePlayPublicKey);
+		pCALVILIO_IAPManagerAssist.setPurchaseListner(this);
+		foreach (CALVILIO_PurchaseItemsData pItem in pPurchaseItemsData_Store.Concat(pPurchaseItemsData_Deals))
+		{
+			pCALVILIO_IAPManagerAssist.AddProduct(pItem.ProductID_GooglePlayStore, pItem.ProductID_IOSAppStore, pItem.PurchaseType);
+		}
+		pCALVILIO_IAPManagerAssist.InitializeBuilder();
+	}
+
+	public void StartPurchase(string productID)
+	{
+		if (pCALVILIO_IAPManagerAssist.isInitialisedSuccess() && !pCALVILIO_IAPManagerAssist.isAnyPurchaseInProgress())
+		{
+			pCALVILIO_IAPManagerAssist.startPurchase(productID);
+		}
+		else
+		{
+			PurchaseFailed(productID, "StoreNotReady");
+		}
+	}
+
+	public void PurchaseStarted(string productID)
+	{
+		// Coming back from the store's payment screen shows no ad.
+		bCanShowAdOnForeGround = false;
+		post_Analytics_Purchase(CALVILIO_GameView.nScreenMode, productID, 0);
+	}
+
+	public void PurchaseSuccess(string productID)
+	{
+		int nIdx = pPurchaseItemsData_Store.FindIndex(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
+		if (nIdx >= 0 && nIdx < nStoreGives.GetLength(0))
+		{
+			addPurchasedItems(nStoreGives[nIdx, 0], nStoreGives[nIdx, 1], nStoreGives[nIdx, 2]);
+		}
+		nIdx = pPurchaseItemsData_Deals.FindIndex(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
+		if (nIdx >= 0 && nIdx < nDealGives.GetLength(0))
+		{
+			addPurchasedItems(nDealGives[nIdx, 0], nDealGives[nIdx, 1], nDealGives[nIdx, 2]);
+			if (nIdx == pPurchaseItemsData_Deals.Count - 2)
+			{
+				nDealComboOffer_1 = 0;
+				CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_Combo1, 0);
+			}
+			else if (nIdx == pPurchaseItemsData_Deals.Count - 1)
+			{
+				nDealComboOffer_2 = 0;
+				CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_Combo2, 0);
+			}
+		}
+		// Any purchase removes the ads, as the store's RemoveAds line says.
+		bRemoveAds = true;
+		CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_RemoveAds, 1);
+		CALVILIO_Preference.getInstance()._SaveAll();
+		post_Analytics_Purchase(CALVILIO_GameView.nScreenMode, productID, 1);
+	}
+
+	public void PurchaseFailed(string productID, string purchaseFailureReason)
+	{
+		Debug.Log("Purchase failed: " + productID + " " + purchaseFailureReason);
+		post_Analytics_Purchase(CALVILIO_GameView.nScreenMode, productID, 2);
+	}
+
+	// On the store screen its counters count the items up and save them when done; elsewhere they are
+	// saved at once.
+	void addPurchasedItems(int nCoins, int nKeys, int nLives)
+	{
+		if (CALVILIO_GameView.nScreenMode == 6)
+		{
+			if (nLives > 0)
+			{
+				CALVILIO_GameView.purchase_Items_Adding_Anim(0, pCalviLio_LifeCalc.getCurrentLifeCount(), pCalviLio_LifeCalc.getCurrentLifeCount() + nLives);
+			}
+			if (nKeys > 0)
+			{
+				CALVILIO_GameView.purchase_Items_Adding_Anim(1, CALVILIO_Constants.nTotKeysCount, CALVILIO_Constants.nTotKeysCount + nKeys);
+			}
+			if (nCoins > 0)
+			{
+				CALVILIO_GameView.purchase_Items_Adding_Anim(2, CALVILIO_Constants.nTotNoOfCoins, CALVILIO_Constants.nTotNoOfCoins + nCoins);
+			}
+			return;
+		}
+		CALVILIO_Constants.nTotNoOfCoins += nCoins;
+		CALVILIO_Constants.nTotKeysCount += nKeys;
+		CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_TotCoins, CALVILIO_Constants.nTotNoOfCoins);
+		CALVILIO_Preference.getInstance()._Set<int>(CALVILIO_Constants.playerPref_TotKeyCount, CALVILIO_Constants.nTotKeysCount);
+		if (nLives > 0)
+		{
+			pCalviLio_LifeCalc.forceAddLifeCount(nLives);
+		}
+	}
+}

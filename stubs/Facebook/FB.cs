@@ -1,0 +1,108 @@
+// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player, Graph calls answer for that player alone (no friends, no app requests, no likes), app requests, shares and invites succeed with nothing sent anywhere.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+namespace Facebook.Unity
+{
+	public delegate void InitDelegate();
+	public delegate void HideUnityDelegate(bool isUnityShown);
+	public delegate void FacebookDelegate<T>(T result) where T : IResult;
+	public enum HttpMethod { GET, POST, DELETE }
+	public enum ShareDialogMode { AUTOMATIC, NATIVE, WEB, FEED }
+	public enum OGActionType { SEND, ASKFOR, TURN }
+
+	public interface IResult { string Error { get; } IDictionary<string, object> ResultDictionary { get; } string RawResult { get; } bool Cancelled { get; } }
+	public interface ILoginResult : IResult { }
+	public interface IGraphResult : IResult { }
+	public interface IAppRequestResult : IResult { }
+	public interface IShareResult : IResult { }
+	public interface IAppInviteResult : IResult { }
+
+	// One result type answers every call: the raw JSON, its dictionary, and the error when there is one.
+	class Result : ILoginResult, IGraphResult, IAppRequestResult, IShareResult, IAppInviteResult
+	{
+		public Result(object body, string error = null)
+		{
+			Error = error;
+			RawResult = JsonSerializer.Serialize(error == null ? body : new Dictionary<string, object> { { "error", new Dictionary<string, object> { { "message", error } } } });
+			ResultDictionary = (IDictionary<string, object>)MiniJSON.Json.Deserialize(RawResult);
+		}
+		public string Error { get; }
+		public IDictionary<string, object> ResultDictionary { get; }
+		public string RawResult { get; }
+		public bool Cancelled => false;
+	}
+
+	public class AccessToken
+	{
+		public static AccessToken CurrentAccessToken { get; internal set; }
+		public string UserId { get; internal set; }
+		public IEnumerable<string> Permissions { get; internal set; }
+	}
+
+	public static class Utilities
+	{
+		public static bool TryGetValue<T>(IDictionary<string, object> dictionary, string key, out T value)
+		{
+			bool found = dictionary.TryGetValue(key, out object o) && o is T;
+			value = found ? (T)o : default;
+			return found;
+		}
+	}
+
+	public static class FB
+	{
+		// The one local player a login signs in.
+		public static string LocalPlayerId = "100000000000001", LocalPlayerName = "Player";
+		public static bool IsInitialized { get; private set; }
+		public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+
+		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
+		{
+			IsInitialized = true;
+			onInitComplete?.Invoke();
+		}
+		public static void ActivateApp() { }
+		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
+		public static void LogInWithPublishPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
+		static void LogIn(IEnumerable<string> permissions, FacebookDelegate<ILoginResult> callback)
+		{
+			List<string> granted = (AccessToken.CurrentAccessToken?.Permissions ?? new string[0]).Union(permissions ?? new string[0]).ToList();
+			AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalPlayerId, Permissions = granted };
+			callback?.Invoke(new Result(new Dictionary<string, object> { { "user_id", LocalPlayerId }, { "granted_permissions", granted } }));
+		}
+		public static void LogOut() => AccessToken.CurrentAccessToken = null;
+
+		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
+		{
+			string path = query.TrimStart('/').Split('?')[0];
+			Result r;
+			if (!IsLoggedIn) r = new Result(null, "No active session");
+			else if (method == HttpMethod.GET && (path == "me" || path == LocalPlayerId))
+				r = new Result(new Dictionary<string, object> { { "id", LocalPlayerId }, { "first_name", LocalPlayerName } });
+			else if (method == HttpMethod.GET && path.StartsWith("me/"))
+				r = new Result(new Dictionary<string, object> { { "data", new List<object>() } });
+			else r = new Result(null, "Unsupported " + method + " request: " + path);
+			callback?.Invoke(r);
+		}
+
+		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
+			=> callback?.Invoke(new Result(new Dictionary<string, object>()));
+
+		// Sends nothing: the answer names the recipients it was given.
+		public static void AppRequest(string message, OGActionType? actionType = null, string objectId = null, IEnumerable<string> to = null, IEnumerable<object> filters = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
+		{
+			var body = new Dictionary<string, object>();
+			if (to != null && to.Any()) body["to"] = string.Join(",", to);
+			callback?.Invoke(new Result(body));
+		}
+
+		public static class Mobile
+		{
+			public static ShareDialogMode ShareDialogMode { get; set; }
+			public static void AppInvite(Uri appLinkUrl, Uri previewImageUrl = null, FacebookDelegate<IAppInviteResult> callback = null)
+				=> callback?.Invoke(new Result(new Dictionary<string, object> { { "didComplete", true } }));
+		}
+	}
+}

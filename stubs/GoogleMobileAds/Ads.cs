@@ -1,0 +1,64 @@
+// Stand-in for the Google Mobile Ads SDK for Unity (ads): an ad loads at once; Show raises opening and closed, and a rewarded video also started and its reward, so the scripts' reward paths run.
+using System;
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
+	public class AdRequest { public class Builder { public AdRequest Build() => new AdRequest(); } }
+	public class AdFailedToLoadEventArgs : EventArgs { public string Message { get; set; } }
+	public class Reward : EventArgs { public string Type { get; set; } public double Amount { get; set; } }
+
+	public static class MobileAds
+	{
+		public static void Initialize(string appId) { }
+		public static void SetiOSAppPauseOnBackground(bool pause) { }
+	}
+
+	public class BannerView
+	{
+		public void LoadAd(AdRequest request) { }
+		public void Show() { }
+		public void Hide() { }
+		public void Destroy() { }
+	}
+
+	// What an interstitial and a rewarded video share: load at once, show once per load.
+	public abstract class FullScreenAd
+	{
+		bool loaded;
+		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		public void LoadAd(AdRequest request)
+		{
+			loaded = true;
+			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		}
+		public bool IsLoaded() => loaded;
+		public void Show()
+		{
+			if (!loaded) return;
+			loaded = false;
+			OnAdOpening?.Invoke(this, EventArgs.Empty);
+			Play();
+			OnAdClosed?.Invoke(this, EventArgs.Empty);
+		}
+		protected virtual void Play() { }
+	}
+
+	public class InterstitialAd : FullScreenAd
+	{
+		public InterstitialAd(string adUnitId) { }
+	}
+
+	public class RewardBasedVideoAd : FullScreenAd
+	{
+		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+		public event EventHandler<EventArgs> OnAdStarted;
+		public event EventHandler<Reward> OnAdRewarded;
+		public void LoadAd(AdRequest request, string adUnitId) => LoadAd(request);
+		protected override void Play()
+		{
+			OnAdStarted?.Invoke(this, EventArgs.Empty);
+			OnAdRewarded?.Invoke(this, new Reward { Type = "Reward", Amount = 1 });
+		}
+	}
+}

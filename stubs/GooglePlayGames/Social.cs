@@ -1,0 +1,76 @@
+// Stand-in for Google Play Games for Unity and UnityEngine.Social (sign-in, leaderboards, achievements): a local player signs in at once; score and achievement reports succeed and are recorded in Local.Reports; the UIs show nothing.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SocialPlatforms;
+namespace UnityEngine.SocialPlatforms
+{
+	public interface ILocalUser { string id { get; } string userName { get; } bool authenticated { get; } void Authenticate(Action<bool> callback); }
+	public interface ISocialPlatform
+	{
+		ILocalUser localUser { get; }
+		void ReportScore(long score, string board, Action<bool> callback);
+		void ReportProgress(string achievementID, double progress, Action<bool> callback);
+		void ShowAchievementsUI();
+		void ShowLeaderboardUI();
+	}
+
+	public class Local : ISocialPlatform
+	{
+		internal class LocalUser : ILocalUser
+		{
+			public string id => "local";
+			public string userName => "Player";
+			public bool authenticated { get; internal set; }
+			public void Authenticate(Action<bool> callback)
+			{
+				authenticated = true;
+				callback?.Invoke(true);
+			}
+		}
+
+		// Every report accepted, in order, for tests: ("score", board, score) or ("progress", achievement, percent).
+		public static readonly List<(string kind, string id, double value)> Reports = new List<(string kind, string id, double value)>();
+		internal readonly LocalUser user = new LocalUser();
+		public ILocalUser localUser => user;
+		public void ReportScore(long score, string board, Action<bool> callback) => Report("score", board, score, callback);
+		public void ReportProgress(string achievementID, double progress, Action<bool> callback) => Report("progress", achievementID, progress, callback);
+		void Report(string kind, string id, double value, Action<bool> callback)
+		{
+			if (user.authenticated) Reports.Add((kind, id, value));
+			callback?.Invoke(user.authenticated);
+		}
+		public void ShowAchievementsUI() { }
+		public void ShowLeaderboardUI() { }
+	}
+}
+namespace UnityEngine
+{
+	public static class Social
+	{
+		public static ISocialPlatform Active { get; set; } = new Local();
+		public static ILocalUser localUser => Active.localUser;
+		public static void ReportScore(long score, string board, Action<bool> callback) => Active.ReportScore(score, board, callback);
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => Active.ReportProgress(achievementID, progress, callback);
+		public static void ShowAchievementsUI() => Active.ShowAchievementsUI();
+		public static void ShowLeaderboardUI() => Active.ShowLeaderboardUI();
+	}
+}
+namespace GooglePlayGames
+{
+	public class PlayGamesPlatform : Local
+	{
+		public static bool DebugLogEnabled { get; set; }
+		public static PlayGamesPlatform Instance { get; } = new PlayGamesPlatform();
+		public static PlayGamesPlatform Activate()
+		{
+			UnityEngine.Social.Active = Instance;
+			return Instance;
+		}
+		public void SignOut() => user.authenticated = false;
+	}
+}
+namespace GooglePlayGames.BasicApi
+{
+	// The scripts import this namespace; the sign-in outcome is its one type here.
+	public enum SignInStatus { Success, Canceled, InternalError }
+}

@@ -1,0 +1,129 @@
+// Stand-in for UnityEngine (the Unity engine): engine components with no art or sound: Animator, Animation, AudioSource, Renderers, ParticleSystem, Projector and the like.
+using System.Collections.Generic;
+using UnityEngine.Rendering;
+namespace UnityEngine.Rendering
+{
+	public enum ReflectionProbeUsage { Off, BlendProbes, BlendProbesAndSkybox, Simple }
+}
+namespace UnityEngine
+{
+	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
+
+	/// <summary>Records the state played and the parameters set; the current state runs a 1 s clip at speed.</summary>
+	public class Animator : Behaviour
+	{
+		public RuntimeAnimatorController runtimeAnimatorController;
+		public float speed = 1;
+		public bool applyRootMotion;
+		string state = "";
+		bool playback;
+		float normTime;
+		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
+		public void Play(string s, int layer = -1, float normalizedTime = 0) { state = s; normTime = normalizedTime; }
+		public void SetInteger(string n, int v) => pars[n] = v;
+		public void SetBool(string n, bool v) => pars[n] = v;
+		public void SetTrigger(string n) => pars[n] = true;
+		public int GetInteger(string n) => pars.TryGetValue(n, out var v) && v is int i ? i : 0;
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(state, normTime, speed);
+		/// <summary>Playback mode holds the animator still (the game's pause); StopPlayback lets it run again.</summary>
+		public void StartPlayback() { playback = true; }
+		public void StopPlayback() { playback = false; }
+		public bool IsInTransition(int layer) => false;
+		internal void Tick(float dt) { if (!playback) normTime += dt * speed; }
+	}
+
+	public struct AnimatorStateInfo
+	{
+		readonly string name;
+		public float normalizedTime { get; }
+		public float speed { get; }
+		public float length => 1;
+		public bool loop => false;
+		internal AnimatorStateInfo(string n, float t, float s) { name = n; normalizedTime = t; speed = s; }
+		public bool IsName(string n) => n == name || n == "Base Layer." + name;
+	}
+
+	/// <summary>Legacy animation: a clip plays for 1 s, or until stopped when it loops.</summary>
+	public class Animation : Behaviour
+	{
+		double t0 = double.MinValue;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		public bool Play() { t0 = Time.timeAsDouble; return true; }
+		public bool isPlaying => wrapMode == WrapMode.Loop ? t0 > double.MinValue : Time.timeAsDouble - t0 < 1;
+	}
+
+	/// <summary>Plays nothing; a clip lasts its (zero) length, a looping source plays until stopped.</summary>
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1, pitch = 1, spatialBlend, spread, minDistance = 1, maxDistance = 500;
+		public AudioRolloffMode rolloffMode;
+		public bool loop, playOnAwake = true;
+		bool playing; double t0;
+		public bool isPlaying => playing && (loop || Time.timeAsDouble - t0 < (clip ? clip.length : 0));
+		public void Play() { playing = true; t0 = Time.timeAsDouble; }
+		public void Stop() { playing = false; }
+		public void Pause() { playing = false; }
+		public void UnPause() { playing = true; }
+		public void PlayOneShot(AudioClip c, float volumeScale = 1) { }
+	}
+
+	public class AudioListener : Behaviour
+	{
+		public static float volume = 1;
+		public static bool pause;
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true, receiveShadows = true;
+		public ReflectionProbeUsage reflectionProbeUsage = ReflectionProbeUsage.BlendProbes;
+		Material[] mats = new Material[0];
+		bool own;
+		public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; } }
+		/// <summary>As in Unity: the first read makes this renderer's own copies of its materials.</summary>
+		public Material[] materials
+		{
+			get { if (!own) { for (int i = 0; i < mats.Length; i++) if (mats[i] != null) mats[i] = new Material(mats[i]) { name = mats[i].name + " (Instance)" }; own = true; } return (Material[])mats.Clone(); }
+			set { mats = (Material[])value.Clone(); own = true; }
+		}
+		public Material material
+		{
+			get { if (mats.Length == 0) sharedMaterial = new Material { name = "Default-Material" }; return materials[0]; }
+			set { sharedMaterial = value; own = true; }
+		}
+		public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+	}
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+	public class TrailRenderer : Renderer
+	{
+		public float time = 5, startWidth = 1, endWidth = 1;
+		public bool autodestruct;
+		public MotionVectorGenerationMode motionVectorGenerationMode;
+		public void Clear() { }
+	}
+
+	public class ParticleSystem : Component
+	{
+		bool playing;
+		public bool isPlaying => playing;
+		public void Play(bool withChildren = true) { playing = true; }
+		public void Stop(bool withChildren = true) { playing = false; }
+		public void Pause(bool withChildren = true) { playing = false; }
+		public void Clear(bool withChildren = true) { }
+	}
+
+	public class Projector : Behaviour
+	{
+		public float nearClipPlane = 0.1f, farClipPlane = 100, fieldOfView = 60, aspectRatio = 1, orthographicSize = 10;
+		public bool orthographic;
+		public int ignoreLayers;
+		public Material material;
+	}
+	public class GUILayer : Behaviour { }
+	public class FlareLayer : Behaviour { }
+}
