@@ -1132,7 +1132,7 @@ public class CALVILIO_Constants
 	public const int _homeScreen = eScreenMode.ScrnMd_MenuScreen, _gameScreen = eScreenMode.ScrnMd_GameScreen, _lvlPaused = eScreenMode.ScrnMd_PAUSESCREENSCREEN,
 		_challengeMode = eScreenMode.ScrnMd_MissionSurviveAlert, _playVideo = eScreenMode.ScrnMd_Help, _missionCompleted = eScreenMode.ScrnMd_ChaseOverScreen,
 		_skipScreen = eScreenMode.ScrnMd_PurchaseScreen, _mapScreen = eScreenMode.ScrnMd_MapScreen, _missionCompleted_collectionMode = eScreenMode.ScrnMd_MissionGameOverScreen,
-		_menuScreen = eScreenMode.ScrnMd_HeroSelectionScreen, _lvlFailed = eScreenMode.ScrnMd_NOMORELIVESAlert, _chaseMode = eScreenMode.ScrnMd_ChaseScreenStartingAnim,
+		_menuScreen = eScreenMode.ScrnMd_HeroSelectionScreen, _lvlFailed = eScreenMode.ScrnMd_NOMORELIVESAlert, _chaseMode = eScreenMode.ScrnMd_CountDownScreen,
 		_missionCompleted_with_Star3 = eScreenMode.ScrnMd_LandscapeGameScreen, _dailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen;
 	public const int _nMissionMode = eScreenMode.ScrnMd_MapScreen;
 	public const int _MC_Level_Up_Play = (int)ButtonID.BID_LevlupscreenPlay, _PauseBarNo = (int)ButtonID.BID_gplusealertClose, BUT_Wheel_CoinAdd = (int)ButtonID.BID_CoinWatchVideo;

@@ -57,11 +57,11 @@ namespace Facebook.Unity
 		public static string LocalPlayerId = "100000000000001", LocalPlayerName = "Player";
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn => AccessToken.CurrentAccessToken != null;
+		internal static void Reset() { IsInitialized = false; AccessToken.CurrentAccessToken = null; } // an app start (EngineHost.Reset)
 
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
 		{
-			IsInitialized = true;
-			onInitComplete?.Invoke();
+			UnityEngine.EngineHost.Later(() => { IsInitialized = true; onInitComplete?.Invoke(); });
 		}
 		public static void ActivateApp() { }
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);

@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public static string persistentDataPath { get; internal set; } = System.IO.Path.GetTempPath();
 		public static string dataPath => "/data/app/base.apk";
-		public static string version = "1.0";
+		public static string version = "1.0.0";
 		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		/// <summary>The phone is online but none of the game's servers answer (see WWW).</summary>

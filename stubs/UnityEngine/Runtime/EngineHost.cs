@@ -14,6 +14,7 @@ namespace UnityEngine
 		internal static readonly List<Inv> invokes = new List<Inv>();
 		internal class Inv { public MonoBehaviour owner; public string method; public double due; public float rate; }
 		static readonly List<(Object o, double due)> destroys = new List<(Object, double)>();
+		static readonly List<Action> later = new List<Action>(); // a service's answer, given at the next frame's start as an SDK calls back
 		static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		static readonly Dictionary<string, int> layers = new Dictionary<string, int>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -35,11 +36,12 @@ namespace UnityEngine
 		public static void Reset(string persistentDataPath)
 		{
 			foreach (var g in AllGameObjects.ToList()) { g.destroyed = true; foreach (var c in g.comps) c.destroyed = true; }
-			roots.Clear(); comps.Clear(); gone.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); Errors.Clear(); reported.Clear();
+			roots.Clear(); comps.Clear(); gone.Clear(); later.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); Errors.Clear(); reported.Clear();
 			building = 0; activeScene = pendingScene = -1; pendingOp = null;
 			Time.Reset(); Random.InitState(1); Input.Reset(); Physics.Reset(); Resources.cache.Clear();
-			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset();
+			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset();
 		}
+		internal static void Later(Action a) => later.Add(a);
 		public static void RegisterScene(int buildIndex, Action build) => scenes[buildIndex] = build;
 		/// <summary>Loads a scene at once, as at start-up: the old scene's objects (but DontDestroyOnLoad ones) go, the registered builder runs, then Awake/OnEnable.</summary>
 		public static void LoadScene(int i)
@@ -65,6 +67,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.Advance(); Input.BeginFrame();
+			foreach (var a in later.ToArray()) { later.Remove(a); try { a(); } catch (Exception e) { Report(e); } }
 			for (int n = 0; n < 10; n++)
 			{
 				var s = Monos().Where(m => m.live && !m.started).ToList();

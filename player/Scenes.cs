@@ -1,0 +1,106 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+	// The two scenes, built as the objects the scripts look up by tag or name, with the game's components where the scene had them.
+	public class Scenes
+	{
+		readonly System.Reflection.Assembly pGame;
+		public Scenes(System.Reflection.Assembly pGameScripts) { pGame = pGameScripts; }
+		Component Add(GameObject g, string strType) => g.AddComponent(pGame.GetType(strType));
+
+		// scene 0: the loading screen
+		public void Loading()
+		{
+			GameObject pCam = new GameObject("Loading Camera", typeof(Camera));
+			Add(pCam, "LoadingScreen");
+		}
+
+		// street paths: corner points (x z) in waypoint order, path NN in row NN (street layout of scene 1)
+		static readonly string[] Streets = {
+			"2 76 36 76", "39 76 74.5 76 74.5 40.5", "39 113 73 113", "76 113 78.5 113 78.5 39 76 39",
+			"-38 39 -42 39 -42 -35 -38 -35", "39 -35 44.5 -35 44.5 2 39 2", "-35 76 -1 76", "37.5 74.5 37.5 70.5 0.5 70.5 0.5 74.5",
+			"36 -35 2 -35", "-1 -35 -35 -35", "0.5 37.5 0.5 3.5", "2 2 7.5 2 7.5 39 2 39",
+			"-1 2 -35 2", "2 113 36 113", "74.5 114.5 74.5 120 0.5 120 0.5 114.5", "-36.5 114.5 -36.5 117 37.5 117 37.5 114.5",
+			"-36.5 111.5 -36.5 77.5", "0.5 40.5 0.5 46 -36.5 46 -36.5 40.5", "37.5 0.5 37.5 -2 -36.5 -2 -36.5 0.5", "-35 39 -31 39 -31 113 -35 113",
+			"73 39 37.5 39 37.5 3.5", "37.5 -33.5 37.5 -31 -36.5 -31 -36.5 -33.5", "0.5 77.5 0.5 111.5", "0.5 -33.5 0.5 0.5",
+			"-38 76 -40.5 76 -40.5 2 -38 2", "0.5 -70.5 0.5 -36.5", "37.5 -36.5 37.5 -72 2 -72", "-36.5 -36.5 -36.5 -72 -1 -72",
+			"0.5 -52 0.5 -70.146", "37.5 111.5 37.5 106 74.5 106 74.5 111.5" };
+		static readonly string[] Joints = {
+			"00_06_07_22 0.5 76", "00_01_07 37.5 76", "01_03_20 74.5 39", "02_13_15_29 37.5 113", "02_03_14_29 74.5 113", "04_17_19 -36.5 39",
+			"04_09_21_27 -36.5 -35", "05_08_21_26 37.5 -35", "05_18_20 37.5 2", "06_16_24 -36.5 76", "08_09_23_25 0.5 -35", "10_11_17 0.5 39",
+			"10_11_12 0.5 2", "12_18_24 -36.5 2", "13_14_22 0.5 113", "15_16_19 -36.5 113", "25_26_27 0.5 -72" };
+
+		static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
+		// scene 1: the game
+		public void Street()
+		{
+			GameObject pCam = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
+			Add(pCam, "CALVILIO_CamControl");
+			GameObject pLucky = new GameObject("Luckywheel");
+			new GameObject("Luckywheel_Cam", typeof(Camera)).transform.SetParent(pLucky.transform);
+			GameObject pWheel = new GameObject("Wheel");
+			pWheel.transform.SetParent(pLucky.transform);
+			Add(pWheel, "CALVILIO_LuckyWheel");
+
+			// the street: Terrian with its street_NN and Joint_* objects, and the SWS paths in index order
+			Transform pTerrian = new GameObject("Terrian").transform;
+			foreach (string sJoint in Joints)
+			{
+				string[] p = sJoint.Split(' ');
+				Child(pTerrian, "Joint_" + p[0], new Vector3(F(p[1]), 0, F(p[2])));
+			}
+			SWS.WaypointManager.Paths.Clear();
+			for (int i = 0; i < Streets.Length; i++)
+			{
+				string[] p = Streets[i].Split(' ');
+				string sName = "Path_" + i.ToString("00") + "_2_2_" + (p.Length == 4 ? 1 : 0);
+				GameObject pPath = new GameObject(sName);
+				SWS.PathManager pManager = pPath.AddComponent<SWS.PathManager>();
+				var pPoints = new System.Collections.Generic.List<Transform>();
+				Vector3 vPrev = new Vector3(F(p[0]), 0, F(p[1]));
+				pPoints.Add(Child(pPath.transform, "Waypoint 0", vPrev));
+				for (int k = 2; k < p.Length; k += 2)
+				{
+					Vector3 vNext = new Vector3(F(p[k]), 0, F(p[k + 1]));
+					int nSteps = Mathf.CeilToInt(Vector3.Distance(vPrev, vNext) / 4f - 1e-4f);
+					for (int s = 1; s <= nSteps; s++)
+						pPoints.Add(Child(pPath.transform, "Waypoint " + pPoints.Count, Vector3.Lerp(vPrev, vNext, (float)s / nSteps)));
+					vPrev = vNext;
+				}
+				pManager.waypoints = pPoints.ToArray();
+				SWS.WaypointManager.Paths.Add(sName, pManager);
+				if (i != 28)
+					Child(pTerrian, "street_" + i.ToString("00"), (pPoints[0].position + vPrev) / 2);
+			}
+
+			// the pause button canvas: its button calls ButtonEventsCanvas.PauseButtonEvent, as wired in the prefab
+			EngineHost.PrefabBuilders["CanvasPrefabs/PauseButtonCanvas"] = g =>
+			{
+				Component pEvents = Add(g, "ButtonEventsCanvas");
+				g.transform.Find("PauseBtn").GetComponent<Button>().onClick.AddListener((UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), pEvents, "PauseButtonEvent"));
+			};
+
+			// the robbers' prefabs carry their tags (AIPlayerN), which CALVILIO_AIPlayer looks them up by
+			for (int i = 0; i < 10; i++)
+			{
+				string strTag = "AIPlayer" + i;
+				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g => g.tag = strTag;
+			}
+			GameObject pHero = new GameObject("Player") { tag = "Player" };
+			Add(pHero, "CALVILIO_Hero");
+		}
+
+		static Transform Child(Transform pParent, string sName, Vector3 vPos)
+		{
+			Transform t = new GameObject(sName).transform;
+			t.SetParent(pParent);
+			t.position = vPos;
+			return t;
+		}
+	}
+}
