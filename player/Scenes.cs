@@ -85,6 +85,13 @@ namespace Player
 				g.transform.Find("PauseBtn").GetComponent<Button>().onClick.AddListener((UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), pEvents, "PauseButtonEvent"));
 			};
 
+			// a map level button: a mesh with two materials (mission icon, base) and a collider the map's taps are cast at
+			EngineHost.PrefabBuilders["Objects/Map/map_level_btn"] = g =>
+			{
+				g.AddComponent<MeshRenderer>().materials = new Material[2];
+				g.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+			};
+
 			// the robbers' prefabs carry their tags (AIPlayerN), which CALVILIO_AIPlayer looks them up by
 			for (int i = 0; i < 10; i++)
 			{

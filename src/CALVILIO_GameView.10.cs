@@ -1,6 +1,4 @@
-using Facebook.Unity;
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Facebook.Unity;
 
 
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector

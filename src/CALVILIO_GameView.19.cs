@@ -1,5 +1,3 @@
-using Facebook.Unity;
-using Firebase.Analytics;
 using System;
 using System.Linq;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using Firebase;
 using Firebase.RemoteConfig;
 public partial class CALVILIO_GameView : MonoBehaviour ,ButtonClickListner,CALVILIO_GestureDetector
 {

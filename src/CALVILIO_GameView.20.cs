@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using System.Linq;
 
 public partial class CALVILIO_GameView:MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

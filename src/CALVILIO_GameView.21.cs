@@ -4,7 +4,6 @@ using UnityEngine;
 
 using System;
 
-using UnityEngine.UI;
 
 using System.Linq;
 
@@ -17,7 +16,6 @@ using System.Linq;
 
 
 
-using Facebook.Unity;
 
 
 

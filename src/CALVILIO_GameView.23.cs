@@ -4,14 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.Events;
 using Random=UnityEngine.Random;
-using Firebase;
-using Firebase.RemoteConfig;
 using Firebase.Extensions;
-using Facebook.Unity;
-using Firebase.Analytics;
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector
 {
 

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.SocialPlatforms;
-using Facebook.Unity;
 
 #if UNITY_EDITOR
 using UnityEditor;
@@ -14,17 +11,11 @@ using UnityEditor;
 #if PLATFORM_OSX
 #endif
 
-using GoogleMobileAds.Api;
-using SQLite4Unity3d;
-using UnityEngine.Purchasing;
 
 
 #if UNITY_IOS || UNITY_STANDALONE_OSX
 #endif
 
-using Firebase;
-using Firebase.Analytics;
-using Firebase.RemoteConfig;
 
 /// <summary>
 /// Game view layout 1-nov-2016

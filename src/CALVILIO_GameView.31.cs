@@ -4,7 +4,6 @@ using System.Timers;
 
 
 #if UNITY_ANDROID
-using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 #endif
 

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Facebook.Unity;
-using UnityEngine.UI;
 
 
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector

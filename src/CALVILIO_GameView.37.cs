@@ -1,11 +1,9 @@
 using UnityEngine;
 
-using UnityEngine.UI;
 
 
 
 
-using Facebook.Unity;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector{
 

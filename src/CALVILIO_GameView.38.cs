@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Linq;
-using Facebook.Unity;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

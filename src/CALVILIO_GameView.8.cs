@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
-using Facebook.Unity;
 using Debug = UnityEngine.Debug;
 using Random = System.Random;
 

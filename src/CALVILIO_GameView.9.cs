@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector
 {

@@ -4,7 +4,6 @@ using System;
 
 using UnityEngine.UI;
 
-using Facebook.Unity;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SWS;
 using System;
-using UnityEngine.SceneManagement;
-using Facebook.Unity ;
 using System.IO;
 using System.Security.Cryptography;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Facebook.Unity;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using Facebook.Unity;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Purchasing;
 using System.Linq;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner

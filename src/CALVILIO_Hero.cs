@@ -1,16 +1,11 @@
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
-using Facebook.Unity;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using UnityEngine.Rendering;
-using UnityEngine.UI;
 using Random=UnityEngine.Random;
-using Firebase.Analytics;
 #if UNITY_IOS
 #endif
 

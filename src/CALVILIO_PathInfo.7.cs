@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using SWS;
 using UnityEngine;
 
 public partial class CALVILIO_PathInfo
