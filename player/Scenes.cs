@@ -85,11 +85,13 @@ namespace Player
 				g.transform.Find("PauseBtn").GetComponent<Button>().onClick.AddListener((UnityEngine.Events.UnityAction)Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), pEvents, "PauseButtonEvent"));
 			};
 
-			// a map level button: a mesh with two materials (mission icon, base) and a collider the map's taps are cast at
+			// a map level button: a standing mesh (local z up once the map turns it upright) with two materials (mission icon, base) and a collider the map's taps are cast at
 			EngineHost.PrefabBuilders["Objects/Map/map_level_btn"] = g =>
 			{
 				g.AddComponent<MeshRenderer>().materials = new Material[2];
-				g.AddComponent<BoxCollider>().size = new Vector3(0.6f, 0.6f, 0.6f);
+				BoxCollider pBox = g.AddComponent<BoxCollider>();
+				pBox.center = new Vector3(0, 0, 0.3f);
+				pBox.size = new Vector3(0.6f, 0.6f, 0.6f);
 			};
 
 			// the robbers' prefabs carry their tags (AIPlayerN), which CALVILIO_AIPlayer looks them up by
@@ -98,6 +100,27 @@ namespace Player
 				string strTag = "AIPlayer" + i;
 				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g => g.tag = strTag;
 			}
+			// the heroes' models: the rig's hip, chest and right thigh at their heights (the scripts hang the pickup triggers on chest and thigh)
+			for (int i = 0; i < 10; i++)
+				EngineHost.PrefabBuilders["HeroMaterials/low/Hero_" + i] = g =>
+				{
+					Transform pHip = g.transform.Find("Body/hip");
+					pHip.localPosition = new Vector3(0, 0.22f, 0);
+					pHip.Find("spine").localPosition = pHip.Find("spine/chest").localPosition = new Vector3(0, 0.04f, 0);
+					pHip.Find("thigh.R").localPosition = new Vector3(0.05f, 0, 0);
+				};
+			// the heroine's models carry the right wrist that the bag is held by (looked up by name when a heroine replaces the last one)
+			foreach (string strHeroine in new[] { "HeroMaterials/Girl", "HeroMaterials/Hero_0" })
+				EngineHost.PrefabBuilders[strHeroine] = g => g.transform.Find("Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end");
+			// the animator controllers' states (AnimState values as the scripts set them) and the clips' events (EndOfAnimCheck values as its readers take them)
+			RuntimeAnimatorController.Described["Controller/Hero"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 EndOfAnimCheck(2)@0.55;"
+				+ " Pick AnimState=4 EndOfAnimCheck(2)@1; Dying AnimState=5 1.5 EndOfAnimCheck(1)@1; RunToStop AnimState=7 EndOfAnimCheck(1)@1; PitFall AnimState=8 EndOfAnimCheck(1)@1;"
+				+ " Kick AnimState=9 0.9 EndOfAnimCheck(2)@1; LeftLaneShift AnimState=10 0.3; RightLaneShift AnimState=11 0.3; Leftkick AnimState=12 0.9 EndOfAnimCheck(2)@1;"
+				+ " Throw AnimState=13 0.8 EndOfAnimCheck(3)@0.6; GameOverHit AnimState=16 0.8 EndOfAnimCheck(5)@1; LevelUp AnimState=18 EndOfAnimCheck(1)@1; MissionSuccess AnimState=24 2 EndOfAnimCheck(1)@1;"
+				+ " looser AnimState=31 2 EndOfAnimCheck(1)@1; FallBack 1.2 EndOfAnimCheck(1)@1; 360SpinDeath 1.2 EndOfAnimCheck(1)@1; IdleToRun 0.5; RunBlend 0.7 loop";
+			RuntimeAnimatorController.Described["Controller/AIPlayerCtrlr"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 EndOfAnimCheck(2)@0.55;"
+				+ " Pick AnimState=4; Running AnimState=5 0.7 loop; Attacked AnimState=14 EndOfAnimCheck(2)@1; UTurn AnimState=15 0.6 EndOfAnimCheck(6)@1; Caught AnimState=16 loop; Throw AnimState=17;"
+				+ " Running AnimState=18 0.7 loop; Snatch AnimState=29 1.5 EndOfAnimCheck(3)@0.4 EndOfAnimCheck(4)@1; Idle AnimState=30 loop";
 			GameObject pHero = new GameObject("Player") { tag = "Player" };
 			Add(pHero, "CALVILIO_Hero");
 		}

@@ -13,10 +13,23 @@ public class CALVILIO_AIPlayerAnimStateCtrl : MonoBehaviour
 		AIHeroAnimator.SetInteger("AnimState", nHeroAnimState);
 	}
 
-	// Called by the animation events of the thief's clips: 2 ends a jump or slide, and the run goes on.
+	// Called by the animation events of the thief's clips: 2 ends a jump, slide or hit, and the run goes on; in the robbing
+	// scene's snatch, 3 the bag reaches the thief's hand and 4 the thief starts running; 6 ends the U-turn.
 	public void EndOfAnimCheck(int val)
 	{
 		if (val == 2 && !CALVILIO_Hero.bGameOver)
 			nHeroAnimState = 1;
+		else if (val == 3)
+			CALVILIO_Hero.bBagInHeroinHand = true;
+		else if (val == 4)
+		{
+			CALVILIO_Hero.bAIplayerStart = true;
+			nHeroAnimState = 1;
+		}
+		else if (val == 6)
+		{
+			CALVILIO_AIPlayer.bUTurnAnimationPlaying = false;
+			nHeroAnimState = 1;
+		}
 	}
 }

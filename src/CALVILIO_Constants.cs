@@ -252,15 +252,15 @@ public class CALVILIO_Constants
 
 
     /// <summary>
-    /// Child paths below a character root, using "/" between bone names in the form Transform.Find
-    /// expects. They must match the model's bone names exactly, including the .L and .R suffixes.
+    /// Child paths below a character root, appended to the root's name for GameObject.Find, so they
+    /// start with "/". They must match the model's bone names exactly, including the .L and .R suffixes.
     /// </summary>
-    public static string Path_AIPlayerWrist_Left = "Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L";
-    public static string Path_AIPlayer_HeadforShadow = "Body/hip/spine/chest/neck/head";
-    public static string Path_AIPlayerWrist_Right = "Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R";
-    public static string Path_AIPlayer_Head = "Body/hip/spine/chest/neck/head/head_end";
+    public static string Path_AIPlayerWrist_Left = "/Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L";
+    public static string Path_AIPlayer_HeadforShadow = "/Body/hip/spine/chest/neck/head";
+    public static string Path_AIPlayerWrist_Right = "/Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R";
+    public static string Path_AIPlayer_Head = "/Body/hip/spine/chest/neck/head/head_end";
 
-    public static string Hero_headfor_shadow = "Body/hip";
+    public static string Hero_headfor_shadow = "/Body/hip";
 
     public static string Hero_String = "Hero_";
 
@@ -268,12 +268,12 @@ public class CALVILIO_Constants
     /// Same form as the AI paths. The head and wrist paths end at the *_end bones, one level deeper
     /// than the AI wrist paths.
     /// </summary>
-    public static string Path_Hero_Head = "Body/hip/spine/chest/neck/head/head_end";
-    public static string Path_Hero_Wrist = "Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end";
-    public static string Path_Hero_Wrist_Left = "Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L/hand.L_end";
+    public static string Path_Hero_Head = "/Body/hip/spine/chest/neck/head/head_end";
+    public static string Path_Hero_Wrist = "/Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end";
+    public static string Path_Hero_Wrist_Left = "/Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L/hand.L_end";
 
-    public static string Path_Hero_Chest = "Body/hip/spine/chest";
-    public static string Path_Hero_thingR = "Body/hip/thigh.R";
+    public static string Path_Hero_Chest = "/Body/hip/spine/chest";
+    public static string Path_Hero_thingR = "/Body/hip/thigh.R";
 
     public static string Path_HeroFace = "HeroMaterials/face/hero";
     /// <summary>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using UnityEngine;
 using Random=UnityEngine.Random;
-using Firebase.Extensions;
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector
 {
 

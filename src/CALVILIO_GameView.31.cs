@@ -3,10 +3,6 @@ using UnityEngine;
 using System.Timers;
 
 
-#if UNITY_ANDROID
-using GooglePlayGames.BasicApi;
-#endif
-
 
 /*---------------------------------------------*/
 /*                    Class                    */

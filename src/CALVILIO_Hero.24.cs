@@ -6,12 +6,6 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	// The Play Console's licence key of the app; none is known here.
 	const string sGooglePlayPublicKey = "";
 
-	// Coins, keys and lives each product gives, by its place in the store and deals lists, as the
-	// in-app alert labels them (CALVILIO_GameView.10.cs); the last two deals are the one-time combo offers.
-	static readonly int[,] nStoreGives = { { 10000, 0, 0 }, { 30000, 0, 0 }, { 125000, 0, 0 }, { 400000, 0, 0 }, { 1000000, 0, 0 },
-		{ 0, 30, 0 }, { 0, 120, 0 }, { 0, 300, 0 }, { 0, 750, 0 }, { 0, 0, 5 }, { 0, 0, 25 }, { 0, 0, 100 } };
-	static readonly int[,] nDealGives = { { 25000, 25, 0 }, { 50000, 0, 30 }, { 100000, 100, 100 }, { 150000, 150, 150 } };
-
 	// Registers the store and deal products (PurchaseType 0 consumable, 1 non-consumable) with billing.
 	public void INAPP_Init()
 	{
@@ -45,15 +39,25 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	public void PurchaseSuccess(string productID)
 	{
-		int nIdx = pPurchaseItemsData_Store.FindIndex(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
-		if (nIdx >= 0 && nIdx < nStoreGives.GetLength(0))
+		CALVILIO_PurchaseItemsData pBought = pPurchaseItemsData_Store.Concat(pPurchaseItemsData_Deals).FirstOrDefault(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
+		if (pBought != null)
 		{
-			addPurchasedItems(nStoreGives[nIdx, 0], nStoreGives[nIdx, 1], nStoreGives[nIdx, 2]);
+			// Gives what the row shows ("20000 Coins and 20 Keys"): each number, as the alerts read it, with the word after it.
+			int[] nGives = new int[4];
+			string[] sWords = pBought.ProductDescription.Replace(",", "").Split(' ');
+			for (int i = 0; i + 1 < sWords.Length; i++)
+			{
+				int nCount, nKind = System.Array.FindIndex(new[] { "Coin", "Key", "Li", "Spin" }, sKind => sWords[i + 1].StartsWith(sKind));
+				if (nKind >= 0 && int.TryParse(sWords[i], out nCount))
+					nGives[nKind] += nCount;
+			}
+			addPurchasedItems(nGives[0], nGives[1], nGives[2]);
+			add_LuckyWheel_SpinCount(nGives[3]);
 		}
-		nIdx = pPurchaseItemsData_Deals.FindIndex(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
-		if (nIdx >= 0 && nIdx < nDealGives.GetLength(0))
+		int nIdx = pPurchaseItemsData_Deals.IndexOf(pBought);
+		if (nIdx >= 0)
 		{
-			addPurchasedItems(nDealGives[nIdx, 0], nDealGives[nIdx, 1], nDealGives[nIdx, 2]);
+			// the last two deals are the one-time combo offers
 			if (nIdx == pPurchaseItemsData_Deals.Count - 2)
 			{
 				nDealComboOffer_1 = 0;

@@ -47,11 +47,3 @@ namespace Firebase.Analytics
 		public static void LogEvent(string name, params Parameter[] parameters) { }
 	}
 }
-namespace Firebase.Extensions
-{
-	// The scripts import this namespace; its continuation runs right after the task, on the caller's thread when the task is done.
-	public static class TaskExtension
-	{
-		public static Task ContinueWithOnMainThread(this Task task, Action<Task> continuation) => task.ContinueWith(continuation, TaskContinuationOptions.ExecuteSynchronously);
-	}
-}

@@ -1,5 +1,6 @@
-// Stand-in for the Google Mobile Ads SDK for Unity (ads): an ad loads at once; Show raises opening and closed, and a rewarded video also started and its reward, so the scripts' reward paths run.
+// Stand-in for the Google Mobile Ads SDK for Unity (ads): an ad loads at once; Show raises opening and closed, and a rewarded video also started and its reward, so the scripts' reward paths run; FullScreenAd.Shown records each ad shown.
 using System;
+using System.Collections.Generic;
 namespace GoogleMobileAds.Api
 {
 	public enum AdPosition { Top, Bottom, TopLeft, TopRight, BottomLeft, BottomRight, Center }
@@ -24,6 +25,8 @@ namespace GoogleMobileAds.Api
 	// What an interstitial and a rewarded video share: load at once, show once per load.
 	public abstract class FullScreenAd
 	{
+		/// <summary>Every ad shown since the app's start, by kind ("InterstitialAd", "RewardBasedVideoAd").</summary>
+		public static readonly List<string> Shown = new List<string>();
 		bool loaded;
 		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -37,6 +40,7 @@ namespace GoogleMobileAds.Api
 		{
 			if (!loaded) return;
 			loaded = false;
+			Shown.Add(GetType().Name);
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			Play();
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
@@ -51,7 +55,8 @@ namespace GoogleMobileAds.Api
 
 	public class RewardBasedVideoAd : FullScreenAd
 	{
-		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd();
+		public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
+		internal static void Reset() { Instance = new RewardBasedVideoAd(); Shown.Clear(); } // an app start (EngineHost.Reset): no handler of an earlier run stays
 		public event EventHandler<EventArgs> OnAdStarted;
 		public event EventHandler<Reward> OnAdRewarded;
 		public void LoadAd(AdRequest request, string adUnitId) => LoadAd(request);

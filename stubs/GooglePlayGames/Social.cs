@@ -1,4 +1,4 @@
-// Stand-in for Google Play Games for Unity and UnityEngine.Social (sign-in, leaderboards, achievements): a local player signs in at once; score and achievement reports succeed and are recorded in Local.Reports; the UIs show nothing.
+// Stand-in for Google Play Games for Unity and UnityEngine.Social (sign-in, leaderboards, achievements): a local player signs in at once; score and achievement reports succeed and are recorded in Local.Reports; the UIs show nothing (their opening is recorded there too).
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -28,7 +28,7 @@ namespace UnityEngine.SocialPlatforms
 			}
 		}
 
-		// Every report accepted, in order, for tests: ("score", board, score) or ("progress", achievement, percent).
+		// Every report accepted and UI opened, in order, for tests: ("score", board, score), ("progress", achievement, percent) or ("ui", name, 0).
 		public static readonly List<(string kind, string id, double value)> Reports = new List<(string kind, string id, double value)>();
 		internal readonly LocalUser user = new LocalUser();
 		public ILocalUser localUser => user;
@@ -39,8 +39,8 @@ namespace UnityEngine.SocialPlatforms
 			if (user.authenticated) Reports.Add((kind, id, value));
 			callback?.Invoke(user.authenticated);
 		}
-		public void ShowAchievementsUI() { }
-		public void ShowLeaderboardUI() { }
+		public void ShowAchievementsUI() => Reports.Add(("ui", "achievements", 0));
+		public void ShowLeaderboardUI() => Reports.Add(("ui", "leaderboard", 0));
 	}
 }
 namespace UnityEngine
@@ -48,6 +48,7 @@ namespace UnityEngine
 	public static class Social
 	{
 		public static ISocialPlatform Active { get; set; } = new Local();
+		internal static void Reset() { Active = new Local(); GooglePlayGames.PlayGamesPlatform.Instance.user.authenticated = false; Local.Reports.Clear(); } // an app start (EngineHost.Reset)
 		public static ILocalUser localUser => Active.localUser;
 		public static void ReportScore(long score, string board, Action<bool> callback) => Active.ReportScore(score, board, callback);
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) => Active.ReportProgress(achievementID, progress, callback);
@@ -68,9 +69,4 @@ namespace GooglePlayGames
 		}
 		public void SignOut() => user.authenticated = false;
 	}
-}
-namespace GooglePlayGames.BasicApi
-{
-	// The scripts import this namespace; the sign-in outcome is its one type here.
-	public enum SignInStatus { Success, Canceled, InternalError }
 }

@@ -21,9 +21,14 @@ namespace SQLite4Unity3d
 		readonly SQLite.SQLiteConnection db;
 		readonly bool storeDateTimeAsTicks;
 
+		// sqlite-net keeps its table mappings for the whole process by type name; a run loads the scripts anew
+		// (Player.Session), so a mapping of the last run's type of that name is dropped as a connection opens.
+		static readonly Dictionary<string, SQLite.TableMapping> mappings = (Dictionary<string, SQLite.TableMapping>)typeof(SQLite.SQLiteConnection).GetField("_mappings", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
 		public SQLiteConnection(string databasePath, SQLiteOpenFlags openFlags = SQLiteOpenFlags.ReadWrite | SQLiteOpenFlags.Create, bool storeDateTimeAsTicks = false)
 		{
 			this.storeDateTimeAsTicks = storeDateTimeAsTicks;
+			lock (mappings) mappings.Clear();
 			db = Run(() => new SQLite.SQLiteConnection(databasePath, (SQLite.SQLiteOpenFlags)openFlags, storeDateTimeAsTicks));
 		}
 

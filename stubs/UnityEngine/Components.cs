@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine (the Unity engine): engine components with no art or sound: Animator, Animation, AudioSource, Renderers, ParticleSystem, Projector and the like.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.Rendering;
 namespace UnityEngine.Rendering
 {
@@ -11,18 +12,21 @@ namespace UnityEngine
 	public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
-	/// <summary>Records the state played and the parameters set; the current state runs a 1 s clip at speed.</summary>
+	/// <summary>Runs the current state's clip at speed. The states come from the controller's description (RuntimeAnimatorController.Described):
+	/// when an int parameter changes to a value a state answers to, that state plays; passing a clip's event calls it on the object's scripts;
+	/// a clip that does not loop holds at its end. Layers are not told apart.</summary>
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public float speed = 1;
 		public bool applyRootMotion;
-		string state = "";
+		string state = "", changed;
+		AnimatorState cur;
 		bool playback;
 		float normTime;
 		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
-		public void Play(string s, int layer = -1, float normalizedTime = 0) { state = s; normTime = normalizedTime; }
-		public void SetInteger(string n, int v) => pars[n] = v;
+		public void Play(string s, int layer = -1, float normalizedTime = 0) { state = s; normTime = normalizedTime; cur = runtimeAnimatorController?.States.Find(x => x.name == s); }
+		public void SetInteger(string n, int v) { if (!(pars.TryGetValue(n, out var o) && o is int i && i == v)) changed = n; pars[n] = v; }
 		public void SetBool(string n, bool v) => pars[n] = v;
 		public void SetTrigger(string n) => pars[n] = true;
 		public int GetInteger(string n) => pars.TryGetValue(n, out var v) && v is int i ? i : 0;
@@ -31,8 +35,30 @@ namespace UnityEngine
 		public void StartPlayback() { playback = true; }
 		public void StopPlayback() { playback = false; }
 		public bool IsInTransition(int layer) => false;
-		internal void Tick(float dt) { if (!playback) normTime += dt * speed; }
+		internal void Tick(float dt)
+		{
+			if (playback) return;
+			if (changed != null && runtimeAnimatorController != null)
+			{
+				var s = runtimeAnimatorController.States.Find(x => x.param == changed && x.value == GetInteger(changed));
+				if (s != null && s.name != state) Play(s.name);
+			}
+			changed = null;
+			float t0 = normTime;
+			normTime += dt * speed / (cur?.length ?? 1);
+			if (cur == null) return;
+			var c = cur;
+			foreach (var e in c.events)
+				if (c.loop ? Mathf.Floor(normTime - e.at) > Mathf.Floor(t0 - e.at) : t0 < e.at && normTime >= e.at)
+				{
+					foreach (var m in go.comps.OfType<MonoBehaviour>().ToArray()) if (m.live) EngineHost.Call(m, e.fn, e.arg);
+					if (cur != c) break;
+				}
+		}
 	}
+
+	/// <summary>A state of a controller: the int parameter value that leads to it, its clip's length in seconds, loop, and events (normalized time, function, int).</summary>
+	public class AnimatorState { public string name, param; public int value; public float length = 1; public bool loop; public List<(float at, string fn, int arg)> events = new List<(float, string, int)>(); }
 
 	public struct AnimatorStateInfo
 	{

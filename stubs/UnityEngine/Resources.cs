@@ -2,12 +2,31 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 namespace UnityEngine
 {
-	public class RuntimeAnimatorController : Object { }
+	/// <summary>A controller asset: the host describes its states by the controller's path (the asset is absent), one state a ';'-separated part:
+	/// "Name [Param=value] [seconds] [loop] [Function(int)@normalizedTime ...]", e.g. "Jump AnimState=2 0.8 EndOfAnimCheck(2)@1".</summary>
+	public class RuntimeAnimatorController : Object
+	{
+		public static readonly Dictionary<string, string> Described = new Dictionary<string, string>();
+		List<AnimatorState> states;
+		internal List<AnimatorState> States => states ??= (Described.TryGetValue(name, out var d) ? d : "").Split(';', StringSplitOptions.RemoveEmptyEntries).Select(Parse).ToList();
+		static AnimatorState Parse(string d)
+		{
+			string[] w = d.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			var s = new AnimatorState { name = w[0] };
+			foreach (string x in w.Skip(1))
+				if (x == "loop") s.loop = true;
+				else if (x.Contains('(')) { string[] e = x.Split('(', ')', '@'); s.events.Add((float.Parse(e[3], CultureInfo.InvariantCulture), e[0], int.Parse(e[1]))); }
+				else if (x.Contains('=')) { s.param = x.Split('=')[0]; s.value = int.Parse(x.Split('=')[1]); }
+				else s.length = float.Parse(x, CultureInfo.InvariantCulture);
+			return s;
+		}
+	}
 
 	public static class Resources
 	{
@@ -45,13 +64,13 @@ namespace UnityEngine
 			string dir = Path.Combine(EngineHost.ResourcesPath, Path.GetDirectoryName(path) ?? ""), n = Path.GetFileName(path);
 			return Directory.Exists(dir) ? Directory.GetFiles(dir, n + ".*").OrderBy(f => f).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == n && !f.EndsWith(".meta")) : null;
 		}
-		// the castclass/isinst right after the caller's call to Load names the type it asked for
+		// the castclass/isinst right after the caller's call to Load names the type it asked for (the frame's offset may be its statement's start)
 		static Type AskedType(StackFrame f)
 		{
 			var m = f.GetMethod(); int off = f.GetILOffset();
 			var il = m?.GetMethodBody()?.GetILAsByteArray();
 			if (il == null || off < 0) return null;
-			for (int i = off; i < Math.Min(off + 12, il.Length - 10); i++)
+			for (int i = off; i < Math.Min(off + 48, il.Length - 10); i++)
 			{
 				if (il[i] != 0x28) continue;
 				try

@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
+using Player;
+using UnityEngine;
+using Xunit;
+
+// J13 settings, J14 nickname, J15 Facebook, J16 Google Play, J17 rate the game, J21 about / GDPR / web views
+public class J13_SocialTests
+{
+	// a fresh run to the home screen, privacy alert accepted
+	static Session Home(out string strDir, bool bAcceptPrivacy = true)
+	{
+		strDir = Path.Combine(Path.GetTempPath(), "j13_" + Guid.NewGuid().ToString("N"));
+		Session pSession = new Session(strDir);
+		pSession.Execute("frames 600");
+		if (bAcceptPrivacy)
+			Run(pSession, "tap 326 578", "frames 30");
+		return pSession;
+	}
+
+	static string Run(Session pSession, params string[] strCommands) => string.Concat(strCommands.Select(pSession.Execute));
+
+	// a PlayerPrefs value as the game stored it (CALVILIO_Preference keeps small ints as "N@checksum")
+	static string Pref(string strDir, string strKey)
+	{
+		JsonElement e = JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, "PlayerPrefs.json"))).RootElement.GetProperty("strings");
+		return e.TryGetProperty(strKey, out JsonElement v) ? v.GetString().Split('@')[0] : null;
+	}
+
+	static void End(Session pSession, string strDir)
+	{
+		pSession.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void J13_SettingsTogglesFacebookAndLanguage()
+	{
+		Session pSession = Home(out string strDir);
+		Run(pSession, "tap 602 42", "frames 120", "tap 300 238", "frames 10", "tap 300 322", "frames 10", "tap 300 406", "frames 10");
+		Assert.Equal(3, pSession.Execute("screen").Split('\n').Count(s => s.StartsWith("texture Images/UI/OFF")));
+		Assert.Equal(new[] { "1", "1", "1" }, new[] { "irtgn26aw78ie", "nvlfu0j27hd", "w7dsvrid1fg65re" }.Select(k => Pref(strDir, k)));	// music, sound, notifications off
+		Assert.Contains("cancelAll_Notification", AndroidJavaObject.Calls.Last());
+		Run(pSession, "tap 300 406", "frames 10");
+		Assert.Contains("setGameNotification(", AndroidJavaObject.Calls.Last());
+		Assert.Equal("0", Pref(strDir, "w7dsvrid1fg65re"));
+		// Facebook: connect, then log out
+		Assert.Contains("label \"Logout\"", Run(pSession, "tap 300 658", "frames 60", "screen"));
+		Assert.Equal("5", Pref(strDir, "liststatus"));
+		Assert.Contains("label \"Connect\"  [x=109", Run(pSession, "tap 300 658", "frames 30", "screen"));
+		Assert.Equal("0", Pref(strDir, "liststatus"));
+		// language: Spanish, then OK
+		Run(pSession, "tap 300 742", "frames 30", "tap 316 405", "frames 10", "tap 316 720", "frames 120");
+		string strScreen = pSession.Execute("screen");
+		Assert.Contains("label \"Ajustes\"", strScreen);
+		Assert.Contains("label \"Música\"", strScreen);
+		Assert.Equal(1, pSession.Static("CALVILIO_GameView", "selectedLanguage"));
+		End(pSession, strDir);
+	}
+
+	[Fact]
+	public void J14_NicknameEmptyRefusedThenSaved()
+	{
+		Session pSession = Home(out string strDir);
+		Run(pSession, "tap 320 780", "frames 60", "tap 320 517", "frames 20");	// Missions, then OK on an empty nickname
+		Assert.Contains("textfield nickNameField \"\"", pSession.Execute("screen"));
+		Assert.Null(Pref(strDir, "kgetnickname"));
+		Run(pSession, "tap 320 453", "type Ann", "tap 320 517", "frames 30");
+		Assert.Equal("Ann", JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, "PlayerPrefs.json"))).RootElement.GetProperty("strings").GetProperty("kgetnickname").GetString());
+		Assert.Equal(9, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		End(pSession, strDir);
+	}
+
+	static int Lives(Session pSession)
+	{
+		object pLifeCalc = pSession.Static("CALVILIO_GameView", "pHero").GetType().GetField("pCalviLio_LifeCalc").GetValue(pSession.Static("CALVILIO_GameView", "pHero"));
+		return (int)pLifeCalc.GetType().GetMethod("getCurrentLifeCount").Invoke(pLifeCalc, null);
+	}
+
+	[Fact]
+	public void J15_FacebookLoginInviteMailboxShareLike()
+	{
+		Session pSession = Home(out string strDir);
+		Run(pSession, "tap 540 893", "frames 60");	// Connect: the first login gives 5 lives
+		Assert.Equal(17, Lives(pSession));
+		Assert.Equal("1", Pref(strDir, "firsttimefblogin"));
+		Run(pSession, "tap 540 893", "frames 60");	// now Invite: 2 lives, then none until the invite time has passed
+		Assert.Equal(19, Lives(pSession));
+		Assert.Equal("5", Pref(strDir, "liststatus"));
+		Run(pSession, "tap 540 893", "frames 60");
+		Assert.Equal(19, Lives(pSession));
+		// the friends' leaderboard: no score server answers, so it times out
+		Assert.Contains("label \"Connection failed\"", Run(pSession, "tap 40 40", "frames 60", "tap 35 135", "wait 31", "screen"));
+		Run(pSession, "tap 578 148", "frames 60");
+		Assert.Contains("label \"No new messages\"", Run(pSession, "tap 272 76", "frames 300", "screen"));	// the mailbox: no app requests
+		Run(pSession, "tap 539 138", "frames 90");
+		Assert.Contains("friend list is empty", Run(pSession, "tap 366 76", "frames 120", "screen"));	// send lives: no friends to send to
+		Run(pSession, "tap 539 138", "frames 90");
+		// logged out and in again: no second login gift
+		Run(pSession, "tap 602 42", "frames 120", "tap 300 658", "frames 30", "tap 300 658", "frames 60", "tap 538 142", "frames 120");
+		Assert.Equal(19, Lives(pSession));
+		// share on Facebook: the life waits 30 s (real time) as pending
+		Assert.Contains("label \"Processing...\"", Run(pSession, "tap 588 458", "frames 90", "tap 320 460", "frames 30", "screen"));
+		Assert.Equal("1", Pref(strDir, "pendingFBShare"));
+		// like the page from the free tab
+		Run(pSession, "tap 554 274", "frames 90", "tap 583 166", "frames 90", "tap 540 587", "frames 30");
+		Assert.Contains(Application.OpenedURLs, u => u.StartsWith("fb://page/"));
+		End(pSession, strDir);
+	}
+
+	[Fact]
+	public void J16_GooglePlaySignInAndButtons()
+	{
+		Session pSession = Home(out string strDir);
+		Assert.Equal("1", Pref(strDir, "kleaderboardachivementsignin"));	// signed in on the first start
+		Run(pSession, "tap 40 40", "frames 60", "tap 100 65", "frames 30", "tap 60 460", "frames 30");
+		Assert.Contains(("ui", "leaderboard", 0d), UnityEngine.SocialPlatforms.Local.Reports);
+		Assert.Contains(("ui", "achievements", 0d), UnityEngine.SocialPlatforms.Local.Reports);
+		End(pSession, strDir);
+	}
+
+	[Fact]
+	public void J21_GdprPrivacyAboutAndMoreGames()
+	{
+		Session pSession = Home(out string strDir, false);
+		Run(pSession, "tap 326 472", "frames 30");	// the alert's Privacy Policy: the web view
+		Assert.Contains("privacy", WebViewObject.LastURL);
+		Assert.True(WebView(pSession).GetVisibility());
+		Run(pSession, "tap 562 70", "frames 30");
+		Assert.False(WebView(pSession).GetVisibility());
+		Assert.Null(Pref(strDir, "bbnnmmfdertupoddssss"));
+		Run(pSession, "tap 326 578", "frames 30");
+		Assert.Equal("1", Pref(strDir, "bbnnmmfdertupoddssss"));	// GDPR accepted
+		Assert.Contains("label \"Privacy Policy\"", Run(pSession, "tap 315 890", "frames 60", "tap 320 782", "frames 60", "screen"));	// Menu, About
+		// the Menu's free tab: More Games open over 2 s, then closed: 200 coins
+		Run(pSession, "tap 565 70", "frames 90", "tap 136 604", "frames 60", "tap 540 473", "frames 30");
+		Assert.Contains("moregames", WebViewObject.LastURL);
+		Run(pSession, "wait 3", "tap 554 56", "frames 30");
+		Assert.False(WebView(pSession).GetVisibility());
+		Assert.Contains("label \"300\"  [x=510", pSession.Execute("screen"));
+		End(pSession, strDir);
+	}
+
+	// the web view of more games and the privacy policy (CALVILIO_GameView.pMoregame)
+	static WebViewObject WebView(Session pSession) { object p = pSession.Static("CALVILIO_GameView", "pMoregame"); return (WebViewObject)p.GetType().GetField("webViewObject").GetValue(p); }
+}

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Firebase.RemoteConfig;
+using GoogleMobileAds.Api;
+using Player;
+using UnityEngine;
+using Xunit;
+
+static class J18_Start
+{
+	// A fresh data folder; strPrefs (the game's own PlayerPrefs keys, as a PlayerPrefs.json "strings"/"ints" body) stands for state an earlier run left
+	public static Session Open(out string strDir, string strPrefs = null)
+	{
+		strDir = Path.Combine(Path.GetTempPath(), "j18_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(strDir);
+		if (strPrefs != null)
+			File.WriteAllText(Path.Combine(strDir, "PlayerPrefs.json"), "{" + strPrefs + "}");
+		Session pSession = new Session(strDir);
+		pSession.Execute("frames 600");
+		pSession.Execute("tap 326 578");	// the privacy alert's OK
+		pSession.Execute("frames 90");
+		return pSession;
+	}
+	public static void Close(Session pSession, string strDir)
+	{
+		pSession.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+	// the first-install ad grace (300 s on the clock) is over: playerPref_AdsIgonreFirstInstall = 1, in the game's encoding
+	public const string GraceOver = "\"mfoicjwaef3485esldjfcb\":\"1@2993293811\"";
+}
+
+public class J18_AdsTests
+{
+	[Fact]
+	public void StartupInterstitialThenVideoGivesALife()
+	{
+		// a second run with 3 of 12 lives left (playerPref_currentLifeCount = 3): playing them away takes long
+		Session pSession = J18_Start.Open(out string strDir, "\"strings\":{" + J18_Start.GraceOver + ",\"aw0eiufcv32bn6\":\"3@2997619189\"}");
+		Assert.Equal(new[] { "InterstitialAd" }, FullScreenAd.Shown);	// the startup interstitial
+		pSession.Execute("tap 583 156");	// home's watch-video button opens the store's free tab
+		pSession.Execute("frames 90");
+		Assert.Contains("label \"Watch\"", pSession.Execute("screen"));
+		pSession.Execute("tap 540 245");
+		pSession.Execute("frames 30");
+		Assert.Equal(new[] { "InterstitialAd", "RewardBasedVideoAd" }, FullScreenAd.Shown);
+		Assert.Contains("label \"4\"  [x=80", pSession.Execute("screen"));
+		// back home: an interstitial waits its 3 minutes after the last ad
+		pSession.Execute("key escape");
+		pSession.Execute("frames 60");
+		Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		Assert.Equal(2, FullScreenAd.Shown.Count);
+		J18_Start.Close(pSession, strDir);
+	}
+
+	static int ShopAndBack(Session pSession)
+	{
+		pSession.Execute("tap 90 885");
+		pSession.Execute("frames 90");
+		pSession.Execute("key escape");
+		pSession.Execute("frames 60");
+		return FullScreenAd.Shown.Count(s => s == "InterstitialAd");
+	}
+
+	[Fact]
+	public void InterstitialsWaitForTheGraceAndStopWhenAdsAreRemoved()
+	{
+		// the server's interval of 0 minutes (kInetrShowIntervel, as a fetch saves it): every return home may show one
+		const string strNoInterval = "\"ints\":{\"kInetrShowIntervel\":0}";
+		Session pSession = J18_Start.Open(out string strDir, strNoInterval);
+		Assert.Equal(0, ShopAndBack(pSession));	// a first install: no ad in its first 5 minutes
+		J18_Start.Close(pSession, strDir);
+
+		pSession = J18_Start.Open(out strDir, strNoInterval + ",\"strings\":{" + J18_Start.GraceOver + "}");
+		Assert.Equal(2, ShopAndBack(pSession));
+		try
+		{
+			UnityEngine.Purchasing.StoreStandIn.AnswerPaidForTests = true;
+			pSession.Execute("tap 90 885");
+			pSession.Execute("frames 90");
+			pSession.Execute("tap 540 245");	// buy the first store item: any purchase removes ads
+			pSession.Execute("frames 30");
+		}
+		finally { UnityEngine.Purchasing.StoreStandIn.AnswerPaidForTests = false; }
+		pSession.Execute("key escape");
+		pSession.Execute("frames 60");
+		Assert.Equal(2, ShopAndBack(pSession));
+		J18_Start.Close(pSession, strDir);
+	}
+}
+
+public class J19_BackTests
+{
+	static bool Flag(Session pSession, string strField) => (bool)pSession.Static("CALVILIO_GameView", strField);
+
+	[Fact]
+	public void BackClosesEachScreenAndMinimisesFromHome()
+	{
+		Session pSession = J18_Start.Open(out string strDir);
+		// tap, wait, back: the flag or screen it opened is closed again
+		foreach (var (strTap, strFlag) in new[] { ("602 42", "bHS_settings"), ("588 440", "bHS_allshare"), ("40 45", "bleaderboardHSbtnClick"), ("272 76", "bHS_mailbox"),
+			("60 166", "bHS_moregames"), ("318 30", "bNoMoreLiveAlert"), ("578 310", "bLuckyWheel"), ("320 780", "bShowNickName"), ("90 885", null), ("315 891", null) })
+		{
+			pSession.Execute("tap " + strTap);
+			pSession.Execute("frames 90");
+			Assert.True(strFlag == null ? (int)pSession.Static("CALVILIO_GameView", "nScreenMode") != 0 : Flag(pSession, strFlag), strTap);
+			pSession.Execute("key escape");
+			pSession.Execute("frames 90");
+			Assert.True(strFlag == null || !Flag(pSession, strFlag), strTap);
+			Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		}
+		// back_method is 0 (the remote config default): home's back minimises the app
+		int nCalls = AndroidJavaObject.Calls.Count;
+		pSession.Execute("key escape");
+		Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity.moveTaskToBack(True)", AndroidJavaObject.Calls.Skip(nCalls));
+		Assert.False(Flag(pSession, "bExitAlert"));
+		J18_Start.Close(pSession, strDir);
+	}
+
+	[Fact]
+	public void ExitAlertWhenBackMethodAsksForIt()
+	{
+		Session pSession = J18_Start.Open(out string strDir);
+		// a back_method of 1 as the remote config server would send it (the stand-in fetches nothing)
+		FirebaseRemoteConfig.SetDefaults(new Dictionary<string, object> { { "back_method", 1 } });
+		pSession.Execute("key escape");
+		pSession.Execute("frames 90");
+		Assert.Contains("label \"Are you sure you want to leave?\"", pSession.Execute("screen"));
+		pSession.Execute("key escape");	// a second back closes it
+		pSession.Execute("frames 90");
+		Assert.False(Flag(pSession, "bExitAlert"));
+		pSession.Execute("key escape");
+		pSession.Execute("frames 90");
+		pSession.Execute("tap 210 530");	// Cancel
+		pSession.Execute("frames 90");
+		Assert.False(Flag(pSession, "bExitAlert"));
+		Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		J18_Start.Close(pSession, strDir);
+	}
+}
+
+public class J20_ShareTests
+{
+	[Fact]
+	public void SharesOpenTheAppsAndGiveLivesOnceTheWaitIsOver()
+	{
+		// a WhatsApp share an earlier run left pending (pendingwhatsAppShare = 1), made long ago: waiting 30 s on the clock takes long
+		Session pSession = J18_Start.Open(out string strDir, "\"strings\":{\"pendingwhatsAppShare\":\"1@2993293811\"}");
+		Assert.Contains("label \"13\"  [x=290", pSession.Execute("screen"));
+		pSession.Execute("tap 588 440");	// the share alert
+		pSession.Execute("frames 90");
+		foreach (string strTap in new[] { "160 380", "480 380", "160 560", "480 560" })	// WhatsApp, Twitter, mail, SMS
+		{
+			pSession.Execute("tap " + strTap);
+			pSession.Execute("frames 10");
+		}
+		Assert.Equal(new[] { "whatsapp://send?text=", "https://twitter.com/intent/tweet?text=", "mailto:?subject=", "sms:?body=" },
+			Application.OpenedURLs.Select(s => s.Substring(0, s.IndexOf('=') + 1)));
+		string strScreen = pSession.Execute("screen");
+		Assert.Equal(4, strScreen.Split("label \"Processing...\"").Length - 1);
+		Assert.Contains("label \"13\"  [x=29", strScreen);	// not before the 30 s
+		J18_Start.Close(pSession, strDir);
+	}
+}
