@@ -1271,7 +1271,6 @@ public partial class CALVILIO_GameView : MonoBehaviour ,ButtonClickListner,CALVI
 		
 		pMapObj = new MapAPI ();
 		pSocialShare = new calvilioSocialShare ();
-		setSocialShareValues ();
 		// The Facebook helper is created with its db file name and a callback for when the app is
 		// activated.
 		pFacebook = new lib_FaceBook ( "StreetChaser1.db" ,fbAppActivatedSucess);

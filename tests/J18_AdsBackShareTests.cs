@@ -149,9 +149,18 @@ public class J20_ShareTests
 		// a WhatsApp share an earlier run left pending (pendingwhatsAppShare = 1), made long ago: waiting 30 s on the clock takes long
 		Session pSession = J18_Start.Open(out string strDir, "\"strings\":{\"pendingwhatsAppShare\":\"1@2993293811\"}");
 		Assert.Contains("label \"13\"  [x=290", pSession.Execute("screen"));
-		pSession.Execute("tap 588 440");	// the share alert
+		// the lives alert's Get Free opens the free tab: its WhatsApp row
+		foreach (string strTap in new[] { "318 30", "414 680", "540 700" })
+		{
+			pSession.Execute("tap " + strTap);
+			pSession.Execute("frames 90");
+		}
+		Assert.Contains("label \"Processing...\"  [x=150 y=696", pSession.Execute("screen"));
+		pSession.Execute("key escape");
+		pSession.Execute("frames 60");
+		pSession.Execute("tap 588 440");	// home's share alert: Twitter, mail, SMS
 		pSession.Execute("frames 90");
-		foreach (string strTap in new[] { "160 380", "480 380", "160 560", "480 560" })	// WhatsApp, Twitter, mail, SMS
+		foreach (string strTap in new[] { "480 380", "160 560", "480 560" })
 		{
 			pSession.Execute("tap " + strTap);
 			pSession.Execute("frames 10");
