@@ -98,7 +98,14 @@ namespace Player
 			for (int i = 0; i < 10; i++)
 			{
 				string strTag = "AIPlayer" + i;
-				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g => g.tag = strTag;
+				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g =>
+				{
+					g.tag = strTag;
+					// the box kicked and thrown objects hit the robber by (CALVILIO_AIPlayer.OnCollisionEnter)
+					BoxCollider pBox = g.AddComponent<BoxCollider>();
+					pBox.center = new Vector3(0, 0.25f, 0);
+					pBox.size = new Vector3(0.3f, 0.5f, 0.3f);
+				};
 			}
 			// the heroes' models: the rig's hip, chest and right thigh at their heights (the scripts hang the pickup triggers on chest and thigh)
 			for (int i = 0; i < 10; i++)

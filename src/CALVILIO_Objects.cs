@@ -136,9 +136,9 @@ public class CALVILIO_Objects
 				nAct = 1;
 			else if ((o.objType == 3 || o.objType == 5) && bInLane)
 				nAct = nAway;
-			else if (o.objType == 4 && nMissionID == 1 && nState != 9 && nState != 12)
+			else if (o.objType == 4 && nMissionID == (int)TutorialMissionTypes.Kick_Move && nState != 9 && nState != 12)
 				nAct = bInLane ? 4 : nToward;
-			else if (o.objType == 6 && nMissionID == 2 && !bObjPicked && !bInLane)
+			else if (o.objType == 6 && nMissionID == (int)TutorialMissionTypes.Throw_Move && !bObjPicked && !bInLane)
 				nAct = nToward;
 			if (nAct != -1)
 			{

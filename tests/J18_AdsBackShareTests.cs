@@ -30,6 +30,9 @@ static class J18_Start
 	}
 	// the first-install ad grace (300 s on the clock) is over: playerPref_AdsIgonreFirstInstall = 1, in the game's encoding
 	public const string GraceOver = "\"mfoicjwaef3485esldjfcb\":\"1@2993293811\"";
+	// the tutorial missions are done (playerPref_Tutorial = 1), so the chase is open: playing them takes long
+	public const string ChaseOpen = "\"strings\":{\"gavh4ieghnvfcs5e\":\"1@2993293811\"}";
+	public static int Mode(Session pSession) => (int)pSession.Static("CALVILIO_GameView", "nScreenMode");
 }
 
 public class J18_AdsTests
@@ -50,7 +53,7 @@ public class J18_AdsTests
 		// back home: an interstitial waits its 3 minutes after the last ad
 		pSession.Execute("key escape");
 		pSession.Execute("frames 60");
-		Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		Assert.Equal(0, J18_Start.Mode(pSession));
 		Assert.Equal(2, FullScreenAd.Shown.Count);
 		J18_Start.Close(pSession, strDir);
 	}
@@ -91,6 +94,42 @@ public class J18_AdsTests
 	}
 }
 
+public class J18_RunAdsTests
+{
+	static int Count(Session pSession, string strField) => (int)pSession.Static("CALVILIO_Constants", strField);
+
+	static void ChaseUntil(Session pSession, int nMode)
+	{
+		pSession.Execute("tap 504 722");	// Chase
+		for (int i = 0; i < 300 && J18_Start.Mode(pSession) != nMode; i++)
+			pSession.Execute("frames 10");
+		Assert.Equal(nMode, J18_Start.Mode(pSession));
+		pSession.Execute("frames 90");
+	}
+
+	[Fact]
+	public void VideosReviveTheRunAndDoubleTheCoins()
+	{
+		Session pSession = J18_Start.Open(out string strDir, J18_Start.ChaseOpen);
+		ChaseUntil(pSession, 3);	// the survive alert
+		pSession.Execute("tap 220 566");	// its video
+		pSession.Execute("frames 10");
+		Assert.Equal(new[] { "RewardBasedVideoAd" }, FullScreenAd.Shown);
+		Assert.Equal(8, J18_Start.Mode(pSession));	// revived: the countdown, no key spent
+		Assert.Equal(3, Count(pSession, "nTotKeysCount"));
+		J18_Start.Close(pSession, strDir);
+
+		pSession = J18_Start.Open(out strDir, J18_Start.ChaseOpen);
+		ChaseUntil(pSession, 5);	// not revived: the chase-over screen
+		int nCoins = Count(pSession, "nNoOfCollectedCoins"), nTotal = Count(pSession, "nTotNoOfCoins");
+		pSession.Execute("tap 542 772");	// the coins' video
+		pSession.Execute("frames 120");
+		Assert.Equal(nTotal + nCoins, Count(pSession, "nTotNoOfCoins"));
+		Assert.Contains("label \"" + 2 * nCoins + "\"  [x=447", pSession.Execute("screen"));
+		J18_Start.Close(pSession, strDir);
+	}
+}
+
 public class J19_BackTests
 {
 	static bool Flag(Session pSession, string strField) => (bool)pSession.Static("CALVILIO_GameView", strField);
@@ -105,12 +144,19 @@ public class J19_BackTests
 		{
 			pSession.Execute("tap " + strTap);
 			pSession.Execute("frames 90");
-			Assert.True(strFlag == null ? (int)pSession.Static("CALVILIO_GameView", "nScreenMode") != 0 : Flag(pSession, strFlag), strTap);
+			Assert.True(strFlag == null ? J18_Start.Mode(pSession) != 0 : Flag(pSession, strFlag), strTap);
 			pSession.Execute("key escape");
 			pSession.Execute("frames 90");
 			Assert.True(strFlag == null || !Flag(pSession, strFlag), strTap);
-			Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+			Assert.Equal(0, J18_Start.Mode(pSession));
 		}
+		// the map (after a nickname): back goes home
+		foreach (string strCmd in new[] { "tap 320 780", "frames 90", "tap 320 453", "type Robin", "tap 320 517", "frames 240" })
+			pSession.Execute(strCmd);
+		Assert.Equal(9, J18_Start.Mode(pSession));
+		pSession.Execute("key escape");
+		pSession.Execute("frames 90");
+		Assert.Equal(0, J18_Start.Mode(pSession));
 		// back_method is 0 (the remote config default): home's back minimises the app
 		int nCalls = AndroidJavaObject.Calls.Count;
 		pSession.Execute("key escape");
@@ -136,7 +182,24 @@ public class J19_BackTests
 		pSession.Execute("tap 210 530");	// Cancel
 		pSession.Execute("frames 90");
 		Assert.False(Flag(pSession, "bExitAlert"));
-		Assert.Equal(0, pSession.Static("CALVILIO_GameView", "nScreenMode"));
+		Assert.Equal(0, J18_Start.Mode(pSession));
+		J18_Start.Close(pSession, strDir);
+	}
+
+	[Fact]
+	public void BackPausesAndResumesTheRun()
+	{
+		Session pSession = J18_Start.Open(out string strDir, J18_Start.ChaseOpen);
+		pSession.Execute("tap 504 722");	// Chase
+		pSession.Execute("frames 400");
+		Assert.Equal(1, J18_Start.Mode(pSession));
+		pSession.Execute("key escape");
+		pSession.Execute("frames 30");
+		Assert.Equal(2, J18_Start.Mode(pSession));
+		Assert.Contains("label \"Paused\"", pSession.Execute("screen"));
+		pSession.Execute("key escape");
+		pSession.Execute("frames 30");
+		Assert.Equal(8, J18_Start.Mode(pSession));	// the resume countdown
 		J18_Start.Close(pSession, strDir);
 	}
 }

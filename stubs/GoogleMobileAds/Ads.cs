@@ -41,6 +41,7 @@ namespace GoogleMobileAds.Api
 			if (!loaded) return;
 			loaded = false;
 			Shown.Add(GetType().Name);
+			UnityEngine.Debug.Log("Ad shown: " + GetType().Name);
 			OnAdOpening?.Invoke(this, EventArgs.Empty);
 			Play();
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
