@@ -94,6 +94,9 @@ namespace Player
 				pBox.size = new Vector3(0.6f, 0.6f, 0.6f);
 			};
 
+			// the resume countdown's canvas runs its 3-2-1 (CountDownAnimation), as in the prefab
+			EngineHost.PrefabBuilders["CanvasPrefabs/CountDownCanvas"] = g => Add(g, "CountDownAnimation");
+
 			// the robbers' prefabs carry their tags (AIPlayerN), which CALVILIO_AIPlayer looks them up by
 			for (int i = 0; i < 10; i++)
 			{
@@ -101,6 +104,9 @@ namespace Player
 				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g =>
 				{
 					g.tag = strTag;
+					// the rig's left hand (the bag's wrist anchor hangs on it) and head, looked up by name when a robber replaces the last one
+					g.transform.Find("Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L");
+					g.transform.Find("Body/hip/spine/chest/neck/head/head_end");
 					// the box kicked and thrown objects hit the robber by (CALVILIO_AIPlayer.OnCollisionEnter)
 					BoxCollider pBox = g.AddComponent<BoxCollider>();
 					pBox.center = new Vector3(0, 0.25f, 0);
@@ -119,14 +125,14 @@ namespace Player
 			// the heroine's models carry the right wrist that the bag is held by (looked up by name when a heroine replaces the last one)
 			foreach (string strHeroine in new[] { "HeroMaterials/Girl", "HeroMaterials/Hero_0" })
 				EngineHost.PrefabBuilders[strHeroine] = g => g.transform.Find("Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end");
-			// the animator controllers' states (AnimState values as the scripts set them) and the clips' events (EndOfAnimCheck values as its readers take them)
-			RuntimeAnimatorController.Described["Controller/Hero"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 EndOfAnimCheck(2)@0.55;"
+			// the animator controllers' states (AnimState values as the scripts set them) and the clips' events (EndOfAnimCheck values as its readers take them); the hero's jump and slide clips last 2 s, so a jump taken 1.2 ahead of a hurdle (as the game's autopilot does) clears it
+			RuntimeAnimatorController.Described["Controller/Hero"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 2 EndOfAnimCheck(2)@0.55;"
 				+ " Pick AnimState=4 EndOfAnimCheck(2)@1; Dying AnimState=5 1.5 EndOfAnimCheck(1)@1; RunToStop AnimState=7 EndOfAnimCheck(1)@1; PitFall AnimState=8 EndOfAnimCheck(1)@1;"
 				+ " Kick AnimState=9 0.9 EndOfAnimCheck(2)@1; LeftLaneShift AnimState=10 0.3; RightLaneShift AnimState=11 0.3; Leftkick AnimState=12 0.9 EndOfAnimCheck(2)@1;"
-				+ " Throw AnimState=13 0.8 EndOfAnimCheck(3)@0.6; GameOverHit AnimState=16 0.8 EndOfAnimCheck(5)@1; LevelUp AnimState=18 EndOfAnimCheck(1)@1; MissionSuccess AnimState=24 2 EndOfAnimCheck(1)@1;"
+				+ " Throw AnimState=13 0.8 EndOfAnimCheck(3)@0.6; Catching AnimState=16 loop; GameOverHit 1.2 EndOfAnimCheck(5)@0.5 EndOfAnimCheck(1)@1; LevelUp AnimState=18 loop; MissionSuccess AnimState=24 2 EndOfAnimCheck(1)@1;"
 				+ " looser AnimState=31 2 EndOfAnimCheck(1)@1; FallBack 1.2 EndOfAnimCheck(1)@1; 360SpinDeath 1.2 EndOfAnimCheck(1)@1; IdleToRun 0.5; RunBlend 0.7 loop";
 			RuntimeAnimatorController.Described["Controller/AIPlayerCtrlr"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 EndOfAnimCheck(2)@0.55;"
-				+ " Pick AnimState=4; Running AnimState=5 0.7 loop; Attacked AnimState=14 EndOfAnimCheck(2)@1; UTurn AnimState=15 0.6 EndOfAnimCheck(6)@1; Caught AnimState=16 loop; Throw AnimState=17;"
+				+ " Pick AnimState=4 EndOfAnimCheck(2)@1; Running AnimState=5 0.7 loop; Attacked AnimState=14 EndOfAnimCheck(2)@1; UTurn AnimState=15 0.6 EndOfAnimCheck(5)@1; Caught AnimState=16 loop; Throw AnimState=17 EndOfAnimCheck(6)@0.5;"
 				+ " Running AnimState=18 0.7 loop; Snatch AnimState=29 1.5 EndOfAnimCheck(3)@0.4 EndOfAnimCheck(4)@1; Idle AnimState=30 loop";
 			GameObject pHero = new GameObject("Player") { tag = "Player" };
 			Add(pHero, "CALVILIO_Hero");

@@ -55,11 +55,16 @@ namespace Player
 					EngineHost.Frames(2);
 					return "";
 				case "type": GUIHost.QueueText(strLine.Trim().Substring(4).Trim()); EngineHost.Frames(2); return "";
+				case "press":
+					if (!GUIHost.PressButton(strLine.Trim().Substring(5).Trim()))
+						return "no button to press: " + strLine.Trim().Substring(5).Trim() + "\n";
+					EngineHost.Frames(2);
+					return "";
 				case "tilt": EngineHost.SetAcceleration(new Vector3(F(p[1]), Input.acceleration.y, Input.acceleration.z)); EngineHost.Frame(); return "";
 				case "screen": return Screen();
 				case "quit": EngineHost.Quit(); return "";
 			}
-			return "unknown command: " + p[0] + " (frames N, wait S, tap X Y, swipe X1 Y1 X2 Y2, key escape, type TEXT, tilt X, screen, quit)\n";
+			return "unknown command: " + p[0] + " (frames N, wait S, tap X Y, swipe X1 Y1 X2 Y2, key escape, type TEXT, press NAME, tilt X, screen, quit)\n";
 		}
 
 		// a finger down at (x1,y1), moved over nMoves frames to (x2,y2), then up; screen pixels, origin top left

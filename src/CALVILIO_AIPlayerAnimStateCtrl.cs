@@ -14,7 +14,8 @@ public class CALVILIO_AIPlayerAnimStateCtrl : MonoBehaviour
 	}
 
 	// Called by the animation events of the thief's clips: 2 ends a jump, slide or hit, and the run goes on; in the robbing
-	// scene's snatch, 3 the bag reaches the thief's hand and 4 the thief starts running; 6 ends the U-turn.
+	// scene's snatch, 3 the bag reaches the thief's hand and 4 the thief starts running; 5 ends the U-turn; 6 the caught
+	// thief lets the bag go (the hero's level-up waits for nGameOverAnimFinshd 6 to throw it to the next thief).
 	public void EndOfAnimCheck(int val)
 	{
 		if (val == 2 && !CALVILIO_Hero.bGameOver)
@@ -26,10 +27,12 @@ public class CALVILIO_AIPlayerAnimStateCtrl : MonoBehaviour
 			CALVILIO_Hero.bAIplayerStart = true;
 			nHeroAnimState = 1;
 		}
-		else if (val == 6)
+		else if (val == 5)
 		{
 			CALVILIO_AIPlayer.bUTurnAnimationPlaying = false;
 			nHeroAnimState = 1;
 		}
+		else if (val == 6)
+			CALVILIO_AnimStatesCntrler.nGameOverAnimFinshd = 6;
 	}
 }

@@ -22,7 +22,7 @@ public class J13_SocialTests
 
 	static string Run(Session pSession, params string[] strCommands) => string.Concat(strCommands.Select(pSession.Execute));
 
-	// a PlayerPrefs value as the game stored it (CALVILIO_Preference keeps small ints as "N@checksum")
+	// a PlayerPrefs value as the game stored it (CALVILIO_Preference keeps small ints as "N@checksum", PlayerPrefs.SetString plain text)
 	static string Pref(string strDir, string strKey)
 	{
 		JsonElement e = JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, "PlayerPrefs.json"))).RootElement.GetProperty("strings");
@@ -68,7 +68,7 @@ public class J13_SocialTests
 		Assert.Contains("textfield nickNameField \"\"", pSession.Execute("screen"));
 		Assert.Null(Pref(strDir, "kgetnickname"));
 		Run(pSession, "tap 320 453", "type Ann", "tap 320 517", "frames 30");
-		Assert.Equal("Ann", JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, "PlayerPrefs.json"))).RootElement.GetProperty("strings").GetProperty("kgetnickname").GetString());
+		Assert.Equal("Ann", Pref(strDir, "kgetnickname"));
 		Assert.Equal(9, pSession.Static("CALVILIO_GameView", "nScreenMode"));
 		End(pSession, strDir);
 	}
@@ -110,14 +110,67 @@ public class J13_SocialTests
 		End(pSession, strDir);
 	}
 
-	[Fact]
-	public void J16_GooglePlaySignInAndButtons()
+	// level 2 (a tutorial level, playable by following its hints) played to mission complete; the game's own preferences are written first
+	// the game's way (CALVILIO_Preference), standing for progress that takes very long to play: level 2 unlocked ("unlocklevelpointkey") and pPrefs
+	static Session LevelTwoDone(out string strDir, params (string strKey, object value)[] pPrefs)
 	{
-		Session pSession = Home(out string strDir);
+		strDir = MissionPlay.NewDir("j13");
+		Session s = new Session(strDir);
+		Type t = s.Game.GetType("CALVILIO_Preference");
+		foreach (var p in pPrefs.Append(("unlocklevelpointkey", 2)))
+			t.GetMethod("_Set").MakeGenericMethod(p.value.GetType()).Invoke(t.GetMethod("getInstance").Invoke(null, null), new[] { p.strKey, p.value });
+		s.Execute("quit");
+		s = MissionPlay.Map(strDir);
+		MissionPlay.Start(s, "203 700");
+		MissionPlay.Play(s, 6000, 10);
+		return s;
+	}
+
+	[Fact]
+	public void J16_GooglePlaySignInReportsAndButtons()
+	{
+		// 24 levels with three stars already (playerPref_Tot3StarCount): the 25th reports an achievement
+		Session pSession = LevelTwoDone(out string strDir, ("jbcnzflj74374r23jhvsd7dsg", 24));
 		Assert.Equal("1", Pref(strDir, "kleaderboardachivementsignin"));	// signed in on the first start
+		Assert.Contains(("score", "LEADERBOARD_ID_MISSION_LEADERS", 50000d), UnityEngine.SocialPlatforms.Local.Reports);
+		Assert.Contains(("progress", "YOUR_ACHIEVEMENT_ID_STARS_25", 100d), UnityEngine.SocialPlatforms.Local.Reports);
+		Assert.Equal("1", Pref(strDir, "YOUR_ACHIEVEMENT_ID_STARS_25"));
+		Assert.Contains("label \"3 stars in 25 missions\"", Run(pSession, "frames 120", "screen"));	// the achievement alert
+		Run(pSession, "tap 564 420", "frames 90", "tap 66 814", "frames 60");	// closed; Home, then the leaderboard corner's Google button and Achievements
 		Run(pSession, "tap 40 40", "frames 60", "tap 100 65", "frames 30", "tap 60 460", "frames 30");
 		Assert.Contains(("ui", "leaderboard", 0d), UnityEngine.SocialPlatforms.Local.Reports);
 		Assert.Contains(("ui", "achievements", 0d), UnityEngine.SocialPlatforms.Local.Reports);
+		End(pSession, strDir);
+	}
+
+	// The prompt comes at missions 6 and 10, then again 2 days after the last showing: levels 6 and 10 are the first untutored
+	// levels (no hints to follow), so this player saw it once 3 days ago (shown count, last shown time) and finishes level 2.
+	static Session RatePrompt(out string strDir)
+	{
+		Session pSession = LevelTwoDone(out strDir, ("gre9jg0asndkmokpo9jgr", 1), ("vukodhvo84t94ubf", (float)(DateTime.UtcNow - new DateTime(2017, 8, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds - 3 * 86400f));
+		Assert.Contains("label \"Rate your experience\"", Run(pSession, "frames 120", "screen"));
+		Assert.Equal("2", Pref(strDir, "gre9jg0asndkmokpo9jgr"));
+		return pSession;
+	}
+
+	[Fact]
+	public void J17_RatePromptFiveStarsOpenStore()
+	{
+		Session pSession = RatePrompt(out string strDir);
+		Run(pSession, "tap 480 514", "wait 2");
+		Assert.Contains(Application.OpenedURLs, u => u.StartsWith("market://details?id="));
+		Assert.Equal("1", Pref(strDir, "juairunvm4tnbjaseb"));	// rated: no more prompts
+		End(pSession, strDir);
+	}
+
+	[Fact]
+	public void J17_RatePromptFewStarsOpenMail()
+	{
+		Session pSession = RatePrompt(out string strDir);
+		Assert.Contains("label \"Send Feedback\"", Run(pSession, "tap 240 514", "frames 90", "screen"));
+		Run(pSession, "tap 320 652", "frames 30");
+		Assert.Contains(Application.OpenedURLs, u => u.StartsWith("mailto:") && u.Contains("2%20Stars"));
+		Assert.Equal("1", Pref(strDir, "juairunvm4tnbjaseb"));
 		End(pSession, strDir);
 	}
 

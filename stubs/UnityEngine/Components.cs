@@ -12,25 +12,26 @@ namespace UnityEngine
 	public enum MotionVectorGenerationMode { Camera, Object, ForceNoMotion }
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
-	/// <summary>Runs the current state's clip at speed. The states come from the controller's description (RuntimeAnimatorController.Described):
-	/// when an int parameter changes to a value a state answers to, that state plays; passing a clip's event calls it on the object's scripts;
-	/// a clip that does not loop holds at its end. Layers are not told apart.</summary>
+	/// <summary>Runs each layer's current clip at speed. The states come from the controller's description (RuntimeAnimatorController.Described):
+	/// when an int parameter changes to a value a state answers to, that state plays on layer 0; Play starts a state on the layer asked;
+	/// passing a clip's event calls it on the object's scripts; a clip that does not loop holds at its end.</summary>
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public float speed = 1;
 		public bool applyRootMotion;
-		string state = "", changed;
-		AnimatorState cur;
+		readonly string[] state = { "", "" };
+		readonly AnimatorState[] cur = new AnimatorState[2];
+		readonly float[] normTime = new float[2];
+		string changed;
 		bool playback;
-		float normTime;
 		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
-		public void Play(string s, int layer = -1, float normalizedTime = 0) { state = s; normTime = normalizedTime; cur = runtimeAnimatorController?.States.Find(x => x.name == s); }
+		public void Play(string s, int layer = -1, float normalizedTime = 0) { int l = layer == 1 ? 1 : 0; state[l] = s; normTime[l] = normalizedTime; cur[l] = runtimeAnimatorController?.States.Find(x => x.name == s); }
 		public void SetInteger(string n, int v) { if (!(pars.TryGetValue(n, out var o) && o is int i && i == v)) changed = n; pars[n] = v; }
 		public void SetBool(string n, bool v) => pars[n] = v;
 		public void SetTrigger(string n) => pars[n] = true;
 		public int GetInteger(string n) => pars.TryGetValue(n, out var v) && v is int i ? i : 0;
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(state, normTime, speed);
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(state[layer == 1 ? 1 : 0], normTime[layer == 1 ? 1 : 0], speed);
 		/// <summary>Playback mode holds the animator still (the game's pause); StopPlayback lets it run again.</summary>
 		public void StartPlayback() { playback = true; }
 		public void StopPlayback() { playback = false; }
@@ -41,19 +42,22 @@ namespace UnityEngine
 			if (changed != null && runtimeAnimatorController != null)
 			{
 				var s = runtimeAnimatorController.States.Find(x => x.param == changed && x.value == GetInteger(changed));
-				if (s != null && s.name != state) Play(s.name);
+				if (s != null && s.name != state[0]) Play(s.name, 0);
 			}
 			changed = null;
-			float t0 = normTime;
-			normTime += dt * speed / (cur?.length ?? 1);
-			if (cur == null) return;
-			var c = cur;
-			foreach (var e in c.events)
-				if (c.loop ? Mathf.Floor(normTime - e.at) > Mathf.Floor(t0 - e.at) : t0 < e.at && normTime >= e.at)
-				{
-					foreach (var m in go.comps.OfType<MonoBehaviour>().ToArray()) if (m.live) EngineHost.Call(m, e.fn, e.arg);
-					if (cur != c) break;
-				}
+			for (int l = 0; l < 2; l++)
+			{
+				float t0 = normTime[l];
+				normTime[l] += dt * speed / (cur[l]?.length ?? 1);
+				var c = cur[l];
+				if (c == null) continue;
+				foreach (var e in c.events)
+					if (c.loop ? Mathf.Floor(normTime[l] - e.at) > Mathf.Floor(t0 - e.at) : t0 < e.at && normTime[l] >= e.at)
+					{
+						foreach (var m in go.comps.OfType<MonoBehaviour>().ToArray()) if (m.live) EngineHost.Call(m, e.fn, e.arg);
+						if (cur[l] != c) break;
+					}
+			}
 		}
 	}
 

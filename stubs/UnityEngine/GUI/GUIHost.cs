@@ -53,18 +53,30 @@ namespace UnityEngine
 			RecordUI();
 		}
 
-		// uGUI: every active, enabled Text and Image; no scene layout here, so the rect stays empty
+		// uGUI: every active, enabled Text and Image, and every Button a click reaches (PressButton); no scene layout here, so the rect stays empty
 		static void RecordUI()
 		{
 			foreach (GameObject go in EngineHost.AllGameObjects)
 			{
 				if (go == null || !go.activeInHierarchy) continue;
+				foreach (Button b in go.GetComponents<Button>())
+					if (b.interactable && b.isActiveAndEnabled) LastFrame.Add(new GUIRecord { Kind = "ui-button", Name = Path(go.transform) });
 				foreach (Text t in go.GetComponents<Text>())
 					if (t.enabled) LastFrame.Add(new GUIRecord { Kind = "ui-text", Name = Path(go.transform), Text = t.text ?? "" });
 				foreach (Image i in go.GetComponents<Image>())
 					if (i.enabled) LastFrame.Add(new GUIRecord { Kind = "ui-image", Name = Path(go.transform),
 						Text = "sprite=" + (i.sprite != null ? i.sprite.name : "none") + (i.fillAmount < 1f ? string.Format(CultureInfo.InvariantCulture, " fill={0:0.##}", i.fillAmount) : "") });
 			}
+		}
+
+		/// <summary>A click on the uGUI button listed by that name (its object's path, as `screen` prints it); false if none is there to click.</summary>
+		public static bool PressButton(string name)
+		{
+			foreach (GameObject go in EngineHost.AllGameObjects)
+				if (go != null && go.activeInHierarchy && Path(go.transform) == name)
+					foreach (Button b in go.GetComponents<Button>())
+						if (b.interactable && b.isActiveAndEnabled) { b.Press(); return true; }
+			return false;
 		}
 
 		static string Path(Transform t) => t.parent == null ? t.gameObject.name : Path(t.parent) + "/" + t.gameObject.name;

@@ -1,0 +1,220 @@
+using System;
+using System.IO;
+using Player;
+using UnityEngine;
+using Xunit;
+
+// The chase (J2-J5): each test starts the game on a fresh data folder, presses Chase on the home screen and plays.
+static class Chase
+{
+	// The Chase button shows its locked alert until the five tutorial missions are done; playing them first would take
+	// very long, so the folder holds the game's own tutorial-done key (playerPref_Tutorial = 1, written through the game's
+	// CALVILIO_Preference as the game stores it), plus any other game key the test passes (int values).
+	public static string Folder(params (string strKey, int nValue)[] pKeys)
+	{
+		string strDir = Path.Combine(Path.GetTempPath(), "chase_" + Guid.NewGuid().ToString("N"));
+		EngineHost.Reset(strDir);
+		CALVILIO_Preference.getInstance()._Set(CALVILIO_Constants.playerPref_Tutorial, 1);
+		foreach (var k in pKeys)
+			CALVILIO_Preference.getInstance()._Set(k.strKey, k.nValue);
+		PlayerPrefs.Save();
+		return strDir;
+	}
+
+	// home screen, the first run's privacy alert closed, Chase pressed: the robbing scene (mode 20), then the run (mode 1)
+	public static Session Start(string strDir)
+	{
+		Session s = new Session(strDir);
+		s.Execute("frames 600");
+		s.Execute("tap 326 578");
+		s.Execute("frames 30");
+		s.Execute("tap 500 720");
+		s.Execute("frames 5");
+		Assert.Equal(20, Mode(s));
+		s.Execute("frames 340");
+		Assert.Equal(1, Mode(s));
+		return s;
+	}
+
+	public static int Mode(Session s) => (int)s.Static("CALVILIO_GameView", "nScreenMode");
+	public static int HeroAnim(Session s) => (int)s.Static("CALVILIO_AnimStatesCntrler", "nHeroAnimState");
+
+	// plays as a person watching the minimap: swipes toward the robber when he is off to a side (a turn at a junction),
+	// and on the survive alert spends a key; until bDone or nSteps steps of 6 frames
+	public static void Follow(Session s, Func<bool> bDone, int nSteps)
+	{
+		for (int i = 0; i < nSteps && !bDone(); i++)
+		{
+			s.Execute("frames 6");
+			if (Mode(s) == 3 && (int)s.Static("CALVILIO_Constants", "nTotKeysCount") >= (int)s.Static("CALVILIO_Constants", "nNoOfKeysToRevive"))
+			{
+				s.Execute("frames 40");
+				s.Execute("tap 420 566");
+			}
+			else if (Mode(s) == 1)
+			{
+				float fAngle = (float)s.Static("CALVILIO_GameView", "enemyAngle");
+				if (Math.Abs(fAngle) > 25 && Math.Abs(fAngle) < 155)
+					s.Execute(fAngle < 0 ? "swipe 320 500 120 500" : "swipe 320 500 520 500");
+			}
+		}
+	}
+
+	// a game key as the game reads it back (decoded by CALVILIO_Preference), after the session's last frame saved it
+	public static T Pref<T>(string strKey, T pDefault) => CALVILIO_Preference.getInstance()._Get(strKey, pDefault);
+
+	public static void End(Session s, string strDir)
+	{
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+}
+
+public class J2_ChaseTests
+{
+	[Fact]
+	public void ChaseRunsSwipesMoveTheHeroAndTheHudCounts()
+	{
+		string strDir = Chase.Folder();
+		Session s = Chase.Start(strDir);
+		string strFirst = s.Execute("screen");
+		Assert.Contains("ui-text ChaseGameCanvas/RobberName \"Slick\"", strFirst);
+		Assert.Contains("ui-text ChaseGameCanvas/CoinCount \"0\"", strFirst);
+		Assert.Matches("MapDock \"[0-9.]+ m\"", strFirst);
+		s.Execute("swipe 320 500 320 300");
+		Assert.Equal(2, Chase.HeroAnim(s));		// jump
+		s.Execute("frames 30");
+		s.Execute("swipe 320 500 320 700");
+		Assert.Equal(3, Chase.HeroAnim(s));		// slide
+		s.Execute("frames 30");
+		s.Execute("swipe 320 500 120 500");
+		Assert.Equal(10, Chase.HeroAnim(s));	// to the left lane, over its coins
+		s.Execute("frames 20");
+		s.Execute("swipe 320 500 520 500");
+		Assert.Equal(11, Chase.HeroAnim(s));	// back to the middle
+		s.Execute("frames 80");
+		string strLater = s.Execute("screen");
+		Assert.Equal(1, Chase.Mode(s));
+		Assert.DoesNotContain("CoinCount \"0\"", strLater);
+		Assert.NotEqual(Score(strFirst), Score(strLater));
+		Assert.True(int.Parse(Score(strLater)) > int.Parse(Score(strFirst)));
+		Chase.End(s, strDir);
+	}
+
+	static string Score(string strScreen) => System.Text.RegularExpressions.Regex.Match(strScreen, "ScoreNumber \"([0-9]+)\"").Groups[1].Value;
+}
+
+public class J3_CatchTests
+{
+	[Fact]
+	public void HeroCatchesTheRobberAndTheNextOneComes()
+	{
+		string strDir = Chase.Folder();
+		Session s = Chase.Start(strDir);
+		Chase.Follow(s, () => Chase.Mode(s) == 4, 700);
+		Assert.Equal(4, Chase.Mode(s));		// level-up screen
+		Assert.Contains("Caught the first robber!", s.Execute("screen"));
+		Assert.Matches("\"nCaughtCount\":1,[^}]*\"Name\":\"Slick\"", Chase.Pref(CALVILIO_Constants.playerPref_CaugthDatas, ""));
+		s.Execute("frames 60");
+		s.Execute("tap 564 420");		// the achievement alert's close
+		s.Execute("frames 90");
+		s.Execute("tap 320 700");		// the level-up screen: a tap anywhere goes on
+		Assert.Equal(20, Chase.Mode(s));
+		s.Execute("frames 400");
+		Assert.Equal(1, Chase.Mode(s));
+		Assert.Contains("RobberName \"Quickie\"", s.Execute("screen"));
+		Chase.End(s, strDir);
+	}
+}
+
+public class J4_FailReviveTests
+{
+	[Fact]
+	public void CrashRevivesWithKeysThenVideoThenChaseOverAndRestart()
+	{
+		string strDir = Chase.Folder();
+		Session s = Chase.Start(strDir);
+		s.Execute("swipe 320 500 120 500");	// the left lane has a barrier ahead
+		WaitFor(s, 3);
+		s.Execute("frames 60");
+		Assert.Contains("Images/UI/saveMeUseKey", s.Execute("screen"));
+		s.Execute("tap 420 566");		// use a key
+		Assert.Equal(8, Chase.Mode(s));	// the countdown
+		Assert.Equal(2, Chase.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
+		Assert.Equal(2, s.Static("CALVILIO_Constants", "nNoOfKeysToRevive"));	// the next revive costs double
+		s.Execute("frames 200");
+		Assert.Equal(1, Chase.Mode(s));
+		WaitFor(s, 3);
+		s.Execute("frames 60");
+		s.Execute("tap 220 566");		// watch a video instead: no key spent
+		Assert.Equal(8, Chase.Mode(s));
+		Assert.Equal(2, Chase.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
+		s.Execute("frames 200");
+		WaitFor(s, 3);
+		WaitFor(s, 5);					// nothing chosen: the chase-over screen
+		s.Execute("frames 60");
+		string strOver = s.Execute("screen");
+		Assert.Contains("label \"Score\"", strOver);
+		Assert.Contains("Images/UI/Replay_btn", strOver);
+		Assert.True(Chase.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0) > 0);
+		s.Execute("tap 576 906");		// restart
+		Assert.Equal(20, Chase.Mode(s));
+		s.Execute("frames 400");
+		Assert.Equal(1, Chase.Mode(s));
+		Chase.End(s, strDir);
+	}
+
+	static void WaitFor(Session s, int nMode)
+	{
+		for (int i = 0; i < 100 && Chase.Mode(s) != nMode; i++)
+			s.Execute("frames 30");
+		Assert.Equal(nMode, Chase.Mode(s));
+	}
+}
+
+public class J5_PauseTests
+{
+	[Fact]
+	public void PauseResumesWithCountdownAndQuitGoesHome()
+	{
+		string strDir = Chase.Folder();
+		Session s = Chase.Start(strDir);
+		s.Execute("press PauseButtonCanvas/PauseBtn");
+		Assert.Equal(2, Chase.Mode(s));
+		s.Execute("frames 60");
+		string strPaused = s.Execute("screen");
+		Assert.Contains("label \"Paused\"", strPaused);
+		s.Execute("frames 60");
+		Assert.Equal(strPaused, s.Execute("screen"));	// nothing moves while paused
+		s.Execute("tap 474 472");		// resume
+		Assert.Equal(8, Chase.Mode(s));
+		s.Execute("frames 200");
+		Assert.Equal(1, Chase.Mode(s));
+		s.Execute("press PauseButtonCanvas/PauseBtn");
+		s.Execute("frames 60");
+		s.Execute("tap 166 472");		// quit: one of the first five attempts, so home at once
+		Assert.Equal(0, Chase.Mode(s));
+		Chase.End(s, strDir);
+	}
+
+	[Fact]
+	public void QuitAfterFreeAttemptsAsksAndSpendsALife()
+	{
+		// five chases already played (the game's own attempts key), so quitting a run of 30 s or more costs a life
+		string strDir = Chase.Folder((CALVILIO_Constants.playerPref_chaseTotAttempts, 5));
+		Session s = Chase.Start(strDir);
+		Chase.Follow(s, () => false, 300);
+		Assert.Equal(1, Chase.Mode(s));
+		s.Execute("press PauseButtonCanvas/PauseBtn");
+		s.Execute("frames 60");
+		s.Execute("tap 166 472");
+		Assert.Equal(2, Chase.Mode(s));
+		s.Execute("frames 60");
+		Assert.Contains("label \"Are you sure?\"", s.Execute("screen"));	// the abort alert
+		s.Execute("tap 412 538");		// OK
+		Assert.Equal(0, Chase.Mode(s));
+		s.Execute("frames 60");
+		Assert.Contains("label \"11\"  [x=285.8", s.Execute("screen"));	// a life of 12 spent
+		Chase.End(s, strDir);
+	}
+}

@@ -1,0 +1,269 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Player;
+using Xunit;
+
+// Missions (J6), tutorial missions (J7) and lives (J8), played at the player's prompt.
+// The map draws its level buttons in 3D; seen from the map camera, level 1 stands at (554, 780), and the newest level N at (437, 650) for odd N
+// (at (80, 800) then stands N - 1) once the map has been left at N.
+static class MissionPlay
+{
+	public static string NewDir(string strJob) => Path.Combine(Path.GetTempPath(), strJob + "_" + Guid.NewGuid().ToString("N"));
+	public static int Mode(Session s) => (int)s.Static("CALVILIO_GameView", "nScreenMode");
+
+	// writes the game's own preferences the game's way (CALVILIO_Preference) before the run that reads them, by key name in CALVILIO_Constants or MapAPI
+	public static void WritePrefs(string strDir, params (string strType, string strKey, object value)[] pPrefs)
+	{
+		Session s = new Session(strDir);
+		Type t = s.Game.GetType("CALVILIO_Preference");
+		foreach (var p in pPrefs)
+			t.GetMethod("_Set").MakeGenericMethod(p.value.GetType()).Invoke(t.GetMethod("getInstance").Invoke(null, null), new[] { s.Static(p.strType, p.strKey), p.value });
+		s.Execute("quit");
+	}
+
+	public static T ReadPref<T>(Session s, string strType, string strKey, T def)
+	{
+		Type t = s.Game.GetType("CALVILIO_Preference");
+		return (T)t.GetMethod("_Get").MakeGenericMethod(typeof(T)).Invoke(t.GetMethod("getInstance").Invoke(null, null), new object[] { s.Static(strType, strKey), def });
+	}
+
+	// the map from the home screen (the nickname is asked first when none is saved)
+	public static Session Map(string strDir, string strNickName = "Bob")
+	{
+		Session s = new Session(strDir);
+		s.Execute("frames 600");
+		s.Execute("tap 326 578");	// privacy alert OK
+		s.Execute("frames 30");
+		s.Execute("tap 320 720");	// Missions
+		s.Execute("frames 60");
+		if (strNickName != null)
+		{
+			Assert.Contains("label \"Nickname\"", s.Execute("screen"));
+			s.Execute("tap 320 450");
+			s.Execute("type " + strNickName);
+			s.Execute("tap 320 515");
+		}
+		s.Execute("frames 240");
+		return s;
+	}
+
+	public static string Until(Session s, string strText, int nMaxFrames = 1200)
+	{
+		for (int i = 0; i < nMaxFrames; i += 6)
+		{
+			string strScreen = s.Execute("screen");
+			if (strScreen.Contains(strText))
+				return strScreen;
+			s.Execute("frames 6");
+		}
+		throw new Xunit.Sdk.XunitException("no \"" + strText + "\" on screen in mode " + Mode(s));
+	}
+
+	// a level picked on the map, through its info screen, into the run
+	public static string Start(Session s, string strTapLevel)
+	{
+		s.Execute("tap " + strTapLevel);
+		string strInfo = Until(s, "label \"Tap...\"");
+		Assert.Equal(7, Mode(s));
+		s.Execute("tap 320 480");
+		Until(s, "ui-", 300);
+		return strInfo;
+	}
+
+	static readonly string[,] Hints = { { "Swipe left to move left", "swipe 400 600 150 600" }, { "Swipe right to move right", "swipe 200 600 450 600" },
+		{ "Swipe up to jump", "swipe 320 700 320 400" }, { "Swipe down to slide", "swipe 320 400 320 700" }, { "Tap to kick or throw", "tap 320 600" } };
+
+	// runs as a person does who follows the tutorial hints, until the run ends on a screen of the given modes; returns the hints followed
+	public static List<string> Play(Session s, int nMaxFrames, params int[] nEndModes)
+	{
+		List<string> pFollowed = new List<string>();
+		for (int i = 0; i < nMaxFrames && Array.IndexOf(nEndModes, Mode(s)) < 0; i += 6)
+		{
+			string strScreen = s.Execute("screen");
+			for (int h = 0; h < Hints.GetLength(0); h++)
+				if (strScreen.Contains("label \"" + Hints[h, 0] + "\""))
+				{
+					s.Execute(Hints[h, 1]);
+					pFollowed.Add(Hints[h, 0]);
+				}
+			s.Execute("frames 6");
+		}
+		Assert.Contains(Mode(s), nEndModes);
+		return pFollowed;
+	}
+
+	public static int Stars(string strDir, int nLevel)
+	{
+		using (var pConn = new SQLite.SQLiteConnection(Path.Combine(strDir, "scmapleveldata.db")))
+			return pConn.ExecuteScalar<int>("select LevelStarCount from SQL_LevelStarCount where LevelID = ?", nLevel);
+	}
+}
+
+public class J6_MissionTests
+{
+	[Fact]
+	public void PickedLevelIsPlayedToMissionCompleteWithStarsThenRetryNextHome()
+	{
+		string strDir = MissionPlay.NewDir("j6");
+		Session s = MissionPlay.Map(strDir);
+		Assert.Equal(9, MissionPlay.Mode(s));
+		Assert.Contains("Learn to chase", MissionPlay.Start(s, "554 780"));
+		MissionPlay.Play(s, 6000, 10);
+		Assert.InRange(MissionPlay.Stars(strDir, 1), 1, 3);
+		Assert.Equal(2, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
+		s.Execute("frames 120");
+		s.Execute("tap 66 906");	// Retry
+		Assert.Contains("Learn to chase", MissionPlay.Until(s, "label \"Tap...\""));
+		s.Execute("tap 320 480");
+		MissionPlay.Play(s, 6000, 10);
+		s.Execute("frames 120");
+		s.Execute("tap 574 906");	// Next: the map shows the next level opening, then its info
+		Assert.Contains("Throw 2 bottles at the robber", MissionPlay.Until(s, "label \"Tap...\"", 900));
+		s.Execute("tap 320 480");
+		Assert.Contains("Tap to kick or throw", MissionPlay.Play(s, 6000, 10));
+		Assert.InRange(MissionPlay.Stars(strDir, 2), 1, 3);
+		Assert.Equal(3, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
+		s.Execute("frames 120");
+		s.Execute("tap 66 814");	// Home
+		s.Execute("frames 60");
+		Assert.Equal(0, MissionPlay.Mode(s));
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void LevelFailedFourTimesIsSkippedForThousandCoins()
+	{
+		string strDir = MissionPlay.NewDir("j6skip");
+		// reaching level 11 and 1500 coins by playing would take very long
+		MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11), ("CALVILIO_Constants", "playerPref_TotCoins", 1500));
+		Session s = MissionPlay.Map(strDir);
+		Assert.Contains("Find the word", MissionPlay.Start(s, "437 650"));
+		// the skip offer comes once the level has been retried four times
+		string strOver = null;
+		for (int i = 0; i < 8 && (strOver == null || !strOver.Contains("Skip>>")); i++)
+		{
+			if (strOver != null)
+			{
+				s.Execute("tap 576 906");	// Replay
+				MissionPlay.Until(s, "label \"Tap...\"");
+				s.Execute("tap 320 480");
+			}
+			MissionPlay.Play(s, 9000, 5);
+			strOver = MissionPlay.Until(s, "Replay_btn", 300);
+		}
+		Assert.Contains("Skip>>", strOver);
+		int nCoins = (int)s.Static("CALVILIO_Constants", "nTotNoOfCoins");
+		s.Execute("tap 450 905");	// Skip >> 1000
+		s.Execute("frames 60");
+		Assert.Equal(nCoins - 1000, (int)s.Static("CALVILIO_Constants", "nTotNoOfCoins"));
+		Assert.Equal(-1, MissionPlay.Stars(strDir, 11));
+		Assert.Equal(12, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
+		Assert.Equal(11, (int)s.Static("CALVILIO_GameView", "pHero").GetType().GetField("nMissionID").GetValue(s.Static("CALVILIO_GameView", "pHero")));
+		Assert.Equal(7, MissionPlay.Mode(s));
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+}
+
+public class J7_TutorialTests
+{
+	[Fact]
+	public void FirstLevelRunsLandscapeAndEachSwipeHintShowsThenClearsUntilTheCatch()
+	{
+		string strDir = MissionPlay.NewDir("j7");
+		Session s = MissionPlay.Map(strDir);
+		Assert.Contains("Learn to chase", MissionPlay.Start(s, "554 780"));
+		Assert.Equal(21, MissionPlay.Mode(s));
+		foreach (string[] pHint in new[] { new[] { "Swipe left to move left", "swipe 400 600 150 600" }, new[] { "Swipe up to jump", "swipe 320 700 320 400" } })
+		{
+			MissionPlay.Until(s, "label \"" + pHint[0] + "\"", 900);
+			Assert.Equal(21, MissionPlay.Mode(s));
+			s.Execute(pHint[1]);
+			s.Execute("frames 6");
+			Assert.DoesNotContain(pHint[0], s.Execute("screen"));
+		}
+		// the rest of the run by its hints, then the catch completes the mission
+		List<string> pFollowed = MissionPlay.Play(s, 6000, 10);
+		Assert.Contains("Swipe right to move right", pFollowed);
+		Assert.Contains("Swipe down to slide", pFollowed);
+		Assert.InRange(MissionPlay.Stars(strDir, 1), 1, 3);
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+}
+
+public class J8_LivesTests
+{
+	static int Lives(Session s)
+	{
+		object pHero = s.Static("CALVILIO_GameView", "pHero"), pLife = pHero.GetType().GetField("pCalviLio_LifeCalc").GetValue(pHero);
+		return (int)pLife.GetType().GetMethod("getCurrentLifeCount").Invoke(pLife, null);
+	}
+
+	static float SecondsSince2016() => (float)(DateTime.UtcNow - new DateTime(2016, 10, 3, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+
+	[Fact]
+	public void FailedLevelAfterThirtySecondsCostsLifeAndSchedulesRefill()
+	{
+		string strDir = MissionPlay.NewDir("j8");
+		// lives are spent from level 11 on; reaching it by playing would take very long
+		MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11));
+		Session s = MissionPlay.Map(strDir);
+		MissionPlay.Start(s, "437 650");
+		int nCalls = UnityEngine.AndroidJavaObject.Calls.Count;
+		// a run failed within 30 seconds is free; the street differs from run to run, so play until one lasts longer
+		for (int i = 0; i < 8 && Lives(s) == 12; i++)
+		{
+			if (i > 0)
+			{
+				s.Execute("tap 576 906");	// Replay
+				MissionPlay.Until(s, "label \"Tap...\"");
+				s.Execute("tap 320 480");
+			}
+			float fStart = UnityEngine.Time.time;
+			MissionPlay.Play(s, 9000, 5);
+			float fRun = UnityEngine.Time.time - fStart;
+			if (fRun < 28f || fRun > 32f)
+				Assert.Equal(fRun < 28f ? 12 : 11, Lives(s));
+			MissionPlay.Until(s, "Replay_btn", 300);
+		}
+		Assert.Equal(11, MissionPlay.ReadPref(s, "CALVILIO_Constants", "playerPref_currentLifeCount", 0));
+		Assert.InRange(SecondsSince2016() - MissionPlay.ReadPref(s, "CALVILIO_Constants", "playerPref_LifeLastAddedTime", 0f), -60f, 120f);
+		Assert.Contains(UnityEngine.AndroidJavaObject.Calls.GetRange(nCalls, UnityEngine.AndroidJavaObject.Calls.Count - nCalls), c => c.Contains("setLifeNotification") && c.Contains("600000"));
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void LivesRefillEveryTenMinutesUpToCapAndNoneLeftShowsAlert()
+	{
+		string strDir = MissionPlay.NewDir("j8refill");
+		// 5 lives, the last one added 25 minutes ago: two have come back since (waiting that long is not a test)
+		MissionPlay.WritePrefs(strDir, ("CALVILIO_Constants", "playerPref_currentLifeCount", 5), ("CALVILIO_Constants", "playerPref_LifeLastAddedTime", SecondsSince2016() - 1500f));
+		Session s = MissionPlay.Map(strDir);
+		Assert.Equal(7, Lives(s));
+		Assert.Contains("label \"7\"", s.Execute("screen"));
+		s.Execute("quit");
+		// 11 lives, the last added an hour ago: refilled up to the cap of 12
+		MissionPlay.WritePrefs(strDir, ("CALVILIO_Constants", "playerPref_currentLifeCount", 11), ("CALVILIO_Constants", "playerPref_LifeLastAddedTime", SecondsSince2016() - 3600f));
+		s = MissionPlay.Map(strDir, null);
+		Assert.Equal(12, Lives(s));
+		s.Execute("quit");
+		// no lives left: level 11 shows the no-more-lives alert, levels 1-10 stay free
+		MissionPlay.WritePrefs(strDir, ("CALVILIO_Constants", "playerPref_currentLifeCount", 0), ("CALVILIO_Constants", "playerPref_LifeLastAddedTime", SecondsSince2016()),
+			("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11));
+		s = MissionPlay.Map(strDir, null);
+		s.Execute("tap 437 650");
+		s.Execute("frames 60");
+		Assert.Contains("label \"No more lives!\"", s.Execute("screen"));
+		Assert.Equal(9, MissionPlay.Mode(s));
+		s.Execute("tap 503 307");	// close
+		s.Execute("frames 90");
+		MissionPlay.Start(s, "80 800");	// level 10
+		Assert.Equal(0, Lives(s));
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+}
