@@ -134,6 +134,9 @@ namespace Player
 			RuntimeAnimatorController.Described["Controller/AIPlayerCtrlr"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 EndOfAnimCheck(2)@0.55;"
 				+ " Pick AnimState=4 EndOfAnimCheck(2)@1; Running AnimState=5 0.7 loop; Attacked AnimState=14 EndOfAnimCheck(2)@1; UTurn AnimState=15 0.6 EndOfAnimCheck(5)@1; Caught AnimState=16 loop; Throw AnimState=17 EndOfAnimCheck(6)@0.5;"
 				+ " Running AnimState=18 0.7 loop; Snatch AnimState=29 1.5 EndOfAnimCheck(3)@0.4 EndOfAnimCheck(4)@1; Idle AnimState=30 loop";
+			RuntimeAnimatorController.Described["Controller/Surprise_playerController"] = "Idle SurpriseAIstate=0 loop; Running SurpriseAIstate=1 0.7 loop; Jump SurpriseAIstate=2 EndOfAnimCheck(2)@0.45;"
+				+ " Sliding SurpriseAIstate=3 EndOfAnimCheck(2)@0.55; Kick SurpriseAIstate=9 EndOfAnimCheck(2)@1; Throw SurpriseAIstate=13 EndOfAnimCheck(3)@0.5 EndOfAnimCheck(2)@1;"
+				+ " IdleThrow SurpriseAIstate=23 loop; IdleAction SurpriseAIstate=25 loop; BareKick SurpriseAIstate=26 EndOfAnimCheck(2)@1; Punch SurpriseAIstate=27 EndOfAnimCheck(2)@1; BarePunch SurpriseAIstate=28 EndOfAnimCheck(2)@1";
 			GameObject pHero = new GameObject("Player") { tag = "Player" };
 			Add(pHero, "CALVILIO_Hero");
 		}

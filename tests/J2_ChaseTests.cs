@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // The chase (J2-J5): each test starts the game on a fresh data folder, presses Chase on the home screen and plays.
-static class Chase
+static class ChasePlay
 {
 	// The Chase button shows its locked alert until the five tutorial missions are done; playing them first would take
 	// very long, so the folder holds the game's own tutorial-done key (playerPref_Tutorial = 1, written through the game's
@@ -75,30 +75,29 @@ public class J2_ChaseTests
 	[Fact]
 	public void ChaseRunsSwipesMoveTheHeroAndTheHudCounts()
 	{
-		string strDir = Chase.Folder();
-		Session s = Chase.Start(strDir);
+		string strDir = ChasePlay.Folder();
+		Session s = ChasePlay.Start(strDir);
 		string strFirst = s.Execute("screen");
 		Assert.Contains("ui-text ChaseGameCanvas/RobberName \"Slick\"", strFirst);
 		Assert.Contains("ui-text ChaseGameCanvas/CoinCount \"0\"", strFirst);
 		Assert.Matches("MapDock \"[0-9.]+ m\"", strFirst);
 		s.Execute("swipe 320 500 320 300");
-		Assert.Equal(2, Chase.HeroAnim(s));		// jump
+		Assert.Equal(2, ChasePlay.HeroAnim(s));		// jump
 		s.Execute("frames 30");
 		s.Execute("swipe 320 500 320 700");
-		Assert.Equal(3, Chase.HeroAnim(s));		// slide
+		Assert.Equal(3, ChasePlay.HeroAnim(s));		// slide
 		s.Execute("frames 30");
 		s.Execute("swipe 320 500 120 500");
-		Assert.Equal(10, Chase.HeroAnim(s));	// to the left lane, over its coins
+		Assert.Equal(10, ChasePlay.HeroAnim(s));	// to the left lane, over its coins
 		s.Execute("frames 20");
 		s.Execute("swipe 320 500 520 500");
-		Assert.Equal(11, Chase.HeroAnim(s));	// back to the middle
+		Assert.Equal(11, ChasePlay.HeroAnim(s));	// back to the middle
 		s.Execute("frames 80");
 		string strLater = s.Execute("screen");
-		Assert.Equal(1, Chase.Mode(s));
+		Assert.Equal(1, ChasePlay.Mode(s));
 		Assert.DoesNotContain("CoinCount \"0\"", strLater);
-		Assert.NotEqual(Score(strFirst), Score(strLater));
 		Assert.True(int.Parse(Score(strLater)) > int.Parse(Score(strFirst)));
-		Chase.End(s, strDir);
+		ChasePlay.End(s, strDir);
 	}
 
 	static string Score(string strScreen) => System.Text.RegularExpressions.Regex.Match(strScreen, "ScoreNumber \"([0-9]+)\"").Groups[1].Value;
@@ -109,21 +108,21 @@ public class J3_CatchTests
 	[Fact]
 	public void HeroCatchesTheRobberAndTheNextOneComes()
 	{
-		string strDir = Chase.Folder();
-		Session s = Chase.Start(strDir);
-		Chase.Follow(s, () => Chase.Mode(s) == 4, 700);
-		Assert.Equal(4, Chase.Mode(s));		// level-up screen
+		string strDir = ChasePlay.Folder();
+		Session s = ChasePlay.Start(strDir);
+		ChasePlay.Follow(s, () => ChasePlay.Mode(s) == 4, 700);
+		Assert.Equal(4, ChasePlay.Mode(s));		// level-up screen
 		Assert.Contains("Caught the first robber!", s.Execute("screen"));
-		Assert.Matches("\"nCaughtCount\":1,[^}]*\"Name\":\"Slick\"", Chase.Pref(CALVILIO_Constants.playerPref_CaugthDatas, ""));
+		Assert.Matches("\"nCaughtCount\":1,[^}]*\"Name\":\"Slick\"", ChasePlay.Pref(CALVILIO_Constants.playerPref_CaugthDatas, ""));
 		s.Execute("frames 60");
 		s.Execute("tap 564 420");		// the achievement alert's close
 		s.Execute("frames 90");
 		s.Execute("tap 320 700");		// the level-up screen: a tap anywhere goes on
-		Assert.Equal(20, Chase.Mode(s));
+		Assert.Equal(20, ChasePlay.Mode(s));
 		s.Execute("frames 400");
-		Assert.Equal(1, Chase.Mode(s));
+		Assert.Equal(1, ChasePlay.Mode(s));
 		Assert.Contains("RobberName \"Quickie\"", s.Execute("screen"));
-		Chase.End(s, strDir);
+		ChasePlay.End(s, strDir);
 	}
 }
 
@@ -132,23 +131,23 @@ public class J4_FailReviveTests
 	[Fact]
 	public void CrashRevivesWithKeysThenVideoThenChaseOverAndRestart()
 	{
-		string strDir = Chase.Folder();
-		Session s = Chase.Start(strDir);
+		string strDir = ChasePlay.Folder();
+		Session s = ChasePlay.Start(strDir);
 		s.Execute("swipe 320 500 120 500");	// the left lane has a barrier ahead
 		WaitFor(s, 3);
 		s.Execute("frames 60");
 		Assert.Contains("Images/UI/saveMeUseKey", s.Execute("screen"));
 		s.Execute("tap 420 566");		// use a key
-		Assert.Equal(8, Chase.Mode(s));	// the countdown
-		Assert.Equal(2, Chase.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
+		Assert.Equal(8, ChasePlay.Mode(s));	// the countdown
+		Assert.Equal(2, ChasePlay.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
 		Assert.Equal(2, s.Static("CALVILIO_Constants", "nNoOfKeysToRevive"));	// the next revive costs double
 		s.Execute("frames 200");
-		Assert.Equal(1, Chase.Mode(s));
+		Assert.Equal(1, ChasePlay.Mode(s));
 		WaitFor(s, 3);
 		s.Execute("frames 60");
 		s.Execute("tap 220 566");		// watch a video instead: no key spent
-		Assert.Equal(8, Chase.Mode(s));
-		Assert.Equal(2, Chase.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
+		Assert.Equal(8, ChasePlay.Mode(s));
+		Assert.Equal(2, ChasePlay.Pref(CALVILIO_Constants.playerPref_TotKeyCount, 0));
 		s.Execute("frames 200");
 		WaitFor(s, 3);
 		WaitFor(s, 5);					// nothing chosen: the chase-over screen
@@ -156,19 +155,19 @@ public class J4_FailReviveTests
 		string strOver = s.Execute("screen");
 		Assert.Contains("label \"Score\"", strOver);
 		Assert.Contains("Images/UI/Replay_btn", strOver);
-		Assert.True(Chase.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0) > 0);
+		Assert.True(ChasePlay.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0) > 0);
 		s.Execute("tap 576 906");		// restart
-		Assert.Equal(20, Chase.Mode(s));
+		Assert.Equal(20, ChasePlay.Mode(s));
 		s.Execute("frames 400");
-		Assert.Equal(1, Chase.Mode(s));
-		Chase.End(s, strDir);
+		Assert.Equal(1, ChasePlay.Mode(s));
+		ChasePlay.End(s, strDir);
 	}
 
 	static void WaitFor(Session s, int nMode)
 	{
-		for (int i = 0; i < 100 && Chase.Mode(s) != nMode; i++)
+		for (int i = 0; i < 100 && ChasePlay.Mode(s) != nMode; i++)
 			s.Execute("frames 30");
-		Assert.Equal(nMode, Chase.Mode(s));
+		Assert.Equal(nMode, ChasePlay.Mode(s));
 	}
 }
 
@@ -177,44 +176,44 @@ public class J5_PauseTests
 	[Fact]
 	public void PauseResumesWithCountdownAndQuitGoesHome()
 	{
-		string strDir = Chase.Folder();
-		Session s = Chase.Start(strDir);
+		string strDir = ChasePlay.Folder();
+		Session s = ChasePlay.Start(strDir);
 		s.Execute("press PauseButtonCanvas/PauseBtn");
-		Assert.Equal(2, Chase.Mode(s));
+		Assert.Equal(2, ChasePlay.Mode(s));
 		s.Execute("frames 60");
 		string strPaused = s.Execute("screen");
 		Assert.Contains("label \"Paused\"", strPaused);
 		s.Execute("frames 60");
 		Assert.Equal(strPaused, s.Execute("screen"));	// nothing moves while paused
 		s.Execute("tap 474 472");		// resume
-		Assert.Equal(8, Chase.Mode(s));
+		Assert.Equal(8, ChasePlay.Mode(s));
 		s.Execute("frames 200");
-		Assert.Equal(1, Chase.Mode(s));
+		Assert.Equal(1, ChasePlay.Mode(s));
 		s.Execute("press PauseButtonCanvas/PauseBtn");
 		s.Execute("frames 60");
 		s.Execute("tap 166 472");		// quit: one of the first five attempts, so home at once
-		Assert.Equal(0, Chase.Mode(s));
-		Chase.End(s, strDir);
+		Assert.Equal(0, ChasePlay.Mode(s));
+		ChasePlay.End(s, strDir);
 	}
 
 	[Fact]
 	public void QuitAfterFreeAttemptsAsksAndSpendsALife()
 	{
 		// five chases already played (the game's own attempts key), so quitting a run of 30 s or more costs a life
-		string strDir = Chase.Folder((CALVILIO_Constants.playerPref_chaseTotAttempts, 5));
-		Session s = Chase.Start(strDir);
-		Chase.Follow(s, () => false, 300);
-		Assert.Equal(1, Chase.Mode(s));
+		string strDir = ChasePlay.Folder((CALVILIO_Constants.playerPref_chaseTotAttempts, 5));
+		Session s = ChasePlay.Start(strDir);
+		ChasePlay.Follow(s, () => false, 300);
+		Assert.Equal(1, ChasePlay.Mode(s));
 		s.Execute("press PauseButtonCanvas/PauseBtn");
 		s.Execute("frames 60");
 		s.Execute("tap 166 472");
-		Assert.Equal(2, Chase.Mode(s));
+		Assert.Equal(2, ChasePlay.Mode(s));
 		s.Execute("frames 60");
 		Assert.Contains("label \"Are you sure?\"", s.Execute("screen"));	// the abort alert
 		s.Execute("tap 412 538");		// OK
-		Assert.Equal(0, Chase.Mode(s));
+		Assert.Equal(0, ChasePlay.Mode(s));
 		s.Execute("frames 60");
 		Assert.Contains("label \"11\"  [x=285.8", s.Execute("screen"));	// a life of 12 spent
-		Chase.End(s, strDir);
+		ChasePlay.End(s, strDir);
 	}
 }

@@ -20,9 +20,9 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		public float speed = 1;
 		public bool applyRootMotion;
-		readonly string[] state = { "", "" };
-		readonly AnimatorState[] cur = new AnimatorState[2];
-		readonly float[] normTime = new float[2];
+		string[] state = { "", "" };	// per layer (0, 1); not readonly, so an instantiated copy gets its own
+		AnimatorState[] cur = new AnimatorState[2];
+		float[] normTime = new float[2];
 		string changed;
 		bool playback;
 		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
