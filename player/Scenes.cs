@@ -49,6 +49,11 @@ namespace Player
 
 			// the street: Terrian with its street_NN and Joint_* objects, and the SWS paths in index order
 			Transform pTerrian = new GameObject("Terrian").transform;
+			// the street's ground, which kicked and thrown objects land and slide on; on the Ignore Raycast layer, as the map's taps pass it
+			BoxCollider pGround = pTerrian.gameObject.AddComponent<BoxCollider>();
+			pGround.center = new Vector3(18, -0.5f, 24);
+			pGround.size = new Vector3(130, 1, 200);
+			pTerrian.gameObject.layer = 2;
 			foreach (string sJoint in Joints)
 			{
 				string[] p = sJoint.Split(' ');

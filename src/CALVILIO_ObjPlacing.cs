@@ -120,6 +120,8 @@ public class CALVILIO_ObjPlacing : MonoBehaviour {
 
 	public static void objDestruction()
 	{
+		// a kicked or thrown object flies on to the robber; destroyUnwantedGameobjects clears it by its tag
+		dynObjList.RemoveAll(g => g != null && (g.CompareTag(CALVILIO_Constants.Tag_KickObj) || g.CompareTag(CALVILIO_Constants.Tag_ThrowObj)));
 		destroyAll(dynObjList);
 		CALVILIO_Objects.kickObj_InstanceID = -1;
 		CALVILIO_Objects.PickedObj_InstanceID = -1;

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (the Unity engine): Rigidbody (velocity, gravity), Collider/BoxCollider bounds, trigger/collision enter events, Physics.Raycast against collider bounds.
+// Stand-in for UnityEngine (the Unity engine): Rigidbody (velocity, gravity, landing and sliding on fixed colliders), Collider/BoxCollider bounds, trigger/collision enter events, Physics.Raycast against collider bounds.
 using System.Collections.Generic;
 using System.Linq;
 namespace UnityEngine
@@ -92,6 +92,13 @@ namespace UnityEngine
 					if (!boxes[a].Intersects(boxes[b])) continue;
 					var key = a.GetInstanceID() < b.GetInstanceID() ? (a, b) : (b, a);
 					now.Add(key);
+					// a falling body lands on a fixed surface below its centre (the street) and slides on it with friction
+					if (!a.isTrigger && !b.isTrigger && b.attachedRigidbody == null && !a.attachedRigidbody.isKinematic && a.attachedRigidbody.velocity.y <= 0 && boxes[a].center.y > boxes[b].max.y)
+					{
+						var r = a.attachedRigidbody; var h = new Vector3(r.velocity.x, 0, r.velocity.z);
+						r.transform.position += new Vector3(0, boxes[b].max.y - boxes[a].min.y, 0);
+						r.velocity = h * Mathf.Max(0, 1 - 0.6f * -gravity.y * dt / Mathf.Max(h.magnitude, 1e-4f));
+					}
 					if (touching.Contains(key)) continue;
 					if (a.isTrigger || b.isTrigger) { Send(a, "OnTriggerEnter", b); Send(b, "OnTriggerEnter", a); }
 					else if (!a.attachedRigidbody.isKinematic || b.attachedRigidbody?.isKinematic == false) { Send(a, "OnCollisionEnter", new Collision { collider = b }); Send(b, "OnCollisionEnter", new Collision { collider = a }); }
