@@ -140,8 +140,9 @@ public class CALVILIO_Objects
 				nAct = bInLane ? 4 : nToward;
 			else if (o.objType == 6 && nMissionID == (int)TutorialMissionTypes.Throw_Move && !bObjPicked && !bInLane)
 				nAct = nToward;
-			// a jump or slide is hinted within the reach the game's autopilot takes it at (1.2 ahead), so doing it at once clears the object
-			if ((nAct == 0 || nAct == 1) && fGap > 1.2f)
+			// a jump or slide is hinted within the reach the game's autopilot takes it at (1.2 ahead), a kick within the kick's
+			// reach (2.5, as CheckCollisions), so doing it at once clears or kicks the object
+			if (((nAct == 0 || nAct == 1) && fGap > 1.2f) || (nAct == 4 && fGap > 2.5f))
 				nAct = -1;
 			if (nAct != -1)
 			{
