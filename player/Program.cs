@@ -26,7 +26,7 @@ namespace Player
 				foreach (var g in EngineHost.Errors.Skip(nErrors).GroupBy(e => e.GetType().Name + ": " + e.Message + " " + (e.StackTrace ?? "").Split('\n')[0].Trim()))
 					Console.WriteLine("script error (x" + g.Count() + ") " + g.Key);
 				nErrors = EngineHost.Errors.Count;
-				if (strLine.Trim() == "quit")
+				if (strLine.Trim() == "quit" || Application.quitRequested)
 					break;
 			}
 			return 0;

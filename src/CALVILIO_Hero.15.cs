@@ -377,7 +377,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                                 pMissionData.nStartPointID = 0;
 
                             pMissionData.bIsAiPlayerNeed = false;
-                            pMissionData.nMissionType = (int)MissionTypes.CollectItems;
+                            pMissionData.nMissionType = (int)MissionTypes.MT_Collection;
                             pMissionData.nTargetCount = 75;
                             pMissionData.nCollectionInnerItemType = (int)Game_Content.CI_Watch;
 
@@ -482,7 +482,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         pMissionData.nStartPathID = pCalvilioZoneData.nPathID;
                         pMissionData.bTravRev = pCalvilioZoneData.bIsReverse;
 
-                        if (pMissionData.nMissionType != (int)MissionTypes.BringBackItems)
+                        if (pMissionData.nMissionType != (int)MissionTypes.MT_BringBackHere)
                         {
                             if (pCalvilioZoneData.bIsReverse)
                                 pMissionData.nStartPointID = PlayerObj.pointCount[pCalvilioZoneData.nPathID] - 3;
@@ -546,8 +546,8 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                 nNoOfMultiColObjCrossedUntillTargetAcheived = new int[3];
                 //hero var initialization ends
 
-                if ((nMissionID >= (nTutorialLevelCount - 1) && pMissionData.nMissionType != (int)MissionTypes.CatchRobber && pMissionData.nMissionType != (int)MissionTypes.ThrowBottle)
-                    || (pMissionData.nMissionType == (int)MissionTypes.ThrowBottle && (pMissionData.nChallengesInnerItemType == (int)ChallengeInnerTypes.JUMP || pMissionData.nChallengesInnerItemType == (int)ChallengeInnerTypes.SLIDE))
+                if ((nMissionID >= (nTutorialLevelCount - 1) && pMissionData.nMissionType != (int)MissionTypes.MT_Catching && pMissionData.nMissionType != (int)MissionTypes.MT_Challenges)
+                    || (pMissionData.nMissionType == (int)MissionTypes.MT_Challenges && (pMissionData.nChallengesInnerItemType == (int)ChallengeInnerTypes.JUMP || pMissionData.nChallengesInnerItemType == (int)ChallengeInnerTypes.SLIDE))
                    )
                     DestroyAllAIPlayersUsingTags(); //Destroy or diable all the remaing player
 
@@ -556,7 +556,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
                 switch (pMissionData.nMissionType)
                 {
-                    case (int)MissionTypes.CollectItems:
+                    case (int)MissionTypes.MT_Collection:
                         CALVILIO_GameView.MissionInfo = CALVILIO_Constants.CollectBelowObjects;
                         CALVILIO_GameView.pMissionInfo_TextureName = CALVILIO_Constants.collectionItemsImg[pMissionData.nCollectionInnerItemType];
                         CALVILIO_Constants.fMinDistBtwCollectionItems = pMissionData.fMinDistBtwCollectionObj;
@@ -574,7 +574,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         CALVILIO_GameView.Single_TargetImg.sprite = CALVILIO_Constants.CanvasCollectionImg[pMissionData.nCollectionInnerItemType];
                         CALVILIO_GameView.Single_CountVsTarget.text = nCollectedItemCount + "/" + pMissionData.nTargetCount;
                         break;
-                    case (int)MissionTypes.CollectMultipleItems:
+                    case (int)MissionTypes.MT_MultipleCollection:
 
                         CALVILIO_GameView.MissionInfo = CALVILIO_Constants.CollectBelowObjects;
                         CALVILIO_GameView.pMissionInfo_TextureName = CALVILIO_Constants.collectionItemsImg[pMissionData.nMultipleCollectionDatas[0, 0]];
@@ -603,7 +603,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         }
                         break;
 
-                    case (int)MissionTypes.BringBackItems:
+                    case (int)MissionTypes.MT_BringBackHere:
 
                         CALVILIO_GameView.MissionInfo = pCalvilioTranslator.getString(Enum.GetNames(typeof(BringBackItems)).GetValue(pMissionData.nBringBackItemInnerType).ToString());
 
@@ -709,7 +709,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         CALVILIO_GameView.BB_HeroNameText.enabled = true;
 
                         break;
-                    case (int)MissionTypes.ThrowBottle:
+                    case (int)MissionTypes.MT_Challenges:
                         switch (pMissionData.nChallengesInnerItemType)
                         {
                             case (int)ChallengeInnerTypes.JUMP:
@@ -830,7 +830,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                         CALVILIO_Constants.INITIAL_DISTGAP_BTW_HERO_ENEMY = 3;
 
                         break;
-                    case (int)MissionTypes.CatchRobber:
+                    case (int)MissionTypes.MT_Catching:
                         CALVILIO_GameView.coinCount.enabled = true;
 
                         //Chase Mode has to show these UI Texts
@@ -940,7 +940,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
                         CALVILIO_GameView.EnemyFaceImg.sprite = CALVILIO_GameView.enemyFaceSprite[nAIPlayerIndex];
                         break;
-                    case (int)MissionTypes.FindWord:
+                    case (int)MissionTypes.MT_WordFinding:
                         CALVILIO_GameView.MissionInfo = CALVILIO_Constants.FindWord;
                         CALVILIO_Constants.fWF_OriginalCharPlacedTime = Time.time;
 
@@ -1160,7 +1160,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
                 player.transform.LookAt(PlayerObj.waypoints[PlayerObj.currentPoint - 2].position);
 
             //Placing the BringBack item first so that other objs will not be placed inbw bringback and hero
-            if (pMissionData.nMissionType == (int)MissionTypes.BringBackItems)
+            if (pMissionData.nMissionType == (int)MissionTypes.MT_BringBackHere)
             {
                 BB_TarAbsDistfrmStrt = Vector3.Distance(player.transform.position, BB_CollectionItem.transform.position);
                 Vector3 pathstart = new Vector3(PlayerObj.pointPos[PlayerObj.nGameStrtPath, 0, 0],
@@ -1214,7 +1214,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
                 Camera.main.transform.rotation = player.transform.rotation;
 
-                if (Heroine != null && Heroine.activeSelf && pMissionData.nMissionType != (int)MissionTypes.BringBackItems) Heroine.SetActive(false); //remain everything inactive
+                if (Heroine != null && Heroine.activeSelf && pMissionData.nMissionType != (int)MissionTypes.MT_BringBackHere) Heroine.SetActive(false); //remain everything inactive
 
                 if (nMissionID == 13 && !CALVILIO_GameView.bDailyChallenge)
                     PlayerObj.tutorial_ObjPlacing_atStarting(PlayerObj.nGameStrtPath, nMissionID);

@@ -3,13 +3,10 @@ using UnityEngine;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {
-	// The Play Console's licence key of the app; none is known here.
-	const string sGooglePlayPublicKey = "";
-
 	// Registers the store and deal products (PurchaseType 0 consumable, 1 non-consumable) with billing.
 	public void INAPP_Init()
 	{
-		pCALVILIO_IAPManagerAssist = new CALVILIO_IAPManagerAssist(sGooglePlayPublicKey);
+		pCALVILIO_IAPManagerAssist = new CALVILIO_IAPManagerAssist(puplicKey);
 		pCALVILIO_IAPManagerAssist.setPurchaseListner(this);
 		foreach (CALVILIO_PurchaseItemsData pItem in pPurchaseItemsData_Store.Concat(pPurchaseItemsData_Deals))
 		{

@@ -10,11 +10,10 @@ public class CALVILIO_Translator
 {
 	private Dictionary<string, string> pTexts = new Dictionary<string, string>();
 
-	// sXml is the XML text itself, or with bIsFilePath the path of a file holding it.
 	public CALVILIO_Translator(string sXml, string sLanguage, bool bIsFilePath)
 	{
 		XmlDocument pXml = new XmlDocument();
-		pXml.LoadXml(bIsFilePath ? System.IO.File.ReadAllText(sXml) : sXml);
+		pXml.LoadXml(sXml);
 		foreach (XmlElement pNode in pXml.DocumentElement.GetElementsByTagName("string"))
 		{
 			// A text missing in the chosen language falls back to the English one.

@@ -329,7 +329,6 @@ public enum MissionTypes
     MT_WordFinding,
     MT_BringBackHere,
     MT_MultipleCollection,
-	CollectItems = MT_Collection, ThrowBottle = MT_Challenges, CatchRobber = MT_Catching, FindWord = MT_WordFinding, BringBackItems = MT_BringBackHere, CollectMultipleItems = MT_MultipleCollection,
 }
 /// <summary>
 /// Mission parameter slots. The three MultiColl groups repeat the same five fields for item 1, 2

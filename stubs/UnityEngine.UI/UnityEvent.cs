@@ -8,7 +8,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> pListeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => pListeners.Add(call);
-		public void RemoveListener(UnityAction call) => pListeners.Remove(call);
 		public void Invoke() { foreach (UnityAction a in pListeners.ToArray()) a(); }
 	}
 }

@@ -39,9 +39,8 @@ namespace UnityEngine
 
 	public static class Handheld
 	{
-		public static bool activityIndicator { get; private set; }
-		public static void StartActivityIndicator() { activityIndicator = true; }
-		public static void StopActivityIndicator() { activityIndicator = false; }
+		public static void StartActivityIndicator() { }
+		public static void StopActivityIndicator() { }
 	}
 
 	public static class QualitySettings

@@ -29,7 +29,6 @@ namespace UnityEngine
 		public void Play(string s, int layer = -1, float normalizedTime = 0) { int l = layer == 1 ? 1 : 0; state[l] = s; normTime[l] = normalizedTime; cur[l] = runtimeAnimatorController?.States.Find(x => x.name == s); }
 		public void SetInteger(string n, int v) { if (!(pars.TryGetValue(n, out var o) && o is int i && i == v)) changed = n; pars[n] = v; }
 		public void SetBool(string n, bool v) => pars[n] = v;
-		public void SetTrigger(string n) => pars[n] = true;
 		public int GetInteger(string n) => pars.TryGetValue(n, out var v) && v is int i ? i : 0;
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo(state[layer == 1 ? 1 : 0], normTime[layer == 1 ? 1 : 0], speed);
 		/// <summary>Playback mode holds the animator still (the game's pause); StopPlayback lets it run again.</summary>

@@ -24,11 +24,7 @@ namespace UnityEngine
 		public static bool multiTouchEnabled = true;
 		public static Vector3 acceleration { get; internal set; } = new Vector3(0, 0, -1);
 		public static Touch[] touches => (Touch[])cur.Clone();
-		public static int touchCount => cur.Length;
-		public static Touch GetTouch(int i) => cur[i];
 		public static Vector3 mousePosition => mouse;
-		public static bool GetKeyDown(KeyCode k) => down.Contains(k);
-		public static bool GetKey(KeyCode k) => held.Contains(k);
 		public static bool GetKeyUp(KeyCode k) => up.Contains(k);
 
 		internal static void Reset() { cur = new Touch[0]; next = null; down.Clear(); held.Clear(); up.Clear(); queued.Clear(); mouse = Vector3.zero; acceleration = new Vector3(0, 0, -1); multiTouchEnabled = true; }

@@ -152,11 +152,6 @@ namespace UnityEngine
 			for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) { float s = 0; for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j]; r[i * 4 + j] = s; }
 			return new Matrix4x4(r);
 		}
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			float w = this[3, 0] * p.x + this[3, 1] * p.y + this[3, 2] * p.z + this[3, 3];
-			return MultiplyPoint3x4(p) / (w == 0 ? 1 : w);
-		}
 		public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(
 			this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z + this[0, 3], this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],
 			this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);

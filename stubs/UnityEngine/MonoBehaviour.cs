@@ -35,7 +35,6 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator e) => EngineHost.StopCoroutines(c => c.owner == this && c.root == e);
 		public void StopCoroutine(Coroutine co) => EngineHost.StopCoroutines(c => c == co);
 		public void StopCoroutine(string method) => EngineHost.StopCoroutines(c => c.owner == this && c.method == method);
-		public void StopAllCoroutines() => EngineHost.StopCoroutines(c => c.owner == this);
 		public void Invoke(string method, float t) => EngineHost.invokes.Add(new EngineHost.Inv { owner = this, method = method, due = Time.timeAsDouble + t, rate = -1 });
 		public void InvokeRepeating(string method, float t, float rate) => EngineHost.invokes.Add(new EngineHost.Inv { owner = this, method = method, due = Time.timeAsDouble + t, rate = rate });
 		public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);

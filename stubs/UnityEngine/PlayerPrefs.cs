@@ -37,10 +37,8 @@ namespace UnityEngine
 		static void Set(string k, object v) { map[k] = v; dirty = true; }
 		static T Get<T>(string k, T d) => map.TryGetValue(k, out var v) && v is T t ? t : d;
 		public static void SetInt(string k, int v) => Set(k, v);
-		public static void SetFloat(string k, float v) => Set(k, v);
 		public static void SetString(string k, string v) => Set(k, v ?? "");
 		public static int GetInt(string k, int d = 0) => Get(k, d);
-		public static float GetFloat(string k, float d = 0) => Get(k, d);
 		public static string GetString(string k, string d = "") => Get(k, d);
 		public static bool HasKey(string k) => map.ContainsKey(k);
 		public static void DeleteKey(string k) { if (map.Remove(k)) dirty = true; }

@@ -14,7 +14,6 @@ namespace UnityEngine.SceneManagement
 	{
 		public static int sceneCount => 1;
 		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-		public static Scene GetActiveScene() => new Scene { buildIndex = EngineHost.activeScene };
 		/// <summary>As in Unity, the load happens at the end of the current frame.</summary>
 		public static void LoadScene(int i, LoadSceneMode mode = LoadSceneMode.Single) { EngineHost.pendingScene = i; }
 		public static AsyncOperation LoadSceneAsync(int i, LoadSceneMode mode = LoadSceneMode.Single)

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float smoothDeltaTime => deltaTime;
 		public static float time => (float)t;
 		public static double timeAsDouble => t;
-		public static float realtimeSinceStartup => (float)unscaled;
 		public static float timeSinceLevelLoad => (float)(t - levelStart);
 		internal static void Reset() { t = unscaled = fixedT = levelStart = 0; timeScale = 1; fixedDeltaTime = Frame; frameCount = 0; deltaTime = unscaledDeltaTime = 0; }
 		internal static void Advance() { frameCount++; unscaledDeltaTime = Frame; deltaTime = Frame * timeScale; t += deltaTime; unscaled += Frame; }

@@ -24,8 +24,6 @@ namespace UnityEngine
 
 		public Transform parent { get => parentT; set => SetParent(value, true); }
 		public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 
@@ -85,7 +83,6 @@ namespace UnityEngine
 			return new Vector3(Div(l.x, localScale.x), Div(l.y, localScale.y), Div(l.z, localScale.z));
 		}
 		static float Div(float a, float b) => b == 0 ? 0 : a / b;
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 
 		public void Rotate(Vector3 e, Space s = Space.Self)
 		{

@@ -58,8 +58,6 @@ namespace UnityEngine
 		public static void SetTouches(params Touch[] touches) => Input.next = touches;
 		public static void PressKey(KeyCode k) { Input.queued.Add(k); GUIHost.QueueKey(k); }
 		public static void SetAcceleration(Vector3 a) => Input.acceleration = a;
-		/// <summary>The phone's app switch: OnApplicationPause(paused) to every active script.</summary>
-		public static void Pause(bool paused) { foreach (var m in Monos()) if (m.gameObject.activeInHierarchy) Call(m, "OnApplicationPause", paused); }
 		/// <summary>The app's end: OnApplicationQuit to every active script, then PlayerPrefs written.</summary>
 		public static void Quit() { foreach (var m in Monos()) if (m.gameObject.activeInHierarchy) Call(m, "OnApplicationQuit"); PlayerPrefs.Save(); }
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
