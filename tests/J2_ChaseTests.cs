@@ -200,9 +200,17 @@ public class J5_PauseTests
 	public void QuitAfterFreeAttemptsAsksAndSpendsALife()
 	{
 		// five chases already played (the game's own attempts key), so quitting a run of 30 s or more costs a life
-		string strDir = ChasePlay.Folder((CALVILIO_Constants.playerPref_chaseTotAttempts, 5));
-		Session s = ChasePlay.Start(strDir);
-		ChasePlay.Follow(s, () => false, 300);
+		// the run must still be on after 30 s (the street is random: a run that ended sooner is played again)
+		string strDir = null;
+		Session s = null;
+		for (int nTry = 0; nTry < 5 && (s == null || ChasePlay.Mode(s) != 1); nTry++)
+		{
+			if (s != null)
+				ChasePlay.End(s, strDir);
+			strDir = ChasePlay.Folder((CALVILIO_Constants.playerPref_chaseTotAttempts, 5));
+			s = ChasePlay.Start(strDir);
+			ChasePlay.Follow(s, () => ChasePlay.Mode(s) == 4 || ChasePlay.Mode(s) == 5, 300);
+		}
 		Assert.Equal(1, ChasePlay.Mode(s));
 		s.Execute("press PauseButtonCanvas/PauseBtn");
 		s.Execute("frames 60");
