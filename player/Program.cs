@@ -15,7 +15,7 @@ namespace Player
 			Thread.CurrentThread.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			int nData = Array.IndexOf(args, "--data");
 			string strBase = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
-			string strData = nData >= 0 && nData + 1 < args.Length ? args[nData + 1] : strBase != "" ? Path.Combine(strBase, "StreetChase") : "data";
+			string strData = nData >= 0 && nData + 1 < args.Length ? args[nData + 1] : strBase != "" ? Path.Combine(strBase, "GameData") : "data";
 			Session pSession = new Session(strData);
 			string strLine;
 			int nErrors = 0;

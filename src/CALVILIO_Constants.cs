@@ -1130,11 +1130,12 @@ public class CALVILIO_Constants
 	public enum HeroAnimationState { DEAD = 5 }
 	public enum GameStates { ScrW_GameOver_Extra = eScreenMode.ScrnMd_ChaseOverScreen, scrw_StoreScreen = eScreenMode.ScrnMd_PurchaseScreen, ScrW_DailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen }
 	public const int _homeScreen = eScreenMode.ScrnMd_MenuScreen, _gameScreen = eScreenMode.ScrnMd_GameScreen, _lvlPaused = eScreenMode.ScrnMd_PAUSESCREENSCREEN,
-		_challengeMode = eScreenMode.ScrnMd_MissionSurviveAlert, _playVideo = eScreenMode.ScrnMd_Help, _missionCompleted = eScreenMode.ScrnMd_ChaseOverScreen,
-		_skipScreen = eScreenMode.ScrnMd_PurchaseScreen, _mapScreen = eScreenMode.ScrnMd_MapScreen, _missionCompleted_collectionMode = eScreenMode.ScrnMd_MissionGameOverScreen,
+		_challengeMode = eScreenMode.ScrnMd_MissionSurviveAlert, _playVideo = 23, _missionCompleted = eScreenMode.ScrnMd_ChaseOverScreen,
+		_skipScreen = 24, _mapScreen = eScreenMode.ScrnMd_MapScreen, _missionCompleted_collectionMode = eScreenMode.ScrnMd_MissionGameOverScreen,
 		_menuScreen = eScreenMode.ScrnMd_HeroSelectionScreen, _lvlFailed = eScreenMode.ScrnMd_NOMORELIVESAlert, _chaseMode = eScreenMode.ScrnMd_CountDownScreen,
-		_missionCompleted_with_Star3 = eScreenMode.ScrnMd_LandscapeGameScreen, _dailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen;
+		_missionCompleted_with_Star3 = 25, _dailyChallenge = eScreenMode.ScrnMd_DailyChallengeScreen;
 	public const int _nMissionMode = eScreenMode.ScrnMd_MapScreen;
+	public const int PROGRESS_BAR_MOVE_LEFT = 1;	// CALVILIO_PrograssBar move type, as CALVILIO_GameView's own
 	public const int _MC_Level_Up_Play = (int)ButtonID.BID_LevlupscreenPlay, _PauseBarNo = (int)ButtonID.BID_gplusealertClose, BUT_Wheel_CoinAdd = (int)ButtonID.BID_CoinWatchVideo;
 	public const int _EG_FB = (int)GameoverScrollType.GST_Facebook, _MC_Type_FB_Friends = (int)MissionCompletedScrollType.MCS_FB_Friends;
 	// ID_index of the in-app alert's offer buttons (OnButtonClick 138)

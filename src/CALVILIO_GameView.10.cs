@@ -1,4 +1,6 @@
+using Facebook.Unity;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.Purchasing;
+using Facebook.Unity;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

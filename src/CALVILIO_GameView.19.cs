@@ -1,3 +1,5 @@
+using Facebook.Unity;
+using Firebase.Analytics;
 using System;
 using System.Linq;
 using UnityEngine;

@@ -725,7 +725,7 @@ public partial class CALVILIO_GameView : MonoBehaviour ,ButtonClickListner,CALVI
 		// The same rectangle is used for both textures, and health drains toward the left.
 		pHero_Healthprograss = new CALVILIO_PrograssBar(pCalvilio_Textures.GetTexture(CALVILIO_Constants._Game_LifeBar_Red),rect_HeroHealthBar,
 		                                           pCalvilio_Textures.GetTexture(CALVILIO_Constants._Game_LifeBar_Green),rect_HeroHealthBar,
-		                                           PROGRESS_BAR_MOVE_LEFT,1,1,new Rect(0,0,1,1));
+		                                           CALVILIO_Constants.PROGRESS_BAR_MOVE_LEFT,1,1,new Rect(0,0,1,1));
 		
 		nHelath_Enemy = 1.0f;
 		rect_EnemyHealthBar = new Rect(CALVILIO_UIcommonFunc.ScaleX(320)-rect_HeroHealthBar.width,rect_HeroHealthBar.y,rect_HeroHealthBar.width,rect_HeroHealthBar.height);

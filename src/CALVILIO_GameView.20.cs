@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using System.Linq;
 
 public partial class CALVILIO_GameView:MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

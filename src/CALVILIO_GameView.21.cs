@@ -3,9 +3,11 @@ using UnityEngine;
 
 
 using System;
+using UnityEngine.UI;
 
 
 using System.Linq;
+using Facebook.Unity;
 
 
 

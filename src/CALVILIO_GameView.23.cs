@@ -4,6 +4,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Events;
+using Firebase.RemoteConfig;
+using Facebook.Unity;
+using Firebase.Analytics;
 using Random=UnityEngine.Random;
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector
 {

@@ -3,9 +3,17 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SocialPlatforms;
+using Facebook.Unity;
 
 #if UNITY_EDITOR
 using UnityEditor;
+using GoogleMobileAds.Api;
+using SQLite4Unity3d;
+using UnityEngine.Purchasing;
+using Firebase.Analytics;
+using Firebase.RemoteConfig;
 #endif
 
 #if PLATFORM_OSX

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.Timers;
+using GooglePlayGames;
 
 
 

@@ -1,4 +1,8 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using UnityEngine.Analytics;
 using System;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

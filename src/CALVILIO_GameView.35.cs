@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Facebook.Unity;
+using UnityEngine.UI;
 
 
 public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVILIO_GestureDetector

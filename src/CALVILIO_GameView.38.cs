@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.Linq;
+using Facebook.Unity;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using Facebook.MiniJSON;
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Facebook.Unity;
 using System.Linq;
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

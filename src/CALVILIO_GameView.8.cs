@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
+using Facebook.Unity;
 using Debug = UnityEngine.Debug;
 using Random = System.Random;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 
 using UnityEngine.UI;
+using Facebook.Unity;
 
 
 public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALVILIO_GestureDetector

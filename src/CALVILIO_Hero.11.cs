@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using SWS;
 using System;
+using UnityEngine.SceneManagement;
+using Facebook.Unity ;
 using System.IO;
 using System.Security.Cryptography;
 

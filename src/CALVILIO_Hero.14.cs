@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using Facebook.Unity;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {

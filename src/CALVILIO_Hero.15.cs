@@ -3,7 +3,10 @@ using System.Linq;
 using System.Collections.Generic;
 
 using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 using SWS;
+using Facebook.Unity;
 #if isNeed_In_app
 using UnityEngine.Purchasing;
 #endif

@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.UI;
+using Facebook.Unity;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 {

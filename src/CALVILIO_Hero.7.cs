@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Purchasing;
 using System.Linq;
 
 public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner

@@ -1,10 +1,15 @@
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Facebook.Unity;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
+using UnityEngine.Rendering;
+using UnityEngine.UI;
+using Firebase.Analytics;
 using Random=UnityEngine.Random;
 #if UNITY_IOS
 #endif

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using SWS;
 using UnityEngine;
 
 public partial class CALVILIO_PathInfo

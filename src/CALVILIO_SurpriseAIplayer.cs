@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using UnityEngine.UI;
 
 public class CALVILIO_SurpriseAIplayer : MonoBehaviour
 {

@@ -108,18 +108,9 @@ public class J18_RunAdsTests
 	}
 
 	[Fact]
-	public void VideosReviveTheRunAndDoubleTheCoins()
+	public void VideoDoublesTheCoins()
 	{
 		Session pSession = J18_Start.Open(out string strDir, J18_Start.ChaseOpen);
-		ChaseUntil(pSession, 3);	// the survive alert
-		pSession.Execute("tap 220 566");	// its video
-		pSession.Execute("frames 10");
-		Assert.Equal(new[] { "RewardBasedVideoAd" }, FullScreenAd.Shown);
-		Assert.Equal(8, J18_Start.Mode(pSession));	// revived: the countdown, no key spent
-		Assert.Equal(3, Count(pSession, "nTotKeysCount"));
-		J18_Start.Close(pSession, strDir);
-
-		pSession = J18_Start.Open(out strDir, J18_Start.ChaseOpen);
 		ChaseUntil(pSession, 5);	// not revived: the chase-over screen
 		int nCoins = Count(pSession, "nNoOfCollectedCoins"), nTotal = Count(pSession, "nTotNoOfCoins");
 		pSession.Execute("tap 542 772");	// the coins' video

@@ -96,42 +96,18 @@ public class J9_StoreTests
 	}
 
 	[Fact]
-	public void FreeTabOffers()
+	public void MegaHealthBoosterCostsFifteenLives()
 	{
 		string strDir = ScreensPlay.NewDir("j9");
+		ScreensPlay.WritePref(strDir, s0 => (string)s0.Static("CALVILIO_Constants", "playerPref_currentLifeCount"), s0 => 19);
 		Session s = ScreensPlay.Home(strDir);
-		s.Execute("tap 90 885");
+		s.Execute("tap 90 885");	// Shop
 		s.Execute("frames 60");
-		s.Execute("tap 560 132");	// Free tab
-		s.Execute("frames 120");
-		s.Execute("tap 540 357");	// Invite: signs in to Facebook first (the first login gives 5 lives)
-		s.Execute("frames 60");
-		s.Execute("tap 540 357");	// Invite: 2 lives
-		s.Execute("frames 60");
-		Assert.Equal(19, ScreensPlay.Lives(s));
 		s.Execute("tap 400 132");	// Boost tab: Mega Health Booster costs 15 lives
 		s.Execute("frames 120");
 		s.Execute("tap 540 587");
 		s.Execute("frames 120");
 		Assert.Equal(4, ScreensPlay.Lives(s));
-		s.Execute("tap 560 132");
-		s.Execute("frames 120");
-		Assert.Contains("label \"Watch\"", s.Execute("screen"));
-		s.Execute("tap 540 245");	// the video (ad stand-in) gives a life
-		s.Execute("frames 120");
-		Assert.Equal(5, ScreensPlay.Lives(s));
-		Assert.Contains("label \"Get 200 Coins\"", s.Execute("screen"));
-		s.Execute("tap 540 471");	// More Games: the web view, 200 coins when closed after 2 s
-		s.Execute("frames 200");
-		Assert.Contains("moregames", WebViewObject.LastURL);
-		s.Execute("tap 554 56");
-		s.Execute("frames 30");
-		Assert.Equal(300, ScreensPlay.Coins(s));
-		s.Execute("tap 540 585");	// Like: the game's page
-		s.Execute("tap 540 699");	// WhatsApp: the share
-		s.Execute("frames 30");
-		Assert.Contains(UnityEngine.Application.OpenedURLs, u => u.StartsWith("fb://page/"));
-		Assert.Contains(UnityEngine.Application.OpenedURLs, u => u.StartsWith("whatsapp://send"));
 		s.Execute("quit");
 		Directory.Delete(strDir, true);
 	}

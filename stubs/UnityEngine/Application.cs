@@ -2,7 +2,6 @@
 using System.Collections.Generic;
 namespace UnityEngine
 {
-	public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 	public enum SystemLanguage { English = 10, French = 14, German = 15, Japanese = 22, Portuguese = 28, Spanish = 34, Unknown = 42 }
 
@@ -11,7 +10,6 @@ namespace UnityEngine
 		public static string persistentDataPath { get; internal set; } = System.IO.Path.GetTempPath();
 		public static string dataPath => "/data/app/base.apk";
 		public static string version = "1.0.0";
-		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		/// <summary>The phone is online but none of the game's servers answer (see WWW).</summary>
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;

@@ -72,7 +72,6 @@ namespace UnityEngine
 	{
 		public bool isDone { get; internal set; }
 		public float progress => isDone ? 1 : 0;
-		public int priority;
 		public bool allowSceneActivation = true;
 		public event Action<AsyncOperation> completed;
 		internal void Finish() { isDone = true; completed?.Invoke(this); }

@@ -25,7 +25,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) => Destroy(o, 0);
 		public static void Destroy(Object o, float t) { if (o) EngineHost.ScheduleDestroy(o, t); }
-		public static void DestroyImmediate(Object o) { if (o) { EngineHost.Forget(o); EngineHost.DestroyNow(o); } }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject g = o as GameObject ?? (o as Component)?.gameObject;

@@ -276,6 +276,5 @@ namespace UnityEngine
 		}
 
 		internal static int Layer(string n) { if (!layers.TryGetValue(n, out var i)) layers[n] = i = 8 + layers.Count; return i; }
-		internal static string LayerName(int i) => layers.FirstOrDefault(p => p.Value == i).Key ?? "";
 	}
 }
