@@ -19,16 +19,18 @@ namespace Player
 			Add(pCam, "LoadingScreen");
 		}
 
-		// street paths: corner points (x z) in waypoint order, path NN in row NN (street layout of scene 1); path 25 starts with a short step, the robbing scene's runners join it at its second waypoint
+		// street paths: corner points (x z) in waypoint order, path NN in row NN (street layout of scene 1); path 25 starts with a short step, the robbing scene's runners join it at its second waypoint;
+		// path 29 starts at its joint with 3 and 14 and ends heading straight into path 13; the two are long enough for level 4's tiring robber to be caught on them
+		// (CALVILIO_Hero.19.cs, mission 3); path 2 loops south of 29 between the same joints
 		static readonly string[] Streets = {
-			"2 76 36 76", "39 76 74.5 76 74.5 40.5", "39 113 73 113", "76 113 78.5 113 78.5 39 76 39",
+			"2 76 36 76", "39 76 74.5 76 74.5 40.5", "37.5 111.5 37.5 80 74.5 80 74.5 111.5", "76 113 78.5 113 78.5 39 76 39",
 			"-38 39 -42 39 -42 -35 -38 -35", "39 -35 44.5 -35 44.5 2 39 2", "-35 76 -1 76", "37.5 74.5 37.5 70.5 0.5 70.5 0.5 74.5",
 			"36 -35 2 -35", "-1 -35 -35 -35", "0.5 37.5 0.5 3.5", "2 2 7.5 2 7.5 39 2 39",
 			"-1 2 -35 2", "2 113 36 113", "74.5 114.5 74.5 120 0.5 120 0.5 114.5", "-36.5 114.5 -36.5 117 37.5 117 37.5 114.5",
 			"-36.5 111.5 -36.5 77.5", "0.5 40.5 0.5 46 -36.5 46 -36.5 40.5", "37.5 0.5 37.5 -2 -36.5 -2 -36.5 0.5", "-35 39 -31 39 -31 113 -35 113",
 			"73 39 37.5 39 37.5 3.5", "37.5 -33.5 37.5 -31 -36.5 -31 -36.5 -33.5", "0.5 77.5 0.5 111.5", "0.5 -33.5 0.5 0.5",
 			"-38 76 -40.5 76 -40.5 2 -38 2", "0.5 -70.5 0.5 -69.5 0.5 -36.5", "37.5 -36.5 37.5 -72 2 -72", "-36.5 -36.5 -36.5 -72 -1 -72",
-			"0.5 -52 0.5 -70.146", "37.5 111.5 37.5 106 74.5 106 74.5 111.5" };
+			"0.5 -52 0.5 -70.146", "73 113 70 113 70 90 42 90 42 113 39 113" };
 		static readonly string[] Joints = {
 			"00_06_07_22 0.5 76", "00_01_07 37.5 76", "01_03_20 74.5 39", "02_13_15_29 37.5 113", "02_03_14_29 74.5 113", "04_17_19 -36.5 39",
 			"04_09_21_27 -36.5 -35", "05_08_21_26 37.5 -35", "05_18_20 37.5 2", "06_16_24 -36.5 76", "08_09_23_25 0.5 -35", "10_11_17 0.5 39",

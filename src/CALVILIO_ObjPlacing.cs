@@ -157,16 +157,20 @@ public class CALVILIO_ObjPlacing : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Collection items by objID in CollectionItemTypes order; coins are tagged as coins, the others by their numeric name.
+	/// Collection items in CollectionItemTypes order: a single collection (mission type 0) places its mission's item, also where the
+	/// coin pattern laid the entries (objID 0); a multiple collection places each entry's objID. They stand at their placing height
+	/// (fHeight1; the callers pass the collider height in fHeight). Coins are tagged as coins, the others by their numeric name.
 	/// </summary>
 	public static void CollectionItemPlacing(ref List<CALVILIO_ObjInfo> objData)
 	{
 		GameObject[] pItems = { Coin, Diamond, coll_Chain, coll_Ring, coll_Hat, coll_Cooler, coll_Necklace, coll_Necklace1, coll_Necklace2 };
+		CALVILIO_Missions pMission = CALVILIO_GameView.pHero.pMissionData;
 		for (int i = 0; i < objData.Count; i++)
 		{
 			CALVILIO_ObjInfo p = objData[i];
-			bool bCoin = p.objID == (int)CollectionItemTypes.Coins;
-			GameObject g = placeObj(pItems[p.objID], p, p.fHeight, p.objID.ToString(), bCoin ? CALVILIO_Constants.Tag_Coin : CALVILIO_Constants.Tag_CollectionObj, missionObjInstanceList);
+			int nItem = pMission.nMissionType == 0 ? pMission.nCollectionInnerItemType : p.objID;
+			bool bCoin = nItem == (int)CollectionItemTypes.Coins;
+			GameObject g = placeObj(pItems[nItem], p, p.fHeight1, nItem.ToString(), bCoin ? CALVILIO_Constants.Tag_Coin : CALVILIO_Constants.Tag_CollectionObj, missionObjInstanceList);
 			if (bCoin)
 			{
 				setCoinTexture(g);

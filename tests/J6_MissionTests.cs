@@ -169,8 +169,57 @@ public class J6_MissionTests
 
 public class J7_TutorialTests
 {
+	// levels 4 and 5 have no hints: a person who sees the street ahead jumps a hurdle, slides under a bar, steps out of a blocked
+	// lane, and else steps toward the lane of the nearest watch
+	static void LookAhead(Session s)
+	{
+		dynamic h = s.Static("CALVILIO_GameView", "pHero"), p = h.PlayerObj;
+		float fHero = p.fDistFrmStrtPnt, fEnd = p.pathLength[p.currentPathIndex], fLane = h.offset_Laneoffset, fStep = p.fTotalOffsetDeviation, fItem = 6f, fItemLane = fLane;
+		bool[] bBlocked = new bool[3];
+		foreach (dynamic o in p.pObj.ObjListInCurPathOfHero)
+		{
+			float fGap = (p.bTraverseReverse ? fEnd - o.fDistFrmStrtPnt : o.fDistFrmStrtPnt) - fHero, fSide = p.bTraverseReverse ? -o.fOffset : o.fOffset;
+			int t = o.objType;
+			if (o.nPathId != p.currentPathIndex || fGap < -o.fWidth / 2 - 0.3f)
+				continue;
+			if (t == -1 && fGap > 0.2f && fGap < fItem)
+			{
+				fItem = fGap;
+				fItemLane = fSide;
+			}
+			if ((t == 0 || t == 1) && Math.Abs(fSide - fLane) < o.fLength / 2 + 0.06f && fGap > 0.3f && fGap < 1.2f)
+			{
+				s.Execute(t == 0 ? "swipe 320 700 320 400" : "swipe 320 400 320 700");
+				return;
+			}
+			for (int k = 0; k < 3; k++)
+				bBlocked[k] |= (t == 2 || t == 3 || t == 5) && fGap < 3f && Math.Abs(fSide - (k - 1) * fStep) < o.fLength / 2 + 0.06f;
+		}
+		int nLane = (int)Math.Round(fLane / fStep) + 1, nWant = (int)Math.Round(fItemLane / fStep) + 1;
+		int nTo = bBlocked[nLane] ? (nLane != 1 ? 1 : bBlocked[0] ? 2 : 0) : nLane + Math.Sign(nWant - nLane);
+		if (nTo != nLane && !bBlocked[nTo])
+			s.Execute(nTo < nLane ? "swipe 400 600 150 600" : "swipe 200 600 450 600");
+	}
+
+	// a level played to mission complete; a failed run of levels 4 and 5 brings back the level's info, which starts it again
+	static void Complete(Session s, Action<Session> pLook)
+	{
+		for (int i = 0, nRuns = 1; i < 20000 && MissionPlay.Mode(s) != 10; i++)
+		{
+			if (MissionPlay.Mode(s) == 7 && s.Execute("screen").Contains("label \"Tap...\""))
+			{
+				Assert.True(++nRuns <= 3, "no mission complete in 3 runs");
+				s.Execute("tap 320 480");
+			}
+			else if (MissionPlay.Mode(s) == 1 || MissionPlay.Mode(s) == 21)
+				pLook(s);
+			s.Execute("frames 6");
+		}
+		Assert.Equal(10, MissionPlay.Mode(s));
+	}
+
 	[Fact]
-	public void FirstLevelRunsLandscapeAndEachSwipeHintShowsThenClearsUntilTheCatch()
+	public void TutorialLevelsArePlayedThroughThenLevelSixAndTheChaseOpen()
 	{
 		string strDir = MissionPlay.NewDir("j7");
 		Session s = MissionPlay.Map(strDir);
@@ -188,7 +237,45 @@ public class J7_TutorialTests
 		List<string> pFollowed = MissionPlay.Play(s, 6000, 10);
 		Assert.Contains("Swipe right to move right", pFollowed);
 		Assert.Contains("Swipe down to slide", pFollowed);
-		Assert.InRange(MissionPlay.Stars(strDir, 1), 1, 3);
+		// Next from each mission complete: levels 2 and 3 by their hints, the catch of level 4 (the robber tires on the street
+		// the hero starts on), the watches of level 5
+		foreach (string strLevel in new[] { "Throw 2 bottles at the robber", "Kick 2 balls at the robber", "Catch the robber", "Collect the objects shown below" })
+		{
+			s.Execute("frames 120");
+			s.Execute("tap 574 906");	// Next
+			Assert.Contains(strLevel, MissionPlay.Until(s, "label \"Tap...\"", 900));
+			s.Execute("tap 320 480");
+			MissionPlay.Until(s, "ui-", 300);
+			if (strLevel.StartsWith("Collect"))
+			{
+				// the start street's watches, laid before the run, are the mission's items within the hero's reach
+				dynamic h = s.Static("CALVILIO_GameView", "pHero");
+				for (int i = 0; i < 1500 && h.PlayerObj.currentPathIndex == h.pMissionData.nStartPathID; i++)
+				{
+					LookAhead(s);
+					s.Execute("frames 6");
+				}
+				Assert.True(h.nCollectedItemCount > 0, "no watch picked on the start street");
+			}
+			if (strLevel.StartsWith("Catch") || strLevel.StartsWith("Collect"))
+				Complete(s, LookAhead);
+			else
+				MissionPlay.Play(s, 6000, 10);
+		}
+		for (int nLevel = 1; nLevel <= 5; nLevel++)
+			Assert.InRange(MissionPlay.Stars(strDir, nLevel), 1, 3);
+		Assert.Equal(6, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
+		// Home tells the chase is open; its alert's Play closes it, and Chase starts the robbing scene instead of the locked alert
+		s.Execute("frames 120");
+		s.Execute("tap 66 814");
+		s.Execute("frames 60");
+		Assert.Equal(0, MissionPlay.Mode(s));
+		Assert.Contains("label \"Chase mode unlocked!\"", s.Execute("screen"));
+		s.Execute("tap 324 500");
+		s.Execute("frames 30");
+		s.Execute("tap 500 720");
+		s.Execute("frames 5");
+		Assert.Equal(20, MissionPlay.Mode(s));
 		s.Execute("quit");
 		Directory.Delete(strDir, true);
 	}
