@@ -102,32 +102,23 @@ static class MissionPlay
 
 public class J6_MissionTests
 {
+	// the tutorial's levels are played through by J7 (Next from each mission complete, Home after the last); here level 1 is done
+	// (the game's own keys), level 2 is picked on the map, played, saved with its stars, and Retry brings back its info
 	[Fact]
-	public void PickedLevelIsPlayedToMissionCompleteWithStarsThenRetryNextHome()
+	public void PickedLevelIsPlayedToMissionCompleteWithStarsThenRetry()
 	{
 		string strDir = MissionPlay.NewDir("j6");
+		MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 2), ("MapAPI", "kCurrentCameraPosIndex", 2));
 		Session s = MissionPlay.Map(strDir);
 		Assert.Equal(9, MissionPlay.Mode(s));
-		Assert.Contains("Learn to chase", MissionPlay.Start(s, "554 780"));
+		Assert.Contains("Throw 2 bottles at the robber", MissionPlay.Start(s, "203 650"));
 		MissionPlay.Play(s, 6000, 10);
-		Assert.InRange(MissionPlay.Stars(strDir, 1), 1, 3);
-		Assert.Equal(2, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
-		s.Execute("frames 120");
-		s.Execute("tap 66 906");	// Retry
-		Assert.Contains("Learn to chase", MissionPlay.Until(s, "label \"Tap...\""));
-		s.Execute("tap 320 480");
-		MissionPlay.Play(s, 6000, 10);
-		s.Execute("frames 120");
-		s.Execute("tap 574 906");	// Next: the map shows the next level opening, then its info
-		Assert.Contains("Throw 2 bottles at the robber", MissionPlay.Until(s, "label \"Tap...\"", 900));
-		s.Execute("tap 320 480");
-		Assert.Contains("Tap to kick or throw", MissionPlay.Play(s, 6000, 10));
 		Assert.InRange(MissionPlay.Stars(strDir, 2), 1, 3);
 		Assert.Equal(3, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
 		s.Execute("frames 120");
-		s.Execute("tap 66 814");	// Home
-		s.Execute("frames 60");
-		Assert.Equal(0, MissionPlay.Mode(s));
+		s.Execute("tap 66 906");	// Retry
+		Assert.Contains("Throw 2 bottles at the robber", MissionPlay.Until(s, "label \"Tap...\""));
+		Assert.Equal(7, MissionPlay.Mode(s));
 		s.Execute("quit");
 		Directory.Delete(strDir, true);
 	}
