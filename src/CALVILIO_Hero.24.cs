@@ -39,9 +39,12 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 		CALVILIO_PurchaseItemsData pBought = pPurchaseItemsData_Store.Concat(pPurchaseItemsData_Deals).FirstOrDefault(pItem => pItem.ProductID_GooglePlayStore == productID || pItem.ProductID_IOSAppStore == productID);
 		if (pBought != null)
 		{
-			// Gives what the row shows ("20000 Coins and 20 Keys"): each number, as the alerts read it, with the word after it.
+			// Gives what the row shows ("25000 Coins and 25 Keys"): each number, as the alerts read it, with the word after it;
+			// read from the row's own English description, as the shown one is translated.
+			int nRow = pPurchaseItemsData_Store.IndexOf(pBought);
+			string sRow = nRow >= 0 ? CALVILIO_FileReading.purchaseItemsDatas_store[nRow] : CALVILIO_FileReading.purchaseItemsDatas_Deals[pPurchaseItemsData_Deals.IndexOf(pBought)];
 			int[] nGives = new int[4];
-			string[] sWords = pBought.ProductDescription.Replace(",", "").Split(' ');
+			string[] sWords = sRow.Split('~')[3].Replace(",", "").Split(' ');
 			for (int i = 0; i + 1 < sWords.Length; i++)
 			{
 				int nCount, nKind = System.Array.FindIndex(new[] { "Coin", "Key", "Li", "Spin" }, sKind => sWords[i + 1].StartsWith(sKind));

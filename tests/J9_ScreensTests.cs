@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text.Json.Nodes;
 using Player;
@@ -61,16 +62,16 @@ public class J9_StoreTests
 		{
 			// a paid answer (tests only) grants what the row shows
 			StoreStandIn.AnswerPaidForTests = true;
-			s.Execute("tap 540 701");	// Truck of Coins, "250000 Coins"
+			s.Execute("tap 540 701");	// Truck of Coins, "1000000 Coins"
 			s.Execute("frames 300");
-			Assert.Equal(250100, ScreensPlay.Coins(s));
+			Assert.Equal(1000100, ScreensPlay.Coins(s));
 			s.Execute("tap 240 132");	// Combo tab
 			s.Execute("frames 120");
-			Assert.Contains("label \"20000 Coins and 20 Keys\"", s.Execute("screen"));
+			Assert.Contains("label \"25000 Coins and 25 Keys\"", s.Execute("screen"));
 			s.Execute("tap 540 245");
 			s.Execute("frames 300");
-			Assert.Equal(270100, ScreensPlay.Coins(s));
-			Assert.Equal(23, ScreensPlay.Keys(s));
+			Assert.Equal(1025100, ScreensPlay.Coins(s));
+			Assert.Equal(28, ScreensPlay.Keys(s));
 		}
 		finally { StoreStandIn.AnswerPaidForTests = false; }
 		s.Execute("tap 400 132");	// Boost tab
@@ -79,20 +80,84 @@ public class J9_StoreTests
 		s.Execute("frames 120");
 		s.Execute("tap 540 359");	// Ball Availability: 50000 coins
 		s.Execute("frames 120");
-		Assert.Equal(3, ScreensPlay.Keys(s));
-		Assert.Equal(220100, ScreensPlay.Coins(s));
+		Assert.Equal(8, ScreensPlay.Keys(s));
+		Assert.Equal(975100, ScreensPlay.Coins(s));
 		// the next bottle level costs 75 keys: the upgrade alert shows and nothing is spent
 		s.Execute("tap 540 245");
 		s.Execute("frames 30");
 		Assert.True((bool)s.Static("CALVILIO_GameView", "bUpgradeAlert"));
-		Assert.Equal(3, ScreensPlay.Keys(s));
+		Assert.Equal(8, ScreensPlay.Keys(s));
 		s.Execute("quit");
 
 		s = ScreensPlay.Home(strDir, false);
 		Assert.Equal(new[] { 1, 1, 0, 0, 0, 0, 0, 0, 0 }, (int[])s.Static("CALVILIO_Constants", "nUpgrade_CurState"));
-		Assert.Equal(220100, ScreensPlay.Coins(s));
+		Assert.Equal(975100, ScreensPlay.Coins(s));
 		s.Execute("quit");
 		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void StoreRowsInSpanishGrantWhatTheyShow()
+	{
+		string strDir = ScreensPlay.NewDir("j9");
+		ScreensPlay.WritePref(strDir, s0 => (string)s0.Static("CALVILIO_Constants", "playerPref_Language_Idx"), s0 => "1");	// Spanish chosen in the settings
+		Session s = ScreensPlay.Home(strDir);
+		s.Execute("tap 90 885");
+		s.Execute("frames 60");
+		string strStore = s.Execute("screen");
+		Assert.Contains("label \"Montón de monedas\"", strStore);
+		Assert.Contains("label \"5000 monedas\"", strStore);
+		Assert.DoesNotMatch("label \"[^\"]*(Coins|Keys|Lives|Spins)", strStore);
+		try
+		{
+			StoreStandIn.AnswerPaidForTests = true;
+			s.Execute("tap 540 359");	// Bolsa de monedas, "30000 monedas"
+			s.Execute("frames 300");
+			Assert.Equal(30100, ScreensPlay.Coins(s));
+		}
+		finally { StoreStandIn.AnswerPaidForTests = false; }
+		s.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void StartUpAlertOffersGrantWhatTheyShow()
+	{
+		string strDir = ScreensPlay.NewDir("j9");
+		ScreensPlay.Home(strDir).Execute("quit");
+		string strPrefs = Path.Combine(strDir, "PlayerPrefs.json");
+		// a later start, 6 hours after the last alert, shows one drawn at random: coins, keys, lives, combos or another; the lives' offers
+		// and the other show nothing to check here, so the game is started again then
+		for (int nStart = 0; nStart < 12; nStart++)
+		{
+			JsonNode pPrefs = JsonNode.Parse(File.ReadAllText(strPrefs));
+			pPrefs["strings"].AsObject().Remove("gbverw3r2afcFgwnfh76wer6t3wn");	// playerPref_startUpAlert: the last alert's time, forgotten as 6 hours' wait leaves it due
+			File.WriteAllText(strPrefs, pPrefs.ToJsonString());
+			Session s = ScreensPlay.Home(strDir, false);
+			int nAlert = (int)s.Static("CALVILIO_GameView", "nAlertWin");
+			if (nAlert == 1 || nAlert == 2 || nAlert == 4)
+			{
+				// the offers' amounts, as "N " labels; each offer bought (tests only: paid) adds them
+				int nShown = System.Text.RegularExpressions.Regex.Matches(s.Execute("screen"), "label \"([0-9]+) \"").Sum(m => int.Parse(m.Groups[1].Value));
+				int nBefore = ScreensPlay.Coins(s) + ScreensPlay.Keys(s) + ScreensPlay.Lives(s);
+				try
+				{
+					StoreStandIn.AnswerPaidForTests = true;
+					foreach (string strTap in new[] { "tap 142 498", "tap 318 498", "tap 494 498" })
+					{
+						s.Execute(strTap);
+						s.Execute("frames 30");
+					}
+				}
+				finally { StoreStandIn.AnswerPaidForTests = false; }
+				Assert.Equal(nBefore + nShown, ScreensPlay.Coins(s) + ScreensPlay.Keys(s) + ScreensPlay.Lives(s));
+				s.Execute("quit");
+				Directory.Delete(strDir, true);
+				return;
+			}
+			s.Execute("quit");
+		}
+		Assert.Fail("no coin, key or combo offers in 12 starts");
 	}
 
 	[Fact]
