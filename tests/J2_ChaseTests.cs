@@ -25,6 +25,7 @@ static class ChasePlay
 	public static Session Start(string strDir)
 	{
 		Session s = new Session(strDir);
+		UnityEngine.Random.InitState(1);	// Unity seeds anew at each start; these runs' swipes were laid out on seed 1's street
 		s.Execute("frames 600");
 		s.Execute("tap 326 578");
 		s.Execute("frames 30");

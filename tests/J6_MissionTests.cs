@@ -32,6 +32,7 @@ static class MissionPlay
 	public static Session Map(string strDir, string strNickName = "Bob")
 	{
 		Session s = new Session(strDir);
+		UnityEngine.Random.InitState(1);	// Unity seeds anew at each start; the levels' runs were laid out on seed 1's street
 		s.Execute("frames 600");
 		s.Execute("tap 326 578");	// privacy alert OK
 		s.Execute("frames 30");

@@ -335,4 +335,24 @@ public class J12_DailyChallengeTests
 		Assert.Contains("\"bClaimed\":true", JsonNode.Parse(File.ReadAllText(strPrefs))["strings"][strKey].ToString());
 		Directory.Delete(strDir, true);
 	}
+
+	[Fact]
+	public void NewPlayersDrawDifferentFirstChallenges()
+	{
+		// Unity's Random is seeded anew at each start: three new players do not all get the same day-1 challenge (its zone, start, robber and reward)
+		var pDraws = new System.Collections.Generic.List<string>();
+		for (int i = 0; i < 3; i++)
+		{
+			string strDir = ScreensPlay.NewDir("j12");
+			ScreensPlay.WritePref(strDir, s0 => (string)s0.Game.GetType("MapAPI").GetField("kUNLOCKLEVELPOINT").GetValue(null), s0 => 11);
+			Session s = ScreensPlay.Home(strDir);
+			s.Execute("tap 127 736");
+			s.Execute("frames 90");
+			object pHero = s.Static("CALVILIO_GameView", "pHero"), pChallenge = ((System.Collections.IList)ScreensPlay.Field(pHero, "pCALVILIO_DailyChallenge"))[0];
+			pDraws.Add(UnityEngine.JsonUtility.ToJson(ScreensPlay.Field(pHero, "pMissionData")) + ScreensPlay.Field(pChallenge, "nRewardType") + "x" + ScreensPlay.Field(pChallenge, "nRewardCount"));
+			s.Execute("quit");
+			Directory.Delete(strDir, true);
+		}
+		Assert.True(pDraws.Distinct().Count() > 1, pDraws[0]);
+	}
 }

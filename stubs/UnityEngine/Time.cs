@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (the Unity engine): Time at a fixed 1/60 s frame, seedable Random, Debug log.
+// Stand-in for UnityEngine (the Unity engine): Time at a fixed 1/60 s frame, Random seeded anew at each start (InitState sets a seed), Debug log.
 using System;
 namespace UnityEngine
 {
@@ -21,7 +21,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random r = new System.Random(1);
+		static System.Random r = new System.Random();
 		public static void InitState(int seed) { r = new System.Random(seed); }
 		public static float value => (float)r.NextDouble();
 		public static float Range(float a, float b) => a + (b - a) * (float)r.NextDouble();
