@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Firebase.RemoteConfig;
@@ -10,13 +9,16 @@ using Xunit;
 
 static class J18_Start
 {
-	// A fresh data folder; strPrefs (the game's own PlayerPrefs keys, as a PlayerPrefs.json "strings"/"ints" body) stands for state an earlier run left
-	public static Session Open(out string strDir, string strPrefs = null)
+	// A fresh data folder; strPrefs (the game's own PlayerPrefs keys, as a PlayerPrefs.json "strings"/"ints" body) stands for state an earlier run left,
+	// strRemoteConfig for what the remote config server sends (its stand-in's file)
+	public static Session Open(out string strDir, string strPrefs = null, string strRemoteConfig = null)
 	{
 		strDir = Path.Combine(Path.GetTempPath(), "j18_" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(strDir);
 		if (strPrefs != null)
 			File.WriteAllText(Path.Combine(strDir, "PlayerPrefs.json"), "{" + strPrefs + "}");
+		if (strRemoteConfig != null)
+			File.WriteAllText(Path.Combine(strDir, FirebaseRemoteConfig.ServerFile), strRemoteConfig);
 		Session pSession = new Session(strDir);
 		pSession.Execute("frames 600");
 		pSession.Execute("tap 326 578");	// the privacy alert's OK
@@ -168,9 +170,7 @@ public class J19_BackTests
 	[Fact]
 	public void ExitAlertWhenBackMethodAsksForIt()
 	{
-		Session pSession = J18_Start.Open(out string strDir);
-		// a back_method of 1 as the remote config server would send it (the stand-in fetches nothing)
-		FirebaseRemoteConfig.SetDefaults(new Dictionary<string, object> { { "back_method", 1 } });
+		Session pSession = J18_Start.Open(out string strDir, null, "back_method=1\n");	// the remote config server sends a back_method of 1
 		pSession.Execute("key escape");
 		pSession.Execute("frames 90");
 		Assert.Contains("label \"Are you sure you want to leave?\"", pSession.Execute("screen"));

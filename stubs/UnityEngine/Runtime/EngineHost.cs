@@ -39,7 +39,7 @@ namespace UnityEngine
 			roots.Clear(); comps.Clear(); gone.Clear(); later.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); Errors.Clear(); reported.Clear();
 			building = 0; activeScene = pendingScene = -1; pendingOp = null;
 			Time.Reset(); Random.InitState(System.Random.Shared.Next()); Input.Reset(); Physics.Reset(); Resources.cache.Clear();
-			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset(); GoogleMobileAds.Api.RewardBasedVideoAd.Reset(); Social.Reset();
+			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset(); Firebase.RemoteConfig.FirebaseRemoteConfig.Reset(); GoogleMobileAds.Api.RewardBasedVideoAd.Reset(); Social.Reset();
 		}
 		internal static void Later(Action a) => later.Add(a);
 		public static void RegisterScene(int buildIndex, Action build) => scenes[buildIndex] = build;
