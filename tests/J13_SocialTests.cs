@@ -9,10 +9,13 @@ using Xunit;
 // J13 settings, J14 nickname, J15 Facebook, J16 Google Play, J17 rate the game, J21 about / GDPR / web views
 public class J13_SocialTests
 {
-	// a fresh run to the home screen, privacy alert accepted
-	static Session Home(out string strDir, bool bAcceptPrivacy = true)
+	// a fresh run to the home screen, privacy alert accepted; strGraph is the Facebook server's data (its stand-in's file)
+	static Session Home(out string strDir, bool bAcceptPrivacy = true, string strGraph = null)
 	{
 		strDir = Path.Combine(Path.GetTempPath(), "j13_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(strDir);
+		if (strGraph != null)
+			File.WriteAllText(Path.Combine(strDir, Facebook.Unity.FB.GraphFile), strGraph);
 		Session pSession = new Session(strDir);
 		pSession.Execute("frames 600");
 		if (bAcceptPrivacy)
@@ -107,6 +110,27 @@ public class J13_SocialTests
 		// like the page from the free tab
 		Run(pSession, "tap 554 274", "frames 90", "tap 583 166", "frames 90", "tap 540 587", "frames 30");
 		Assert.Contains(Application.OpenedURLs, u => u.StartsWith("fb://page/"));
+		End(pSession, strDir);
+	}
+
+	[Fact]
+	public void J15_LifeSentToAFriendAndAFriendsLifeAccepted()
+	{
+		// a friend, Ann, who sent the player a life
+		Session pSession = Home(out string strDir, true, "{\"friends\": [{\"id\": \"2002\", \"first_name\": \"Ann\"}], "
+			+ "\"apprequests\": [{\"id\": \"9001\", \"from\": {\"id\": \"2002\", \"name\": \"Ann\"}, \"data\": \"life~Send~1\", \"message\": \"sent a life\"}]}");
+		Run(pSession, "tap 540 893", "frames 60");	// Connect
+		Assert.Equal(17, Lives(pSession));
+		// send lives: Ann checked, Send
+		Assert.Contains("label \"Ann\"", Run(pSession, "tap 366 76", "frames 120", "screen"));
+		Assert.Contains("label \"Sent successfully\"", Run(pSession, "tap 479 227", "frames 10", "tap 171 720", "frames 60", "screen"));
+		JsonElement pSent = JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, Facebook.Unity.FB.GraphFile))).RootElement.GetProperty("sent")[0];
+		Assert.Equal(("2002", "life~Send~1"), (pSent.GetProperty("to").GetString(), pSent.GetProperty("data").GetString()));
+		// the mailbox: Ann's life, checked and accepted, is added and her request deleted
+		Assert.Contains("label \"sent you a life\"", Run(pSession, "tap 272 76", "frames 120", "screen"));
+		Run(pSession, "tap 479 227", "frames 10", "tap 171 720", "frames 120");
+		Assert.Equal(18, Lives(pSession));
+		Assert.Equal(0, JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, Facebook.Unity.FB.GraphFile))).RootElement.GetProperty("apprequests").GetArrayLength());
 		End(pSession, strDir);
 	}
 

@@ -1,8 +1,12 @@
-// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player, Graph calls answer for that player alone (no friends, no app requests, no likes), app requests, shares and invites succeed with nothing sent anywhere.
+// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player; the Graph server is a plain file in the data folder, facebook.json, holding the player's
+// friends and the app requests waiting for the player in the Graph API's shape (no file: no friends, no requests); app requests the game sends are kept there under "sent", a request the
+// game deletes leaves it; no likes; shares and invites succeed with nothing sent anywhere. Every call is logged.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 namespace Facebook.Unity
 {
 	public delegate void InitDelegate();
@@ -74,27 +78,58 @@ namespace Facebook.Unity
 		}
 		public static void LogOut() => AccessToken.CurrentAccessToken = null;
 
+		/// <summary>The Graph server's data: this file in the data folder, {"friends": [{"id", "first_name"}], "apprequests": [{"id", "from": {"id", "name"}, "data", "message"}]}.</summary>
+		public const string GraphFile = "facebook.json";
+		static string GraphPath => Path.Combine(UnityEngine.Application.persistentDataPath, GraphFile);
+		static JsonObject Graph() => File.Exists(GraphPath) ? JsonNode.Parse(File.ReadAllText(GraphPath)).AsObject() : new JsonObject();
+		static JsonArray List(JsonObject graph, string name) => graph[name] as JsonArray ?? (JsonArray)(graph[name] = new JsonArray());
+		static void Save(JsonObject graph) => File.WriteAllText(GraphPath, graph.ToJsonString(new JsonSerializerOptions { WriteIndented = true }));
+
 		public static void API(string query, HttpMethod method, FacebookDelegate<IGraphResult> callback = null, IDictionary<string, string> formData = null)
 		{
 			string path = query.TrimStart('/').Split('?')[0];
+			JsonObject graph = Graph();
+			JsonNode item = List(graph, "friends").Concat(List(graph, "apprequests")).FirstOrDefault(n => (string)n["id"] == path); // a friend or a request by its id
 			Result r;
 			if (!IsLoggedIn) r = new Result(null, "No active session");
 			else if (method == HttpMethod.GET && (path == "me" || path == LocalPlayerId))
 				r = new Result(new Dictionary<string, object> { { "id", LocalPlayerId }, { "first_name", LocalPlayerName } });
+			else if (method == HttpMethod.GET && (path == "me/friends" || path == "me/apprequests"))
+				r = new Result(new JsonObject { ["data"] = List(graph, path.Substring(3)).DeepClone() });
 			else if (method == HttpMethod.GET && path.StartsWith("me/"))
 				r = new Result(new Dictionary<string, object> { { "data", new List<object>() } });
+			else if (method == HttpMethod.GET && item != null && item["first_name"] != null)
+				r = new Result(item);
+			else if (method == HttpMethod.DELETE && item != null && List(graph, "apprequests").Remove(item))
+			{
+				Save(graph);
+				r = new Result(new Dictionary<string, object> { { "success", true } });
+			}
 			else r = new Result(null, "Unsupported " + method + " request: " + path);
+			UnityEngine.Debug.Log("Facebook: " + method + " " + query + " -> " + r.RawResult);
 			callback?.Invoke(r);
 		}
 
 		public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)
-			=> callback?.Invoke(new Result(new Dictionary<string, object>()));
+		{
+			UnityEngine.Debug.Log("Facebook: share " + contentURL);
+			callback?.Invoke(new Result(new Dictionary<string, object>()));
+		}
 
-		// Sends nothing: the answer names the recipients it was given.
+		// A request to chosen friends is kept in the Graph file's "sent" list; with no recipients (the SDK's friend picker) nothing is sent. The answer names the recipients.
 		public static void AppRequest(string message, OGActionType? actionType = null, string objectId = null, IEnumerable<string> to = null, IEnumerable<object> filters = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
 		{
 			var body = new Dictionary<string, object>();
-			if (to != null && to.Any()) body["to"] = string.Join(",", to);
+			if (to != null && to.Any())
+			{
+				JsonObject graph = Graph();
+				JsonArray sent = List(graph, "sent");
+				body["request"] = LocalPlayerId + "_" + (sent.Count + 1);
+				body["to"] = string.Join(",", to);
+				sent.Add(new JsonObject { ["id"] = (string)body["request"], ["to"] = (string)body["to"], ["data"] = data, ["message"] = message });
+				Save(graph);
+			}
+			UnityEngine.Debug.Log("Facebook: app request \"" + message + "\" (" + data + ") to " + (body.ContainsKey("to") ? body["to"] : "nobody"));
 			callback?.Invoke(new Result(body));
 		}
 
@@ -102,7 +137,10 @@ namespace Facebook.Unity
 		{
 			public static ShareDialogMode ShareDialogMode { get; set; }
 			public static void AppInvite(Uri appLinkUrl, Uri previewImageUrl = null, FacebookDelegate<IAppInviteResult> callback = null)
-				=> callback?.Invoke(new Result(new Dictionary<string, object> { { "didComplete", true } }));
+			{
+				UnityEngine.Debug.Log("Facebook: app invite " + appLinkUrl);
+				callback?.Invoke(new Result(new Dictionary<string, object> { { "didComplete", true } }));
+			}
 		}
 	}
 }
