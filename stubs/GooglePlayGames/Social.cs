@@ -1,4 +1,4 @@
-// Stand-in for Google Play Games for Unity and UnityEngine.Social (sign-in, leaderboards, achievements): a local player signs in at once; score and achievement reports succeed and are recorded in Local.Reports; the UIs show nothing (their opening is recorded there too).
+// Stand-in for Google Play Games for Unity and UnityEngine.Social (sign-in, leaderboards, achievements): a local player signs in at once; score and achievement reports succeed and are recorded in Local.Reports and the log; the UIs show nothing (their opening is recorded there too).
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -36,11 +36,16 @@ namespace UnityEngine.SocialPlatforms
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback) => Report("progress", achievementID, progress, callback);
 		void Report(string kind, string id, double value, Action<bool> callback)
 		{
-			if (user.authenticated) Reports.Add((kind, id, value));
+			if (user.authenticated) Record((kind, id, value));
 			callback?.Invoke(user.authenticated);
 		}
-		public void ShowAchievementsUI() => Reports.Add(("ui", "achievements", 0));
-		public void ShowLeaderboardUI() => Reports.Add(("ui", "leaderboard", 0));
+		public void ShowAchievementsUI() => Record(("ui", "achievements", 0));
+		public void ShowLeaderboardUI() => Record(("ui", "leaderboard", 0));
+		static void Record((string kind, string id, double value) r)
+		{
+			Reports.Add(r);
+			Debug.Log("Social: " + r.kind + " " + r.id + " " + r.value);
+		}
 	}
 }
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Stand-in for Unity IAP (billing): products initialise with their ids; every purchase fails as declined, answered on the next frame; only a test may set StoreStandIn.AnswerPaidForTests to make it answer paid.
+// Stand-in for Unity IAP (billing): products initialise with their ids; every purchase fails as declined, answered on the next frame and logged; only a test may set StoreStandIn.AnswerPaidForTests to make it answer paid.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -108,6 +108,7 @@ namespace UnityEngine.Purchasing
 			bool paid = AnswerPaidForTests;
 			answers.Enqueue(() =>
 			{
+				Debug.Log("Store: " + productId + (paid ? " paid" : " declined"));
 				if (paid) listener.ProcessPurchase(new PurchaseEventArgs { purchasedProduct = p });
 				else listener.OnPurchaseFailed(p, PurchaseFailureReason.PaymentDeclined);
 			});
