@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Loader;
 using System.Text;
@@ -103,7 +104,50 @@ namespace Player
 			StringBuilder sb = new StringBuilder();
 			foreach (GUIRecord r in pLines)
 				sb.AppendLine(r.ToString());
+			foreach (string strSeen in Scene3D())
+				sb.AppendLine(strSeen);
 			return sb.ToString();
 		}
+
+		// what the main camera sees of the 3D scene, as the renderer would draw it: the active objects with a renderer or collider in its
+		// view (a button's stars or a hero's bones go with their object), nearest first and at most 12, each with the screen rect its
+		// collider (else its renderer) covers, clipped to the screen, which a tap at its middle reaches, and its distance ahead
+		static System.Collections.Generic.IEnumerable<string> Scene3D()
+		{
+			Camera pCam = Camera.main;
+			if (pCam == null)
+				return new string[0];
+			int w = UnityEngine.Screen.width, h = UnityEngine.Screen.height;
+			var pSeen = new System.Collections.Generic.List<(float fDist, string strLine)>();
+			foreach (GameObject g in EngineHost.AllGameObjects)
+			{
+				bool bWithParent = false;
+				for (Transform t = g.transform.parent; t != null && !bWithParent; t = t.parent)
+					bWithParent = Shows(pCam, t.gameObject);
+				if (bWithParent || !Shows(pCam, g))
+					continue;
+				Collider pBox = g.GetComponents<Collider>().FirstOrDefault(c => c && c.enabled);
+				Bounds b = pBox != null ? pBox.bounds : g.GetComponents<Renderer>().First(r => r && r.enabled).bounds;
+				Vector3 v = pCam.WorldToScreenPoint(b.center);
+				if (v.z < pCam.nearClipPlane || v.z > pCam.farClipPlane)
+					continue;
+				float x0 = v.x, x1 = v.x, y0 = h - v.y, y1 = h - v.y;
+				for (int i = 0; i < 8; i++)
+				{
+					Vector3 c = pCam.WorldToScreenPoint(b.center + Vector3.Scale(b.extents, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1)));
+					if (c.z > 0)
+					{
+						x0 = Mathf.Min(x0, c.x); x1 = Mathf.Max(x1, c.x); y0 = Mathf.Min(y0, h - c.y); y1 = Mathf.Max(y1, h - c.y);
+					}
+				}
+				x0 = Mathf.Max(x0, 0); x1 = Mathf.Min(x1, w); y0 = Mathf.Max(y0, 0); y1 = Mathf.Min(y1, h);
+				if (x0 <= x1 && y0 <= y1)
+					pSeen.Add((v.z, string.Format(CultureInfo.InvariantCulture, "3d \"{0}\"{1}  [x={2:0.#} y={3:0.#} w={4:0.#} h={5:0.#}] {6:0.#} m", g.name, g.tag == "Untagged" ? "" : " tag " + g.tag, x0, y0, x1 - x0, y1 - y0, v.z)));
+			}
+			return pSeen.OrderBy(p => p.fDist).Take(12).Select(p => p.strLine);
+		}
+
+		static bool Shows(Camera pCam, GameObject g) => g.activeInHierarchy && (g.GetComponents<Collider>().Any(c => c && c.enabled)
+			|| ((pCam.cullingMask & (1 << g.layer)) != 0 && g.GetComponents<Renderer>().Any(r => r && r.enabled)));
 	}
 }

@@ -60,7 +60,7 @@ public class J2_KickTests
 			// level 6 open with the map at it: playing levels 1-5 first would take very long, so the game's own keys are written
 			MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 6), ("MapAPI", "kCurrentCameraPosIndex", 6));
 			Session s = MissionPlay.Map(strDir);
-			Assert.Contains("Kick 2 balls at the robber", MissionPlay.Start(s, "203 650"));
+			Assert.Contains("Kick 2 balls at the robber", MissionPlay.Start(s, MissionPlay.Level(s, 6)));
 			Run(s);
 			bool bDone = MissionPlay.Mode(s) == 10;
 			if (bDone)

@@ -5,10 +5,17 @@ using Player;
 using Xunit;
 
 // Missions (J6), tutorial missions (J7) and lives (J8), played at the player's prompt.
-// The map draws its level buttons in 3D; seen from the map camera, level 1 stands at (554, 780), and the newest level N at (437, 650) for odd N
-// (at (80, 800) then stands N - 1) once the map has been left at N.
+// The map draws its level buttons in 3D; screen lists them (3d "N_mbtn") with the rect each covers, tapped at its middle.
 static class MissionPlay
 {
+	public static string Level(Session s, int nLevel)
+	{
+		var m = System.Text.RegularExpressions.Regex.Match(s.Execute("screen"), "3d \"" + nLevel + "_mbtn\"  \\[x=([0-9.]+) y=([0-9.]+) w=([0-9.]+) h=([0-9.]+)\\]");
+		Assert.True(m.Success, "no level " + nLevel + " button on the map");
+		float F(int i) => float.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture);
+		return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1}", F(1) + F(3) / 2, F(2) + F(4) / 2);
+	}
+
 	public static string NewDir(string strJob) => Path.Combine(Path.GetTempPath(), strJob + "_" + Guid.NewGuid().ToString("N"));
 	public static int Mode(Session s) => (int)s.Static("CALVILIO_GameView", "nScreenMode");
 
@@ -108,7 +115,7 @@ public class J6_MissionTests
 		string strDir = MissionPlay.NewDir("j6");
 		Session s = MissionPlay.Map(strDir);
 		Assert.Equal(9, MissionPlay.Mode(s));
-		Assert.Contains("Learn to chase", MissionPlay.Start(s, "554 780"));
+		Assert.Contains("Learn to chase", MissionPlay.Start(s, MissionPlay.Level(s, 1)));
 		MissionPlay.Play(s, 6000, 10);
 		Assert.InRange(MissionPlay.Stars(strDir, 1), 1, 3);
 		Assert.Equal(2, MissionPlay.ReadPref(s, "MapAPI", "kUNLOCKLEVELPOINT", 0));
@@ -139,7 +146,7 @@ public class J6_MissionTests
 		// reaching level 11 and 1500 coins by playing would take very long
 		MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11), ("CALVILIO_Constants", "playerPref_TotCoins", 1500));
 		Session s = MissionPlay.Map(strDir);
-		Assert.Contains("Find the word", MissionPlay.Start(s, "437 650"));
+		Assert.Contains("Find the word", MissionPlay.Start(s, MissionPlay.Level(s, 11)));
 		// the skip offer comes once the level has been retried four times
 		string strOver = null;
 		for (int i = 0; i < 8 && (strOver == null || !strOver.Contains("Skip>>")); i++)
@@ -174,7 +181,7 @@ public class J7_TutorialTests
 	{
 		string strDir = MissionPlay.NewDir("j7");
 		Session s = MissionPlay.Map(strDir);
-		Assert.Contains("Learn to chase", MissionPlay.Start(s, "554 780"));
+		Assert.Contains("Learn to chase", MissionPlay.Start(s, MissionPlay.Level(s, 1)));
 		Assert.Equal(21, MissionPlay.Mode(s));
 		foreach (string[] pHint in new[] { new[] { "Swipe left to move left", "swipe 400 600 150 600" }, new[] { "Swipe up to jump", "swipe 320 700 320 400" } })
 		{
@@ -211,7 +218,7 @@ public class J8_LivesTests
 		// lives are spent from level 11 on; reaching it by playing would take very long
 		MissionPlay.WritePrefs(strDir, ("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11));
 		Session s = MissionPlay.Map(strDir);
-		MissionPlay.Start(s, "437 650");
+		MissionPlay.Start(s, MissionPlay.Level(s, 11));
 		int nCalls = UnityEngine.AndroidJavaObject.Calls.Count;
 		// a run failed within 30 seconds is free; the street differs from run to run, so play until one lasts longer
 		for (int i = 0; i < 8 && Lives(s) == 12; i++)
@@ -255,13 +262,13 @@ public class J8_LivesTests
 		MissionPlay.WritePrefs(strDir, ("CALVILIO_Constants", "playerPref_currentLifeCount", 0), ("CALVILIO_Constants", "playerPref_LifeLastAddedTime", SecondsSince2016()),
 			("MapAPI", "kUNLOCKLEVELPOINT", 11), ("MapAPI", "kCurrentCameraPosIndex", 11));
 		s = MissionPlay.Map(strDir, null);
-		s.Execute("tap 437 650");
+		s.Execute("tap " + MissionPlay.Level(s, 11));
 		s.Execute("frames 60");
 		Assert.Contains("label \"No more lives!\"", s.Execute("screen"));
 		Assert.Equal(9, MissionPlay.Mode(s));
 		s.Execute("tap 503 307");	// close
 		s.Execute("frames 90");
-		MissionPlay.Start(s, "80 800");	// level 10
+		MissionPlay.Start(s, MissionPlay.Level(s, 10));
 		Assert.Equal(0, Lives(s));
 		s.Execute("quit");
 		Directory.Delete(strDir, true);
