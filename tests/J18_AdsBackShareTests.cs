@@ -67,11 +67,12 @@ public class J18_AdsTests
 		return FullScreenAd.Shown.Count(s => s == "InterstitialAd");
 	}
 
+	// the server's interval of 0 minutes (kInetrShowIntervel, as a fetch saves it): every return home may show one
+	const string strNoInterval = "\"ints\":{\"kInetrShowIntervel\":0}";
+
 	[Fact]
 	public void InterstitialsWaitForTheGraceAndStopWhenAdsAreRemoved()
 	{
-		// the server's interval of 0 minutes (kInetrShowIntervel, as a fetch saves it): every return home may show one
-		const string strNoInterval = "\"ints\":{\"kInetrShowIntervel\":0}";
 		Session pSession = J18_Start.Open(out string strDir, strNoInterval);
 		Assert.Equal(0, ShopAndBack(pSession));	// a first install: no ad in its first 5 minutes
 		J18_Start.Close(pSession, strDir);
@@ -90,6 +91,21 @@ public class J18_AdsTests
 		pSession.Execute("key escape");
 		pSession.Execute("frames 60");
 		Assert.Equal(2, ShopAndBack(pSession));
+		J18_Start.Close(pSession, strDir);
+	}
+
+	[Fact]
+	public void AfterAShareTheNextInterstitialShows()
+	{
+		// the share hands the game to WhatsApp and back (OnApplicationPause), which lets ads show again
+		Session pSession = J18_Start.Open(out string strDir, strNoInterval + ",\"strings\":{" + J18_Start.GraceOver + "}");
+		pSession.Execute("tap 588 440");	// home's share alert: WhatsApp
+		pSession.Execute("frames 90");
+		pSession.Execute("tap 160 380");
+		pSession.Execute("frames 10");
+		pSession.Execute("key escape");
+		pSession.Execute("frames 120");
+		Assert.Equal(2, ShopAndBack(pSession));	// the startup one and the one on coming home
 		J18_Start.Close(pSession, strDir);
 	}
 }

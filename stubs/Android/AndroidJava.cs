@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Android bridge (AndroidJavaClass/AndroidJavaObject, the phone): every call is accepted and logged in AndroidJavaObject.Calls; Call<bool> answers true, object results are new objects, others the default.
+// Stand-in for UnityEngine's Android bridge (AndroidJavaClass/AndroidJavaObject, the phone): every call is accepted and logged in AndroidJavaObject.Calls; Call<bool> answers true, object results are new objects, others the default; moveTaskToBack hands the game over (EngineHost.HandOver).
 using System.Collections.Generic;
 namespace UnityEngine
 {
@@ -13,7 +13,12 @@ namespace UnityEngine
 		public T GetStatic<T>(string fieldName) => Answer<T>(fieldName, null);
 		public override string ToString() => className;
 
-		void Log(string member, object[] args) => Calls.Add(className + "." + member + (args == null ? "" : "(" + string.Join(", ", args) + ")"));
+		void Log(string member, object[] args)
+		{
+			Calls.Add(className + "." + member + (args == null ? "" : "(" + string.Join(", ", args) + ")"));
+			if (member == "moveTaskToBack")
+				EngineHost.HandOver();	// the phone shows another app, then the game again
+		}
 		T Answer<T>(string member, object[] args)
 		{
 			Log(member, args);

@@ -16,10 +16,10 @@ namespace UnityEngine
 		/// <summary>The phone is online but none of the game's servers answer (see WWW).</summary>
 		public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static int targetFrameRate = -1;
-		/// <summary>Every URL the game asked to open, in order.</summary>
+		/// <summary>Every URL the game asked to open, in order; opening one hands the game over to another app (EngineHost.HandOver).</summary>
 		public static readonly List<string> OpenedURLs = new List<string>();
 		public static bool quitRequested { get; internal set; }
-		public static void OpenURL(string url) { OpenedURLs.Add(url); Debug.Log("OpenURL " + url); }
+		public static void OpenURL(string url) { OpenedURLs.Add(url); Debug.Log("OpenURL " + url); EngineHost.HandOver(); }
 		public static void Quit() { quitRequested = true; }
 		internal static void Reset(string path) { persistentDataPath = path; OpenedURLs.Clear(); quitRequested = false; targetFrameRate = -1; }
 	}

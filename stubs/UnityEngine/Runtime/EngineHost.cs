@@ -42,6 +42,10 @@ namespace UnityEngine
 			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset(); GoogleMobileAds.Api.RewardBasedVideoAd.Reset(); Social.Reset();
 		}
 		internal static void Later(Action a) => later.Add(a);
+		/// <summary>The game hands the phone to another app (a URL opened, moveTaskToBack): as on a phone, OnApplicationPause(true) to every
+		/// active script at the next frame's start, and OnApplicationPause(false) when the player comes back, the frame after.</summary>
+		internal static void HandOver() => Later(() => { Pause(true); Later(() => Pause(false)); });
+		static void Pause(bool bPause) { foreach (var m in Monos()) if (m.gameObject.activeInHierarchy) Call(m, "OnApplicationPause", bPause); }
 		public static void RegisterScene(int buildIndex, Action build) => scenes[buildIndex] = build;
 		/// <summary>Loads a scene at once, as at start-up: the old scene's objects (but DontDestroyOnLoad ones) go, the registered builder runs, then Awake/OnEnable.</summary>
 		public static void LoadScene(int i)
