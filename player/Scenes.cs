@@ -109,8 +109,10 @@ namespace Player
 				EngineHost.PrefabBuilders["AIPlayer/low/" + strTag] = g =>
 				{
 					g.tag = strTag;
-					// the rig's left hand (the bag's wrist anchor hangs on it) and head, looked up by name when a robber replaces the last one
+					// the rig's hands (the bag's wrist anchor hangs on the left, a surprise thrower's bottle in the right) and head, looked
+					// up by name, each under its own character
 					g.transform.Find("Body/hip/spine/chest/shoulder.L/upper_arm.L/forearm.L/hand.L");
+					g.transform.Find("Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R");
 					g.transform.Find("Body/hip/spine/chest/neck/head/head_end");
 					// the box kicked and thrown objects hit the robber by (CALVILIO_AIPlayer.OnCollisionEnter)
 					BoxCollider pBox = g.AddComponent<BoxCollider>();
@@ -118,20 +120,32 @@ namespace Player
 					pBox.size = new Vector3(0.3f, 0.5f, 0.3f);
 				};
 			}
-			// the heroes' models: the rig's hip, chest and right thigh at their heights (the scripts hang the pickup triggers on chest and thigh)
+			// the heroes' models: the rig's hip, chest and right thigh at their heights (the scripts hang the pickup triggers on chest and
+			// thigh), and its wrists and head, looked up by name, each under its own hero
 			for (int i = 0; i < 10; i++)
 				EngineHost.PrefabBuilders["HeroMaterials/low/Hero_" + i] = g =>
 				{
+					foreach (string strBone in new[] { "shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end", "shoulder.L/upper_arm.L/forearm.L/hand.L/hand.L_end", "neck/head/head_end" })
+						g.transform.Find("Body/hip/spine/chest/" + strBone);
 					Transform pHip = g.transform.Find("Body/hip");
 					pHip.localPosition = new Vector3(0, 0.22f, 0);
 					pHip.Find("spine").localPosition = pHip.Find("spine/chest").localPosition = new Vector3(0, 0.04f, 0);
 					pHip.Find("thigh.R").localPosition = new Vector3(0.05f, 0, 0);
 				};
+			// the vehicles' models: a solid box the hero runs into (0.8 wide, 1 high, 2 long, as objDetails gives them)
+			foreach (string strCar in new[] { "Car_Cop", "Car_FoodVan", "Car_Taxi", "Car_IceVan" })
+				EngineHost.PrefabBuilders["Objects/" + strCar] = g =>
+				{
+					BoxCollider pBox = g.AddComponent<BoxCollider>();
+					pBox.center = new Vector3(0, 0.5f, 0);
+					pBox.size = new Vector3(0.8f, 1, 2);
+				};
 			// the heroine's models carry the right wrist that the bag is held by (looked up by name when a heroine replaces the last one)
 			foreach (string strHeroine in new[] { "HeroMaterials/Girl", "HeroMaterials/Hero_0" })
 				EngineHost.PrefabBuilders[strHeroine] = g => g.transform.Find("Body/hip/spine/chest/shoulder.R/upper_arm.R/forearm.R/hand.R/hand.R_end");
-			// the animator controllers' states (AnimState values as the scripts set them) and the clips' events (EndOfAnimCheck values as its readers take them); the hero's jump and slide clips last 2 s, so a jump taken 1.2 ahead of a hurdle (as the game's autopilot does) clears it
-			RuntimeAnimatorController.Described["Controller/Hero"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 2 EndOfAnimCheck(2)@0.45; Sliding AnimState=3 2 EndOfAnimCheck(2)@0.55;"
+			// the animator controllers' states (AnimState values as the scripts set them) and the clips' events (EndOfAnimCheck values as its readers take them); the hero's jump and slide clips last 2 s;
+			// the jump lifts the hip (and the triggers on the rig) by up to 0.5 over its first 0.45, so a jump taken 1.2 ahead of a hurdle (as the game's autopilot does) clears it
+			RuntimeAnimatorController.Described["Controller/Hero"] = "Idle AnimState=0 loop; Running AnimState=1 0.7 loop; Jump AnimState=2 2 EndOfAnimCheck(2)@0.45 Body/hip:0.5@0.45; Sliding AnimState=3 2 EndOfAnimCheck(2)@0.55;"
 				+ " Pick AnimState=4 EndOfAnimCheck(2)@1; Dying AnimState=5 1.5 EndOfAnimCheck(1)@1; RunToStop AnimState=7 EndOfAnimCheck(1)@1; PitFall AnimState=8 EndOfAnimCheck(1)@1;"
 				+ " Kick AnimState=9 0.9 EndOfAnimCheck(2)@1; LeftLaneShift AnimState=10 0.3; RightLaneShift AnimState=11 0.3; Leftkick AnimState=12 0.9 EndOfAnimCheck(2)@1;"
 				+ " Throw AnimState=13 0.8 EndOfAnimCheck(3)@0.6; Catching AnimState=16 loop; GameOverHit 1.2 EndOfAnimCheck(5)@0.5 EndOfAnimCheck(1)@1; LevelUp AnimState=18 loop; MissionSuccess AnimState=24 2 EndOfAnimCheck(1)@1;"

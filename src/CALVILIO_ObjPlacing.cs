@@ -73,12 +73,18 @@ public class CALVILIO_ObjPlacing : MonoBehaviour {
 			g.tag = sTag;
 		}
 		g.layer = LayerMask.NameToLayer(CALVILIO_Constants.layer_CollisionCheck);
-		// Obstacles end the run through the hero's own checks; items get a box to be picked up by (trigger) or to hit the robber with
-		if (sTag != CALVILIO_Constants.Tag_DynamicObj && g.GetComponent<BoxCollider>() == null)
+		// Items get a box to be picked up by (trigger) or to hit the robber with; obstacles one over their height span above the
+		// street (what a jump clears), which the hero's collision code meets
+		if (g.GetComponent<BoxCollider>() == null)
 		{
 			BoxCollider pBox = g.AddComponent<BoxCollider>();
 			pBox.size = new Vector3(p.fLength, p.fLength, p.fWidth);
 			pBox.isTrigger = sTag != null;
+			if (sTag == CALVILIO_Constants.Tag_DynamicObj)
+			{
+				pBox.center = new Vector3(0f, p.fHeight1 + p.fHeight / 2f, 0f);
+				pBox.size = new Vector3(p.fLength, p.fHeight, p.fWidth);
+			}
 		}
 		list.Add(g);
 		return g;

@@ -74,7 +74,7 @@ public class CALVILIO_Objects
 			switch (o.objType)
 			{
 			case 0: case 1: case 3: case 5:	//jump, slide, parked vehicle, blocked: hit unless the hero's feet/head clear its height span
-				if (o.objType == 3 && o.fVechicleSpeed > 0) break;
+				if (o.objPlaceType != 0) break;	//the street's own only: placed ones carry a box the hero's collision code meets (CALVILIO_ObjPlacing)
 				if (bInLane && Mathf.Abs(fGap) <= o.fWidth / 2f + fHalfHero && fFeet < o.fHeight1 + o.fHeight && fHead > o.fHeight1)
 					return 10;
 				break;
@@ -92,13 +92,6 @@ public class CALVILIO_Objects
 				}
 				break;
 			}
-		}
-		for (int i = 0; i < movingObj.Count; i++)
-		{
-			Vector3 v = movingObj[i].VehicleAnimPoint - playerPos;
-			v.y = 0f;
-			if (v.magnitude < (movingObj[i].fLength + movingObj[i].fWidth) / 4f + fHalfHero)
-				return 10;
 		}
 		// Coins he has run past count as crossed, so the next placing drops them
 		for (int i = 0; i < pCoinDatas.Count; i++)

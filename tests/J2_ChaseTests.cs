@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -39,8 +41,9 @@ static class ChasePlay
 	public static int Mode(Session s) => (int)s.Static("CALVILIO_GameView", "nScreenMode");
 	public static int HeroAnim(Session s) => (int)s.Static("CALVILIO_AnimStatesCntrler", "nHeroAnimState");
 
-	// plays as a person watching the minimap: swipes toward the robber when he is off to a side (a turn at a junction),
-	// and on the survive alert spends a key; until bDone or nSteps steps of 6 frames
+	// plays as a person watching the minimap and the street: jumps a hurdle (1xx) or steps aside from a barrier or car (5xx, 4xx)
+	// that the screen shows close ahead in his lane (the middle of the screen), swipes toward the robber when he is off to a side (a
+	// turn at a junction), and on the survive alert spends a key; until bDone or nSteps steps of 6 frames
 	public static void Follow(Session s, Func<bool> bDone, int nSteps)
 	{
 		for (int i = 0; i < nSteps && !bDone(); i++)
@@ -51,6 +54,8 @@ static class ChasePlay
 				s.Execute("frames 40");
 				s.Execute("tap 420 566");
 			}
+			else if (Mode(s) == 1 && Ahead(s.Execute("screen")) is Match m)
+				s.Execute(m.Groups[1].Value == "1" ? "swipe 320 500 320 300" : float.Parse(m.Groups[2].Value) + float.Parse(m.Groups[3].Value) / 2 < 320 ? "swipe 320 500 520 500" : "swipe 320 500 120 500");
 			else if (Mode(s) == 1)
 			{
 				float fAngle = (float)s.Static("CALVILIO_GameView", "enemyAngle");
@@ -59,6 +64,9 @@ static class ChasePlay
 			}
 		}
 	}
+
+	static Match Ahead(string strScreen) => Regex.Matches(strScreen, "3d \"([145])\\d\\d\" tag Obj  \\[x=([0-9.]+) y=[0-9.]+ w=([0-9.]+) h=[0-9.]+\\] ([0-9.]+) m")
+		.FirstOrDefault(m => float.Parse(m.Groups[4].Value) < 3 && float.Parse(m.Groups[2].Value) < 320 && float.Parse(m.Groups[2].Value) + float.Parse(m.Groups[3].Value) > 320);
 
 	// a game key as the game reads it back (decoded by CALVILIO_Preference), after the session's last frame saved it
 	public static T Pref<T>(string strKey, T pDefault) => CALVILIO_Preference.getInstance()._Get(strKey, pDefault);
@@ -100,6 +108,31 @@ public class J2_ChaseTests
 		ChasePlay.End(s, strDir);
 	}
 
+	[Fact]
+	public void SurpriseBottleThrowerHoldsItsBottleAndThrows()
+	{
+		// chases from the home screen (Chase, then Pause and Quit) until one brings a surprise bottle thrower by the street
+		string strDir = ChasePlay.Folder();
+		Session s = ChasePlay.Start(strDir);
+		for (int nTry = 0; nTry < 40 && !Thrower(s); nTry++)
+		{
+			s.Execute("press PauseButtonCanvas/PauseBtn");
+			s.Execute("frames 60");
+			s.Execute("tap 166 472");
+			s.Execute("frames 60");
+			s.Execute("tap 500 720");
+			s.Execute("frames 345");
+			ChasePlay.Follow(s, () => Thrower(s), 40);
+		}
+		GameObject pThrower = GameObject.FindGameObjectWithTag("SurpriseAIPlayer"), pBottle = GameObject.Find("SurpriseAIPlayerThrowObj");
+		Assert.True(Vector3.Distance(pThrower.transform.position, pBottle.transform.position) < 1);	// in his own hand
+		ChasePlay.Follow(s, () => ChasePlay.Mode(s) != 1, 100);		// on past him
+		Assert.Empty(EngineHost.Errors);
+		ChasePlay.End(s, strDir);
+	}
+
+	static bool Thrower(Session s) => GameObject.FindGameObjectWithTag("SurpriseAIPlayer") != null && (int)s.Static("CALVILIO_SurpriseAIplayer", "playerAction") == 1;
+
 	static string Score(string strScreen) => System.Text.RegularExpressions.Regex.Match(strScreen, "ScoreNumber \"([0-9]+)\"").Groups[1].Value;
 }
 
@@ -114,8 +147,8 @@ public class J3_CatchTests
 		Assert.Equal(4, ChasePlay.Mode(s));		// level-up screen
 		Assert.Contains("Caught the first robber!", s.Execute("screen"));
 		Assert.Matches("\"nCaughtCount\":1,[^}]*\"Name\":\"Slick\"", ChasePlay.Pref(CALVILIO_Constants.playerPref_CaugthDatas, ""));
-		s.Execute("frames 60");
-		s.Execute("tap 564 420");		// the achievement alert's close
+		s.Execute("frames 90");
+		s.Execute("tap 564 420");		// the achievement alert's close, once it has slid in
 		s.Execute("frames 90");
 		s.Execute("tap 320 700");		// the level-up screen: a tap anywhere goes on
 		Assert.Equal(20, ChasePlay.Mode(s));
@@ -133,8 +166,11 @@ public class J4_FailReviveTests
 	{
 		string strDir = ChasePlay.Folder();
 		Session s = ChasePlay.Start(strDir);
+		Assert.Matches("3d \"5[0-9][0-9]\" tag Obj  \\[x=", s.Execute("screen"));	// screen shows the barriers ahead
 		s.Execute("swipe 320 500 120 500");	// the left lane has a barrier ahead
 		WaitFor(s, 3);
+		Assert.Equal(5, ChasePlay.HeroAnim(s));	// the hero's collision code crashed him on it: dying, with its crash sound
+		Assert.Equal("Audio/manscreaming", AudioSource.OneShots[AudioSource.OneShots.Count - 1]);
 		s.Execute("frames 60");
 		Assert.Contains("Images/UI/saveMeUseKey", s.Execute("screen"));
 		s.Execute("tap 420 566");		// use a key
@@ -156,6 +192,12 @@ public class J4_FailReviveTests
 		Assert.Contains("label \"Score\"", strOver);
 		Assert.Contains("Images/UI/Replay_btn", strOver);
 		Assert.True(ChasePlay.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0) > 0);
+		if (strOver.Contains("Rate your experience"))
+		{
+			s.Execute("frames 120");	// the rate prompt (after a robber caught on the way) slides in, is closed and slides out
+			s.Execute("tap 535 373");
+			s.Execute("frames 90");
+		}
 		s.Execute("tap 576 906");		// restart
 		Assert.Equal(20, ChasePlay.Mode(s));
 		s.Execute("frames 400");
@@ -163,10 +205,20 @@ public class J4_FailReviveTests
 		ChasePlay.End(s, strDir);
 	}
 
+	// runs on until the mode shows; a robber caught on the way is let go on with (the level-up screen's tap)
 	static void WaitFor(Session s, int nMode)
 	{
 		for (int i = 0; i < 100 && ChasePlay.Mode(s) != nMode; i++)
+		{
 			s.Execute("frames 30");
+			if (ChasePlay.Mode(s) == 4 && nMode != 4)
+			{
+				s.Execute("frames 60");
+				s.Execute("tap 564 420");
+				s.Execute("frames 90");
+				s.Execute("tap 320 700");
+			}
+		}
 		Assert.Equal(nMode, ChasePlay.Mode(s));
 	}
 }

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 	/// <summary>Runs each layer's current clip at speed. The states come from the controller's description (RuntimeAnimatorController.Described):
 	/// when an int parameter changes to a value a state answers to, that state plays on layer 0; Play starts a state on the layer asked;
-	/// passing a clip's event calls it on the object's scripts; a clip that does not loop holds at its end.</summary>
+	/// passing a clip's event calls it on the object's scripts; a clip that does not loop holds at its end; a layer-0 clip's curve moves its bone.</summary>
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
@@ -25,6 +25,7 @@ namespace UnityEngine
 		float[] normTime = new float[2];
 		string changed;
 		bool playback;
+		Transform lifted; float liftedBy;	// the bone the clip holds off its rest height, and by how much
 		readonly Dictionary<string, object> pars = new Dictionary<string, object>();
 		public void Play(string s, int layer = -1, float normalizedTime = 0) { int l = layer == 1 ? 1 : 0; state[l] = s; normTime[l] = normalizedTime; cur[l] = runtimeAnimatorController?.States.Find(x => x.name == s); }
 		public void SetInteger(string n, int v) { if (!(pars.TryGetValue(n, out var o) && o is int i && i == v)) changed = n; pars[n] = v; }
@@ -57,11 +58,20 @@ namespace UnityEngine
 						if (cur[l] != c) break;
 					}
 			}
+			// the clip's curve: its bone up by lift at the middle of its span, in an arc; at rest once the clip is over or another plays
+			if (lifted != null) lifted.localPosition -= new Vector3(0, liftedBy, 0);
+			lifted = cur[0]?.bone == null ? null : transform.Find(cur[0].bone);
+			if (lifted != null)
+			{
+				liftedBy = cur[0].lift * Mathf.Sin(Mathf.PI * Mathf.Clamp01(normTime[0] / cur[0].liftEnd));
+				lifted.localPosition += new Vector3(0, liftedBy, 0);
+			}
 		}
 	}
 
-	/// <summary>A state of a controller: the int parameter value that leads to it, its clip's length in seconds, loop, and events (normalized time, function, int).</summary>
-	public class AnimatorState { public string name, param; public int value; public float length = 1; public bool loop; public List<(float at, string fn, int arg)> events = new List<(float, string, int)>(); }
+	/// <summary>A state of a controller: the int parameter value that leads to it, its clip's length in seconds, loop, events (normalized time, function, int),
+	/// and the bone its curve lifts (by lift at the middle of the clip's first liftEnd).</summary>
+	public class AnimatorState { public string name, param, bone; public int value; public float length = 1, lift, liftEnd; public bool loop; public List<(float at, string fn, int arg)> events = new List<(float, string, int)>(); }
 
 	public struct AnimatorStateInfo
 	{
@@ -84,7 +94,7 @@ namespace UnityEngine
 		public bool isPlaying => wrapMode == WrapMode.Loop ? t0 > double.MinValue : Time.timeAsDouble - t0 < 1;
 	}
 
-	/// <summary>Plays nothing; a clip lasts its (zero) length, a looping source plays until stopped.</summary>
+	/// <summary>Plays nothing; a clip lasts its (zero) length, a looping source plays until stopped; one-shots are recorded by name.</summary>
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
@@ -97,7 +107,9 @@ namespace UnityEngine
 		public void Stop() { playing = false; }
 		public void Pause() { playing = false; }
 		public void UnPause() { playing = true; }
-		public void PlayOneShot(AudioClip c, float volumeScale = 1) { }
+		/// <summary>Every clip played once over (PlayOneShot), by name, in order.</summary>
+		public static readonly List<string> OneShots = new List<string>();
+		public void PlayOneShot(AudioClip c, float volumeScale = 1) { OneShots.Add(c ? c.name : ""); }
 	}
 
 	public class AudioListener : Behaviour

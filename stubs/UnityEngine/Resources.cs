@@ -9,7 +9,8 @@ using System.Runtime.CompilerServices;
 namespace UnityEngine
 {
 	/// <summary>A controller asset: the host describes its states by the controller's path (the asset is absent), one state a ';'-separated part:
-	/// "Name [Param=value] [seconds] [loop] [Function(int)@normalizedTime ...]", e.g. "Jump AnimState=2 0.8 EndOfAnimCheck(2)@1".</summary>
+	/// "Name [Param=value] [seconds] [loop] [Function(int)@normalizedTime ...] [bone:lift@normalizedTime]", e.g. "Jump AnimState=2 0.8 EndOfAnimCheck(2)@1 Body/hip:0.5@1"
+	/// (the clip moves the bone up by lift at the middle of that span, in an arc, and back).</summary>
 	public class RuntimeAnimatorController : Object
 	{
 		public static readonly Dictionary<string, string> Described = new Dictionary<string, string>();
@@ -23,6 +24,7 @@ namespace UnityEngine
 				if (x == "loop") s.loop = true;
 				else if (x.Contains('(')) { string[] e = x.Split('(', ')', '@'); s.events.Add((float.Parse(e[3], CultureInfo.InvariantCulture), e[0], int.Parse(e[1]))); }
 				else if (x.Contains('=')) { s.param = x.Split('=')[0]; s.value = int.Parse(x.Split('=')[1]); }
+				else if (x.Contains(':')) { string[] c = x.Split(':', '@'); s.bone = c[0]; s.lift = float.Parse(c[1], CultureInfo.InvariantCulture); s.liftEnd = float.Parse(c[2], CultureInfo.InvariantCulture); }
 				else s.length = float.Parse(x, CultureInfo.InvariantCulture);
 			return s;
 		}

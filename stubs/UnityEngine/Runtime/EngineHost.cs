@@ -38,7 +38,7 @@ namespace UnityEngine
 			foreach (var g in AllGameObjects.ToList()) { g.destroyed = true; foreach (var c in g.comps) c.destroyed = true; }
 			roots.Clear(); comps.Clear(); gone.Clear(); later.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); Errors.Clear(); reported.Clear();
 			building = 0; activeScene = pendingScene = -1; pendingOp = null;
-			Time.Reset(); Random.InitState(1); Input.Reset(); Physics.Reset(); Resources.cache.Clear();
+			Time.Reset(); Random.InitState(1); Input.Reset(); Physics.Reset(); Resources.cache.Clear(); AudioSource.OneShots.Clear();
 			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset(); GoogleMobileAds.Api.RewardBasedVideoAd.Reset(); Social.Reset();
 		}
 		internal static void Later(Action a) => later.Add(a);
