@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Android bridge (AndroidJavaClass/AndroidJavaObject, the phone): every call is accepted and recorded in AndroidJavaObject.Calls and the log; Call<bool> answers true, object results are new objects, others the default.
+// Stand-in for UnityEngine's Android bridge (AndroidJavaClass/AndroidJavaObject, the phone): every call is accepted and recorded in AndroidJavaObject.Calls and the log; Call<bool> answers true, object results are new objects, others the default; moveTaskToBack hands the game over (EngineHost.HandOver).
 using System.Collections.Generic;
 namespace UnityEngine
 {
@@ -17,6 +17,8 @@ namespace UnityEngine
 		{
 			Calls.Add(className + "." + member + (args == null ? "" : "(" + string.Join(", ", args) + ")"));
 			Debug.Log("Android " + Calls[Calls.Count - 1]);
+			if (member == "moveTaskToBack")
+				EngineHost.HandOver();	// the phone shows another app, then the game again
 		}
 		T Answer<T>(string member, object[] args)
 		{

@@ -38,10 +38,14 @@ namespace UnityEngine
 			foreach (var g in AllGameObjects.ToList()) { g.destroyed = true; foreach (var c in g.comps) c.destroyed = true; }
 			roots.Clear(); comps.Clear(); gone.Clear(); later.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); Errors.Clear(); reported.Clear();
 			building = 0; activeScene = pendingScene = -1; pendingOp = null;
-			Time.Reset(); Random.InitState(System.Random.Shared.Next()); Input.Reset(); Physics.Reset(); Resources.cache.Clear();
+			Time.Reset(); Random.InitState(System.Random.Shared.Next()); Input.Reset(); Physics.Reset(); Resources.cache.Clear(); AudioSource.OneShots.Clear();
 			Application.Reset(persistentDataPath); PlayerPrefs.Load(); GUIHost.Reset(); Facebook.Unity.FB.Reset(); Firebase.RemoteConfig.FirebaseRemoteConfig.Reset(); GoogleMobileAds.Api.RewardBasedVideoAd.Reset(); Social.Reset();
 		}
 		internal static void Later(Action a) => later.Add(a);
+		/// <summary>The game hands the phone to another app (a URL opened, moveTaskToBack): as on a phone, OnApplicationPause(true) to every
+		/// active script at the next frame's start, and OnApplicationPause(false) when the player comes back, the frame after.</summary>
+		internal static void HandOver() => Later(() => { Pause(true); Later(() => Pause(false)); });
+		static void Pause(bool bPause) { foreach (var m in Monos()) if (m.gameObject.activeInHierarchy) Call(m, "OnApplicationPause", bPause); }
 		public static void RegisterScene(int buildIndex, Action build) => scenes[buildIndex] = build;
 		/// <summary>Loads a scene at once, as at start-up: the old scene's objects (but DontDestroyOnLoad ones) go, the registered builder runs, then Awake/OnEnable.</summary>
 		public static void LoadScene(int i)
