@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player; the Graph server is a plain file in the data folder, facebook.json, holding the player's
+// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player (its page hands the game over, EngineHost.HandOver); the Graph server is a plain file in the data folder, facebook.json, holding the player's
 // friends and the app requests waiting for the player in the Graph API's shape (no file: no friends, no requests); app requests the game sends are kept there under "sent", a request the
 // game deletes leaves it; no likes; shares and invites succeed with nothing sent anywhere. Every call is logged.
 using System;
@@ -74,6 +74,7 @@ namespace Facebook.Unity
 		{
 			List<string> granted = (AccessToken.CurrentAccessToken?.Permissions ?? new string[0]).Union(permissions ?? new string[0]).ToList();
 			AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalPlayerId, Permissions = granted };
+			UnityEngine.EngineHost.HandOver();	// the login's page is another app: the game pauses and comes back
 			callback?.Invoke(new Result(new Dictionary<string, object> { { "user_id", LocalPlayerId }, { "granted_permissions", granted } }));
 		}
 		public static void LogOut() => AccessToken.CurrentAccessToken = null;
