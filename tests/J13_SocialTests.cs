@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -133,6 +134,29 @@ public class J13_SocialTests
 		Assert.Equal(0, JsonDocument.Parse(File.ReadAllText(Path.Combine(strDir, Facebook.Unity.FB.GraphFile))).RootElement.GetProperty("apprequests").GetArrayLength());
 		End(pSession, strDir);
 	}
+
+	[Fact]
+	public void J15_BoardsListThePostedScoreWithOtherPlayersAndFriends()
+	{
+		// the score server's file (its stand-in's) holds two other players, Ann and Bob, who are also the player's Facebook friends
+		string strDir = ChasePlay.Folder();
+		File.WriteAllText(Path.Combine(strDir, StudioServers.Servers.ScoresFile), "0 2002 5200 4 Ann\n0 3003 900 1 Bob\n");
+		File.WriteAllText(Path.Combine(strDir, Facebook.Unity.FB.GraphFile), "{\"friends\": [{\"id\": \"2002\", \"first_name\": \"Ann\"}, {\"id\": \"3003\", \"first_name\": \"Bob\"}]}");
+		Session pSession = ChasePlay.Start(strDir);
+		for (int i = 0; i < 200 && ChasePlay.Mode(pSession) != 5; i++)	// a chase played with no swipes to its end; a robber caught on the way is let go on with
+			Run(pSession, ChasePlay.Mode(pSession) == 4 ? new[] { "frames 60", "tap 564 420", "frames 90", "tap 320 700" } : new[] { "frames 30" });
+		int nPosted = ChasePlay.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0);
+		Assert.Equal(Board("Ann 5200", "Bob 900", "Me " + nPosted), Rows(Run(pSession, "frames 60", "tap 320 40", "frames 60", "screen")));	// Top Chase
+		Assert.Contains("0 " + pSession.Static("CALVILIO_GameView", "strDeviceID") + " " + nPosted + " 0", File.ReadAllLines(Path.Combine(strDir, StudioServers.Servers.ScoresFile)));
+		// the Friends tab: Connect, and the friends with rows are listed
+		Assert.Equal(Board("Ann 5200", "Bob 900", "Me " + nPosted), Rows(Run(pSession, "tap 120 40", "frames 60", "tap 316 288", "frames 120", "screen")));
+		ChasePlay.End(pSession, strDir);
+	}
+
+	// a board's rows as screen shows them (rank, name, score), and the rows expected: ranked by score
+	static string[] Rows(string strScreen) => Regex.Matches(strScreen, "label \"(\\d+)\"  \\[x=69 .*\nlabel \"([^\"]+)\"  \\[x=179 .*\nlabel \"(\\d+)\"  \\[x=399 ")
+		.Select(m => m.Groups[1] + " " + m.Groups[2] + " " + m.Groups[3]).ToArray();
+	static string[] Board(params string[] strRows) => strRows.OrderByDescending(r => int.Parse(r.Split(' ')[1])).Select((r, i) => (i + 1) + " " + r).ToArray();
 
 	// level 2 (a tutorial level, playable by following its hints) played to mission complete; the game's own preferences are written first
 	// the game's way (CALVILIO_Preference), standing for progress that takes very long to play: level 2 unlocked ("unlocklevelpointkey") and pPrefs

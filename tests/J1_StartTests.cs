@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Player;
 using Xunit;
 
@@ -32,6 +33,30 @@ public class J1_StartTests
 		string strSettings = pSession.Execute("screen");
 		Assert.Contains("Images/UI/SettingBoard", strSettings);
 		Assert.Contains("label \"Music\"", strSettings);
+		pSession.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
+	public void UpdateAlertShowsAtTheStartAfterANewerVersionIsFetched()
+	{
+		// the studio's version page (its stand-in's file) names a version above the app's: a start fetches it, the next start shows the alert
+		string strDir = Path.Combine(Path.GetTempPath(), "j1_" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(strDir);
+		File.WriteAllText(Path.Combine(strDir, StudioServers.Servers.VersionFile), "2.0.0");
+		Session pSession = new Session(strDir);
+		pSession.Execute("frames 600");
+		pSession.Execute("tap 326 578");	// the privacy alert's OK
+		Assert.DoesNotContain("A new version is available", pSession.Execute("screen"));
+		pSession.Execute("quit");
+		pSession = new Session(strDir);
+		pSession.Execute("frames 600");
+		Assert.Contains("label \"A new version is available.", pSession.Execute("screen"));
+		pSession.Execute("tap 320 605");	// Update: the store's page
+		Assert.StartsWith("market://details?id=", UnityEngine.Application.OpenedURLs.Last());
+		pSession.Execute("tap 562 332");	// close: the alert slides out
+		pSession.Execute("frames 60");
+		Assert.DoesNotContain("A new version is available", pSession.Execute("screen"));
 		pSession.Execute("quit");
 		Directory.Delete(strDir, true);
 	}
