@@ -134,6 +134,21 @@ public class J13_SocialTests
 		End(pSession, strDir);
 	}
 
+	[Fact]
+	public void J15_LoginKeptAcrossARestartUntilLogout()
+	{
+		Session pSession = Home(out string strDir, true, "{\"friends\": [{\"id\": \"2002\", \"first_name\": \"Ann\"}], "
+			+ "\"apprequests\": [{\"id\": \"9001\", \"from\": {\"id\": \"2002\", \"name\": \"Ann\"}, \"data\": \"life~Send~1\", \"message\": \"sent a life\"}]}");
+		Run(pSession, "tap 540 893", "frames 60", "quit");	// Connect, then the app is closed
+		pSession = new Session(strDir);	// the next start, not connecting: the start's own calls fetch the requests and the friends
+		Assert.Contains("label \"sent you a life\"", Run(pSession, "frames 600", "tap 272 76", "frames 120", "screen"));
+		Assert.Contains("label \"Ann\"", Run(pSession, "tap 539 138", "frames 90", "tap 366 76", "frames 120", "screen"));
+		Run(pSession, "tap 539 138", "frames 90", "tap 602 42", "frames 120", "tap 300 658", "frames 30", "quit");	// logged out in the settings
+		pSession = new Session(strDir);
+		Assert.Contains("label \"Log in to Facebook to continue\"", Run(pSession, "frames 600", "tap 272 76", "frames 120", "screen"));
+		End(pSession, strDir);
+	}
+
 	// level 2 (a tutorial level, playable by following its hints) played to mission complete; the game's own preferences are written first
 	// the game's way (CALVILIO_Preference), standing for progress that takes very long to play: level 2 unlocked ("unlocklevelpointkey") and pPrefs
 	static Session LevelTwoDone(out string strDir, params (string strKey, object value)[] pPrefs)

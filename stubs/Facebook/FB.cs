@@ -1,4 +1,5 @@
-// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player (its page hands the game over, EngineHost.HandOver); the Graph server is a plain file in the data folder, facebook.json, holding the player's
+// Stand-in for the Facebook SDK for Unity (sign-in): Init succeeds, a login signs in one local player (its page hands the game over, EngineHost.HandOver) and is kept, as the SDK keeps
+// its access token, in facebook_token.txt in the data folder until LogOut, so Init at the next start finds the player logged in; the Graph server is a plain file in the data folder, facebook.json, holding the player's
 // friends and the app requests waiting for the player in the Graph API's shape (no file: no friends, no requests); app requests the game sends are kept there under "sent", a request the
 // game deletes leaves it; no likes; shares and invites succeed with nothing sent anywhere. Every call is logged.
 using System;
@@ -65,7 +66,14 @@ namespace Facebook.Unity
 
 		public static void Init(InitDelegate onInitComplete = null, HideUnityDelegate onHideUnity = null, string authResponse = null)
 		{
-			UnityEngine.EngineHost.Later(() => { IsInitialized = true; onInitComplete?.Invoke(); });
+			UnityEngine.EngineHost.Later(() =>
+			{
+				IsInitialized = true;
+				if (File.Exists(TokenPath))	// the login kept from an earlier start
+					AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalPlayerId, Permissions = File.ReadAllText(TokenPath).Split(',', StringSplitOptions.RemoveEmptyEntries) };
+				UnityEngine.Debug.Log("Facebook: init, " + (IsLoggedIn ? "logged in" : "logged out"));
+				onInitComplete?.Invoke();
+			});
 		}
 		public static void ActivateApp() { }
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null) => LogIn(permissions, callback);
@@ -74,10 +82,15 @@ namespace Facebook.Unity
 		{
 			List<string> granted = (AccessToken.CurrentAccessToken?.Permissions ?? new string[0]).Union(permissions ?? new string[0]).ToList();
 			AccessToken.CurrentAccessToken = new AccessToken { UserId = LocalPlayerId, Permissions = granted };
+			File.WriteAllText(TokenPath, string.Join(",", granted));
 			UnityEngine.EngineHost.HandOver();	// the login's page is another app: the game pauses and comes back
 			callback?.Invoke(new Result(new Dictionary<string, object> { { "user_id", LocalPlayerId }, { "granted_permissions", granted } }));
 		}
-		public static void LogOut() => AccessToken.CurrentAccessToken = null;
+		public static void LogOut() { AccessToken.CurrentAccessToken = null; File.Delete(TokenPath); }
+
+		/// <summary>The access token kept on the device: the granted permissions, comma-separated.</summary>
+		public const string TokenFile = "facebook_token.txt";
+		static string TokenPath => Path.Combine(UnityEngine.Application.persistentDataPath, TokenFile);
 
 		/// <summary>The Graph server's data: this file in the data folder, {"friends": [{"id", "first_name"}], "apprequests": [{"id", "from": {"id", "name"}, "data", "message"}]}.</summary>
 		public const string GraphFile = "facebook.json";
