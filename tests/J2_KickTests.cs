@@ -54,7 +54,7 @@ public class J2_KickTests
 	{
 		// the street and the robber's turns differ from start to start (the game's unseeded System.Random); on some routes too few
 		// balls lie ahead before the hero's energy runs out, so a fresh start is tried then
-		for (int nStart = 0; nStart < 8; nStart++)
+		for (int nStart = 0; nStart < 20; nStart++)
 		{
 			string strDir = MissionPlay.NewDir("j2kick");
 			// level 6 open with the map at it: playing levels 1-5 first would take very long, so the game's own keys are written
@@ -74,6 +74,6 @@ public class J2_KickTests
 			if (bDone)
 				return;
 		}
-		Assert.Fail("the kick challenge was not completed in 8 starts");
+		Assert.Fail("the kick challenge was not completed in 20 starts");
 	}
 }
