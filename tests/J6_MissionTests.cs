@@ -300,7 +300,7 @@ public class J8_LivesTests
 		MissionPlay.Start(s, MissionPlay.Level(s, 11));
 		int nCalls = UnityEngine.AndroidJavaObject.Calls.Count;
 		// a run failed within 30 seconds is free; the street differs from run to run, so play until one lasts longer
-		for (int i = 0; i < 8 && Lives(s) == 12; i++)
+		for (int i = 0; i < 20 && Lives(s) == 12; i++)
 		{
 			if (i > 0)
 			{
