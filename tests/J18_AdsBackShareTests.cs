@@ -119,8 +119,8 @@ public class J18_RunAdsTests
 	static void ChaseUntil(Session pSession, int nMode)
 	{
 		pSession.Execute("tap 504 722");	// Chase
-		for (int i = 0; i < 300 && J18_Start.Mode(pSession) != nMode; i++)	// a robber caught on the way is let go on with
-			foreach (string strCommand in J18_Start.Mode(pSession) == 4 ? new[] { "frames 60", "tap 564 420", "frames 90", "tap 320 700" } : new[] { "frames 10" })
+		for (int i = 0; i < 300 && J18_Start.Mode(pSession) != nMode; i++)	// a robber caught on the way is let go on with; the survive alert is declined (back)
+			foreach (string strCommand in J18_Start.Mode(pSession) == 4 ? new[] { "frames 60", "tap 564 420", "frames 90", "tap 320 700" } : J18_Start.Mode(pSession) == 3 ? new[] { "frames 30", "key escape", "frames 10" } : new[] { "frames 10" })
 				pSession.Execute(strCommand);
 		Assert.Equal(nMode, J18_Start.Mode(pSession));
 		pSession.Execute("frames 90");
