@@ -89,7 +89,7 @@ namespace Facebook.Unity
 		public static void LogOut() { AccessToken.CurrentAccessToken = null; File.Delete(TokenPath); }
 
 		/// <summary>The access token kept on the device: the granted permissions, comma-separated.</summary>
-		public const string TokenFile = "facebook_token.txt";
+		const string TokenFile = "facebook_token.txt";
 		static string TokenPath => Path.Combine(UnityEngine.Application.persistentDataPath, TokenFile);
 
 		/// <summary>The Graph server's data: this file in the data folder, {"friends": [{"id", "first_name"}], "apprequests": [{"id", "from": {"id", "name"}, "data", "message"}]}.</summary>
