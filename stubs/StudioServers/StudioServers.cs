@@ -1,6 +1,7 @@
 // Stand-in for the game studio's servers that WWW reaches (the score server, the version page, the ad info page): each answers from a plain file in the data folder.
 // The score server keeps scores.txt, one row a line "gametype id score level [name]" (gametype 0 chase, 1 mission; rows of other players may be written there by hand):
 // mode 2 posts the player's score, mode 4 answers the top rows with their ranks and the player's own row, mode 6 the rows of the friends the form lists and the top rows.
+// The pages are known by their host and the start of their file's name (gamescore_..., calvilio_unity_gamever.php, calvilio_intadinfo_...).
 // The version page answers the text of version.txt, the ad info page that of adinfo.txt. Without its file a server is down: its requests fail, as any other host's do.
 using System;
 using System.Collections.Generic;
@@ -11,11 +12,11 @@ namespace StudioServers
 	public static class Servers
 	{
 		public const string ScoresFile = "scores.txt", VersionFile = "version.txt", AdInfoFile = "adinfo.txt";
-		// the game's own pages (scheme, host and path, as the scripts write them)
-		const string ScorePage = "https://www.game-host.example/fb/android/igt_fbinfo_streetchaser/gamescore_streetchaser_1.php";
-		static readonly Dictionary<string, string> textPages = new Dictionary<string, string> {
-			{ "https://studio.example/apps/unity/calvilio_unity_gamever.php", VersionFile },
-			{ "https://ads.example/mobileads/php/calvilio_intadinfo_un_streetchaser_v2.php", AdInfoFile } };
+		// the game's own pages, known by host and by the start of their file's name (scheme, host and file as the scripts write them)
+		static readonly (string Host, string File, string Answers)[] pages = {
+			("https://www.game-host.example/", "gamescore_", ScoresFile),
+			("https://studio.example/", "calvilio_unity_gamever.php", VersionFile),
+			("https://ads.example/", "calvilio_intadinfo_", AdInfoFile) };
 
 		static string PathOf(string file) => Path.Combine(UnityEngine.Application.persistentDataPath, file);
 
@@ -23,9 +24,10 @@ namespace StudioServers
 		public static string Answer(string url, IList<KeyValuePair<string, string>> form)
 		{
 			string page = url.Split('?')[0];
-			if (page == ScorePage && File.Exists(PathOf(ScoresFile)))
-				return Scores(form ?? new List<KeyValuePair<string, string>>());
-			return textPages.TryGetValue(page, out string file) && File.Exists(PathOf(file)) ? File.ReadAllText(PathOf(file)).Trim() : null;
+			string file = pages.Where(p => page.StartsWith(p.Host) && Path.GetFileName(page).StartsWith(p.File)).Select(p => p.Answers).FirstOrDefault();
+			if (file == null || !File.Exists(PathOf(file)))
+				return null;
+			return file == ScoresFile ? Scores(form ?? new List<KeyValuePair<string, string>>()) : File.ReadAllText(PathOf(file)).Trim();
 		}
 
 		class Row { public string Type, Id, Name; public long Score; public int Level; }
