@@ -12,7 +12,7 @@ namespace StudioServers
 	public static class Servers
 	{
 		public const string ScoresFile = "scores.txt", VersionFile = "version.txt", AdInfoFile = "adinfo.txt";
-		// the game's own pages, known by host and by the start of their file's name (scheme, host and file as the scripts write them)
+		// each page: its host, the start of its file's name, the file that answers it
 		static readonly (string Host, string File, string Answers)[] pages = {
 			("https://www.game-host.example/", "gamescore_", ScoresFile),
 			("https://studio.example/", "calvilio_unity_gamever.php", VersionFile),
