@@ -454,6 +454,13 @@ public class CALVILIO_AdManager
 		this.Log("HandleInterstitialClosed event received");
 		// Request the next interstitial as soon as one closes, so one is usually ready by the time
 		// the interval has passed.
+		interstitial.Destroy();
+		interstitial = new InterstitialAd(andInterAdID);
+		interstitial.OnAdLoaded += HandleInterstitialLoaded;
+		interstitial.OnAdFailedToLoad += HandleInterstitialFailedToLoad;
+		interstitial.OnAdOpening += HandleInterstitialOpened;
+		interstitial.OnAdClosed += HandleInterstitialClosed;
+		interstitial.OnAdLeavingApplication += HandleInterstitialLeftApplication;
 		RequestInterstitial();
 
 	}

@@ -52,6 +52,7 @@ namespace GoogleMobileAds.Api
 	public class InterstitialAd : FullScreenAd
 	{
 		public InterstitialAd(string adUnitId) { }
+		public void Destroy() { }
 	}
 
 	public class RewardBasedVideoAd : FullScreenAd
