@@ -247,12 +247,12 @@ public class CALVILIO_EaseFunction
 	public static float Bounce_easeInOut(float fTime, float startVal, float endVal, float fDuration)
 	{
 		// Each half replays a full bounce at double speed and scaled by 0.5. The inner calls start
-		// from 0 and end at endVal, not endVal - startVal, so the result only spans the full
-		// offset when startVal is 0.
+		// from 0 and span endVal - startVal, so the two halves together cover the full
+		// offset.
 		if(fTime < fDuration/2)
-			return Bounce_easeIn(fTime * 2, 0, endVal, fDuration) * .5f + startVal;
+			return Bounce_easeIn(fTime * 2, 0, endVal - startVal, fDuration) * .5f + startVal;
 		else
-			return Bounce_easeOut(fTime * 2 - fDuration, 0, endVal, fDuration) * 0.5f + (endVal - startVal) *0.5f + startVal;
+			return Bounce_easeOut(fTime * 2 - fDuration, 0, endVal - startVal, fDuration) * 0.5f + (endVal - startVal) *0.5f + startVal;
 	}
 	
 	/// <summary>
@@ -302,9 +302,9 @@ public class CALVILIO_EaseFunction
 	public static float easeOutElastic(float t, float fBeginPos, float fTargetPos, float fDuration, float fAmplitude, float fPeriod)
 	{	
 		if(t ==0) return fBeginPos;  
-		// Returns fTargetPos at the end, while the general formula adds fBeginPos to fTargetPos,
-		// so the two only agree when fBeginPos is 0.
-		if((t /= fDuration) ==1) return fTargetPos; 
+		// Returns fBeginPos plus fTargetPos at the end, the same value the general formula
+		// approaches.
+		if((t /= fDuration) ==1) return fTargetPos + fBeginPos; 
 		
 		// The fPeriod passed in is always overwritten with 0.3 of the duration.
 		fPeriod = fDuration *0.3f;
