@@ -110,6 +110,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
             }
             else
             {
+                bProcessDeleteAppReqCall = false;
                 Start_Toast(CALVILIO_Constants.Tst_FreeLives);
             }
 
