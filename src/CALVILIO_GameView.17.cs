@@ -77,7 +77,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
 
 								// The name is read from fbList by userID only when UserFrndsInfo
 								// has that id. Otherwise the generic "Player" label is shown.
-								if(pFacebook.UserFrndsInfo!= null && pFacebook.UserFrndsInfo.ContainsKey(listAskLife[j].userID)){
+								if(pFacebook.UserFrndsInfo!= null && listAskLife[j].userID!=null && pFacebook.UserFrndsInfo.ContainsKey(listAskLife[j].userID)){
 									pCalvilio_Lable.DrawLable(rect_AskLifeNamePos.x+CALVILIO_UIcommonFunc.ScaleX(20),(tmpY) + (AskLifeScroll_BarHeight + AskLifeScroll_BarGap) * j+ PurchaseScroll_ProductNameGapFrmBar +CALVILIO_UIcommonFunc.ScaleY(3), rect_AskLifeNamePos.width, rect_AskLifeNamePos.height,fbList[listAskLife[j].userID].userName, CALVILIO_Constants.Font_Nunito_Bold, fontSz_fbName, Color.yellow, TextAnchor.MiddleCenter);
 								}else{
 									pCalvilio_Lable.DrawLable(rect_AskLifeNamePos.x+CALVILIO_UIcommonFunc.ScaleX(20),(tmpY) + (AskLifeScroll_BarHeight + AskLifeScroll_BarGap) * j+ PurchaseScroll_ProductNameGapFrmBar +CALVILIO_UIcommonFunc.ScaleY(3), rect_AskLifeNamePos.width, rect_AskLifeNamePos.height,"Player", CALVILIO_Constants.Font_Nunito_Bold, fontSz_fbName, Color.yellow, TextAnchor.MiddleCenter);
@@ -199,7 +199,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
 
 								// Shows the fbList name only when UserFrndsInfo has the id,
 								// otherwise "Player".
-								if(pFacebook.UserFrndsInfo!= null && pFacebook.UserFrndsInfo.ContainsKey(listSendLife[j].userID)){
+								if(pFacebook.UserFrndsInfo!= null && listSendLife[j].userID!=null && pFacebook.UserFrndsInfo.ContainsKey(listSendLife[j].userID)){
 									pCalvilio_Lable.DrawLable(rect_SendLifeNamePos.x+CALVILIO_UIcommonFunc.ScaleX(20),(tmpY) + (SendLifeScroll_BarHeight + SendLifeScroll_BarGap) * j+ PurchaseScroll_ProductNameGapFrmBar +CALVILIO_UIcommonFunc.ScaleY(3), rect_SendLifeNamePos.width, rect_SendLifeNamePos.height,fbList[listSendLife[j].userID].userName, CALVILIO_Constants.Font_Nunito_Bold, fontSz_fbName, Color.yellow, TextAnchor.MiddleCenter);
 								}else{
 									pCalvilio_Lable.DrawLable(rect_SendLifeNamePos.x+CALVILIO_UIcommonFunc.ScaleX(20),(tmpY) + (SendLifeScroll_BarHeight + SendLifeScroll_BarGap) * j+ PurchaseScroll_ProductNameGapFrmBar +CALVILIO_UIcommonFunc.ScaleY(3), rect_SendLifeNamePos.width, rect_SendLifeNamePos.height,"Player", CALVILIO_Constants.Font_Nunito_Bold, fontSz_fbName, Color.yellow, TextAnchor.MiddleCenter);
