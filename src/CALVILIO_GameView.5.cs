@@ -109,6 +109,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 						if (move_tym1 > 1f)
 						{
 							bfling = false;
+							dest_angle = HScam_cur_angle;
 						}
 					}
 					else
@@ -136,13 +137,13 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 		//hero scale increasing or decreasing at detected sides
 		for (; num < 5; num++)
 		{
-			float num3 = Mathf.Abs(HScam_cur_angle - (270f + (float)centre_character * 20f));
+			float num3 = Mathf.Abs(HScam_cur_angle - (270f + (float)num * 20f));
 			if (num3 <= num2)
 			{
 				// Scale peaks at 1.18 when exactly centred and falls to 1 at 18 degrees away; 9
 				// degrees off gives 1.09.
 				float num4 = (1f - num3 / num2) * 0.180000007f + 1f;
-				characters_List[centre_character].transform.localScale = new Vector3(num4, num4, num4);
+				characters_List[num].transform.localScale = new Vector3(num4, num4, num4);
 			}
 			else
 			{
