@@ -557,8 +557,8 @@ public partial class CALVILIO_Hero : MonoBehaviour , CALVILIO_PurchaseFlowListne
         }
         else if (!_AudioSource.isPlaying && nMusic == 0)
         {
-            // Not playing with music on: the delayed fade-in is scheduled again on each tick while
-            // this loop still runs.
+            // Not playing with music on: this loop ends and the delayed fade-in is scheduled once.
+            CancelInvoke("StopMusicWithFadeAndPlayAfterDelay");
             InvokeRepeating("PlayMusicWithFadeAfterDelay", 5f, 0.1f);
         }
         if (nMusic == 1)
