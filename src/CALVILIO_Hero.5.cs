@@ -183,6 +183,9 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 	private void heroine_DataSel(Vector3 pos, Quaternion rot)
 	{
+		if (Heroine != null) {
+			Heroine.SetActive (false);
+		}
 		Destroy(Heroine);
 		//Heroine Model assignment & animator assignment
 		if (nHeroIndex != 1) {
@@ -201,7 +204,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 		var_Herione_Animator.runtimeAnimatorController = (Resources.Load(CALVILIO_Constants.Path_Controller_Heroine) as RuntimeAnimatorController);
 		var_Herione_Animator.applyRootMotion = false;
 		// Found by name, so the new instance must already be named Heroine_String; any earlier
-		// Heroine destroyed above still exists until frame end and could be matched instead.
+		// Heroine destroyed above was deactivated first, so Find cannot match it.
 		Heroine_Wrist = GameObject.Find(CALVILIO_Constants.Heroine_String + CALVILIO_Constants.Path_Hero_Wrist);
 		setLayerToAllChildrens (Heroine, CALVILIO_Constants.layer_Characters);
 	}

@@ -70,9 +70,10 @@ namespace UnityEngine
 				var t = g.transform.FindExisting(parts.Skip(1));
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
-			if (all.Any(g => g.name == parts[0] && g.transform.FindExisting(parts.Skip(1)) != null)) return null; // exists but inactive
+			var root = all.FirstOrDefault(g => g.transform.parent == null && g.name == parts[0] && g.activeInHierarchy); // an active instance holds its prefab's children
+			if (root == null && all.Any(g => g.name == parts[0] && g.transform.FindExisting(parts.Skip(1)) != null)) return null; // exists but inactive
 			if (EngineHost.gone.Contains(parts[parts.Length - 1])) return null;
-			var root = all.FirstOrDefault(g => g.transform.parent == null && g.name == parts[0]);
+			if (root == null) root = all.FirstOrDefault(g => g.transform.parent == null && g.name == parts[0]);
 			if (root == null) root = new GameObject(parts[0]) { isPlaceholder = true };
 			return parts.Length == 1 ? root : root.transform.Find(string.Join("/", parts.Skip(1))).gameObject;
 		}
