@@ -109,7 +109,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 				fOffset = -PlayerObj.fTotalOffsetDeviation;
 			}
 		} else if (CALVILIO_AIPlayer.AI_offset_Laneoffset < centerOffset) {
-			if (offset_Laneoffset > -PlayerObj.fTotalOffsetDeviation / 2.0f) {
+			if (offset_Laneoffset <= centerOffset) {
 				fOffset = PlayerObj.fTotalOffsetDeviation;
 			} else {
 				fOffset = centerOffset;
