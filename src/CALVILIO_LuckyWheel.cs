@@ -321,6 +321,7 @@ public class CALVILIO_LuckyWheel : MonoBehaviour
 				
 				if(fWheel_RotationalAngle >= 357.6f && fWheel_RotationalAngle <= 359.0f) {
 					LuckyOfffer = value_str[9];
+					index = 9;
 				}
 				else {
 					LuckyOfffer = value_str[index];

@@ -246,6 +246,14 @@ public class J11_LuckyWheelTests
 		s.Execute("frames 60");
 		Assert.True((bool)ScreensPlay.Field(s.Static("CALVILIO_GameView", "pLuckyWheel"), "bNoSpinAlert"));
 		Assert.Equal(nCoins + (sPrize[1] == "Coins" ? nWon : 0), ScreensPlay.Coins(s));
+		// a wheel stopping just short of a full turn points at the last sector: its 5000 coins are shown and given
+		object pWheel = s.Static("CALVILIO_GameView", "pLuckyWheel");
+		pWheel.GetType().GetField("fWheel_RotationalAngle", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pWheel, 358f);
+		nCoins = ScreensPlay.Coins(s); nLives = ScreensPlay.Lives(s);
+		pWheel.GetType().GetMethod("LuckyItems_AddingAnimationSel").Invoke(pWheel, null);
+		Assert.Equal("5000 Coins", (string)ScreensPlay.Field(pWheel, "LuckyOfffer"));
+		Assert.Equal(nCoins + 5000, ScreensPlay.Coins(s));
+		Assert.Equal(nLives, ScreensPlay.Lives(s));
 		s.Execute("quit");
 
 		// a day later (the last spin's time written back a day, as a day's wait leaves it) a free spin comes
