@@ -211,6 +211,7 @@ public class CALVILIO_MapAPI
 		// progress.
 		sqlliteConn.DropTable<SQL_LevelStarCount>();
 		sqlliteConn.CreateTable<SQL_LevelStarCount>(CreateFlags.None);
+		getLevelStarCount();
 
 		nBtnEnableCount = 0;
 		CALVILIO_Preference.getInstance()._Set(kUnlockedLevelPointPrefs, nBtnEnableCount);
@@ -239,6 +240,7 @@ public class CALVILIO_MapAPI
             {
                 prevPos = pTouchPos;
                 touchBeganPos = pTouchPos;
+                diffPos = Vector2.zero;
 
             } else if (pTouchPhase == TouchPhase.Moved)
             {
@@ -304,8 +306,8 @@ public class CALVILIO_MapAPI
 	{
 		// Counts as a tap only if the touch ended within one button size of where it began, so a
 		// drag that scrolls never selects a level.
-		if (touchBeganPos.x <= pTouchPos.x && touchBeganPos.x + fPointWidth >= pTouchPos.x &&
-			touchBeganPos.y <= pTouchPos.y && touchBeganPos.y + fPointHeight >= pTouchPos.y)
+		if (Mathf.Abs(pTouchPos.x - touchBeganPos.x) <= fPointWidth &&
+			Mathf.Abs(pTouchPos.y - touchBeganPos.y) <= fPointHeight)
 		{
 			for (int i = 0; i < nNOOFLVLOBJ; i++)
 			{
