@@ -457,7 +457,8 @@ public partial class CALVILIO_PathInfo
 										int pEnd = pStart + nObjCnt;
 										// Check Adjacent Pattern Placing Condition ----------
 										// cond1) start End should not exceed crvPth length
-										if (pEnd < pathLength [pCurvePathID] - randomMinDist_RangeValue) {
+										if ((pEnd < pathLength [pCurvePathID] - randomMinDist_RangeValue)
+												&& (nPatternPlacedCount < nPatternPlacementDetails.GetLength (0))) {
 												// The collision range runs to the pattern's trailing
 												// gap as well, not only to pEnd.
 												if (!isSelectedPatternColllidedWithAlreadyPlacedObjects (pCurvePathID, pStart, (pEnd + pCALVILIO_PatternDataLoading.nPatternParams [patternID] [4] + 3f))) {
@@ -634,7 +635,8 @@ public partial class CALVILIO_PathInfo
 						int pStart1 = pStart + pCALVILIO_PatternDataLoading.nPatternParams [patternID] [4] + 3;
 						int pEnd = pStart1 + nObjCnt;
 
-						if (pEnd < pathLength [pathID] - pEndOffset) {
+						if ((pEnd < pathLength [pathID] - pEndOffset)
+								&& (nPatternPlacedCount < nPatternPlacementDetails.GetLength (0))) {
 								nPatternPlacementDetails [nPatternPlacedCount, 0] = pathID;
 								nPatternPlacementDetails [nPatternPlacedCount, 1] = patternID;
 								nPatternPlacementDetails [nPatternPlacedCount, 2] = nObjCnt;
