@@ -574,7 +574,7 @@ public partial class CALVILIO_PathInfo
                         v1.x = pointPos[nCurPathId, (nStartPointID), 0];
                         v1.y = pointPos[nCurPathId, (nStartPointID), 1];
                         v1.z = pointPos[nCurPathId, (nStartPointID), 2];
-                        if ((nStartPointID - 3) > 0)
+                        if ((nStartPointID - 3) >= 0)
                         {
                             v4.x = pointPos[nCurPathId, (nStartPointID - 3), 0];
                             v4.y = pointPos[nCurPathId, (nStartPointID - 3), 1];
