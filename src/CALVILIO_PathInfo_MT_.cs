@@ -558,6 +558,8 @@ public partial class CALVILIO_PathInfo
         PIDx = findPathBasedInput(currentPathIndex, bTraverseReverse, 1);
         if (PIDx[0] == -1) //If no such input return -1
             PIDx = findPathBasedInput(currentPathIndex, bTraverseReverse, 2);
+        if (PIDx[0] == -1)
+            return;
 
 
 
