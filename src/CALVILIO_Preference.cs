@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Linq;
+using System.Globalization;
 /// <summary>
 /// Stores settings in PlayerPrefs as "encoded@checksum". On a checksum mismatch, reads return the
 /// caller's default.
@@ -122,9 +123,9 @@ public class CALVILIO_Preference
                 string tempSValue = Convert.ToString(defaulValue);
                 if (tempSstr != "Null")
                 {
-                    string[] TempSplitedDataInfo = tempSstr.Split('@');
-                    string encodedStr = TempSplitedDataInfo[0];
-                    string storedCrc = TempSplitedDataInfo[1];
+                    int separatorIndex = tempSstr.LastIndexOf('@');
+                    string encodedStr = tempSstr.Substring(0, separatorIndex);
+                    string storedCrc = tempSstr.Substring(separatorIndex + 1);
                     long crcVal = CRC(encodedStr);
                     if (crcVal.ToString().Equals(storedCrc))
                     {
@@ -284,10 +285,11 @@ public class CALVILIO_Preference
             value = Math.Abs(value);
         }
         // Only the integer part is re-encoded; the fraction digits are kept as plain text after
-        // the '.'. The check depends on the current culture's decimal separator.
-        if ((string.Empty + value).Contains("."))
+        // the '.'. The value is written with the invariant culture, so the separator is always '.'.
+        string floatText = value.ToString(CultureInfo.InvariantCulture);
+        if (floatText.Contains("."))
         {
-            string Value = string.Empty + value;
+            string Value = floatText;
             string beforeDecimalValue = Value.Substring(CALVILIO_CommonConstants.zero, Value.IndexOf("."));
             string afterDecimalValue = Value.Substring(Value.IndexOf(".") + CALVILIO_CommonConstants.one, Value.Length - beforeDecimalValue.Length - CALVILIO_CommonConstants.one);
             Result += _Encode_Int(int.Parse(beforeDecimalValue));
@@ -337,8 +339,8 @@ public class CALVILIO_Preference
             string afterDecimalValue = Value.Substring(Value.IndexOf(".") + CALVILIO_CommonConstants.one, Value.Length - beforeDecimalValue.Length - CALVILIO_CommonConstants.one);
             int BeforeDecimalPart = _Decode_Int(beforeDecimalValue);
             string modifiedValue = BeforeDecimalPart + "." + afterDecimalValue;
-            // float.Parse uses the current culture, so the '.' separator must match it.
-            result = float.Parse(modifiedValue);
+            // float.Parse uses the invariant culture, matching the '.' written by _Encode_Float.
+            result = float.Parse(modifiedValue, CultureInfo.InvariantCulture);
         }
         else
         {

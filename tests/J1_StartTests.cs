@@ -38,6 +38,25 @@ public class J1_StartTests
 	}
 
 	[Fact]
+	public void SavedDecimalsReadBackTheSameOnACommaDecimalPhone()
+	{
+		string strDir = Path.Combine(Path.GetTempPath(), "j1_" + Guid.NewGuid().ToString("N"));
+		Session pSession = new Session(strDir);
+		Type t = pSession.Game.GetType("CALVILIO_Preference");
+		object pPrefs = t.GetMethod("getInstance").Invoke(null, null);
+		System.Globalization.CultureInfo pCulture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			t.GetMethod("_Set").MakeGenericMethod(typeof(float)).Invoke(pPrefs, new object[] { "volume", 2.5f });
+			Assert.Equal(2.5f, t.GetMethod("_Get").MakeGenericMethod(typeof(float)).Invoke(pPrefs, new object[] { "volume", 0f }));
+		}
+		finally { System.Globalization.CultureInfo.CurrentCulture = pCulture; }
+		pSession.Execute("quit");
+		Directory.Delete(strDir, true);
+	}
+
+	[Fact]
 	public void UpdateAlertShowsAtTheStartAfterANewerVersionIsFetched()
 	{
 		// the studio's version page (its stand-in's file) names a version above the app's: a start fetches it, the next start shows the alert
