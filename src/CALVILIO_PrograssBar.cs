@@ -90,8 +90,8 @@ public class CALVILIO_PrograssBar
 		  
         // Horizontal or Vertical mirror rectangle
 		GUI.DrawTextureWithTexCoords(new Rect(fillerX, fillerY, fillerCurWidth, fillerCurHeight), fillerTexture,
-					 new Rect((ImgCropX * mirroredRect.width), 
-								(ImgCropY * mirroredRect.y), 
+					 new Rect(mirroredRect.x + (ImgCropX * mirroredRect.width), 
+								mirroredRect.y + ((1f - ImgCropY - ImgCropHeight) * mirroredRect.height), 
 				ImgCropWidth * mirroredRect.width, ImgCropHeight * mirroredRect.height)); 
 		
 	}
