@@ -375,6 +375,7 @@ public class CALVILIO_RateIt : ButtonClickListner
             {
                 RateitNow();
                 setRateitFinished();
+                yield break;
 
             }
         }
