@@ -277,6 +277,10 @@ public class CALVILIO_Scroller
 			edgeEndPos.x = maxX;
 			flag = true;
 		}
+		else
+		{
+			edgeEndPos.x = x;
+		}
 		if (y < minY)
 		{
 			edgeEndPos.y = minY;
@@ -286,6 +290,10 @@ public class CALVILIO_Scroller
 		{
 			edgeEndPos.y = maxY;
 			flag = true;
+		}
+		else
+		{
+			edgeEndPos.y = y;
 		}
 		if (flag)
 		{
