@@ -26,7 +26,7 @@ public class CALVILIO_Sprites
 	public CALVILIO_Sprites(Texture Img, int TotFrameCnt, float animationTime, int rowCount, int columnCount, Rect imageDimension)
 	{
 		pSpriteImg = Img;
-		TotalFrames = rowCount * columnCount;
+		TotalFrames = TotFrameCnt;
 		nColumnCount = columnCount;
 		nRowCount = rowCount;
 		fTotAnimTime = animationTime;
