@@ -551,15 +551,18 @@ public class CALVILIO_SurpriseAIplayer : MonoBehaviour
         Standing_Pos = Vector3.zero;
         offset_Laneoffset = offsetRange[UnityEngine.Random.Range(0, offsetRange.Length)];
         nxtPathDet = new int[6];
-        // Idle placement is on a random neighbouring branch of the player's path. It keeps drawing
-        // branches until one exists, with no cap on attempts.
+        // Idle placement is on a random neighbouring branch of the player's path. If that draw
+        // gives no branch, each of the three branches is tried in turn, and with none the player's
+        // own path is used.
         nxtPathDet = phero.PlayerObj.findPathBasedInput(phero.PlayerObj.currentPathIndex, phero.PlayerObj.bTraverseReverse, UnityEngine.Random.Range(0, 3));
         int TryCount = 0;
-        while (nxtPathDet[0] == -1)
+        while (nxtPathDet[0] == -1 && TryCount < 3)
         {
-            nxtPathDet = phero.PlayerObj.findPathBasedInput(phero.PlayerObj.currentPathIndex, phero.PlayerObj.bTraverseReverse, UnityEngine.Random.Range(0, 3));
+            nxtPathDet = phero.PlayerObj.findPathBasedInput(phero.PlayerObj.currentPathIndex, phero.PlayerObj.bTraverseReverse, TryCount);
             TryCount++;
         }
+        if (nxtPathDet[0] == -1)
+            nxtPathDet[0] = phero.PlayerObj.currentPathIndex;
 
         nCurPathID = nxtPathDet[0];
         fDistfrmStart = DistanceSel();
@@ -1267,6 +1270,8 @@ public class CALVILIO_SurpriseAIplayer : MonoBehaviour
 
     void surprisePlayerThrowobj()//Throwing Pop-up AI player throw object
     {
+        if (ThrwObj == null || ThrwObj.GetComponent<Rigidbody>() != null)
+            return;
         float timeOfIn_path = 0.25f;
         float dist = Vector3.Distance(transform.position, phero.player.transform.position);
         float distOnPath;
@@ -1309,8 +1314,8 @@ public class CALVILIO_SurpriseAIplayer : MonoBehaviour
         direction.Normalize();
 
         // Adding the Rigidbody is what detaches the bottle from the wrist in Update. Update only
-        // snaps it to the wrist while no Rigidbody exists. Calling this twice would add a second
-        // Rigidbody.
+        // snaps it to the wrist while no Rigidbody exists. A later call returns early at the top
+        // once the bottle has been released.
         ThrwObj.AddComponent<Rigidbody>().velocity = direction * v;
         ThrwObj.GetComponent<Rigidbody>().isKinematic = false;
         ThrwObj.GetComponent<Rigidbody>().useGravity = true;
