@@ -93,7 +93,7 @@ public class CALVILIO_Textures
 			{
 				Matrix4x4 matrix = GUI.matrix;
 				GUIUtility.RotateAroundPivot(angle, new Vector2(ImgRect.x + ImgRect.width * pivot.x, ImgRect.y + ImgRect.height * pivot.y));
-				GUI.DrawTexture(new Rect(ImgRect.x - ImgRect.width / 2f, ImgRect.y - ImgRect.height / 2f, ImgRect.width, CALVILIO_UIcommonFunc.reScaleX(ImgRect.width) / CALVILIO_UIcommonFunc.reScaleY(ImgRect.height) * ImgRect.width), ImageDict[texKey]);
+				GUI.DrawTexture(new Rect(ImgRect.x - ImgRect.width / 2f, ImgRect.y - ImgRect.height / 2f, ImgRect.width, ImgRect.height), ImageDict[texKey]);
 				GUI.matrix = matrix;
 			}
 			else
