@@ -4,10 +4,10 @@ public class FPS : MonoBehaviour
 {
 	private float deltaTime;
 	
-	void FixedUpdate() 
+	void Update() 
 	{
-		// An exponential average with weight 0.1 smooths the jitter. It samples in FixedUpdate, so
-		// Time.deltaTime there is the fixed step.
+		// An exponential average with weight 0.1 smooths the jitter. It samples in Update, so
+		// Time.deltaTime there is the real frame time.
 		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
 	}
 	
