@@ -120,7 +120,7 @@ public partial class CALVILIO_Hero : MonoBehaviour,CALVILIO_PurchaseFlowListner
 		// Projectile range formula solved for speed: range = v²·sin(2θ)/g, so v = sqrt(range·g /
 		// sin(2θ)). With θ = 10°, sin(20°) ≈ 0.342, so a range of 8 under gravity 9.81 gives v ≈
 		// sqrt(8·9.81/0.342) ≈ 15.1. theta_Rad already holds 2θ.
-		float vel = Mathf.Sqrt(throwDist*-Physics.gravity.y/ Mathf.Sin(theta_Rad)); //calculating magntitude of force
+		float vel = Mathf.Sqrt(Mathf.Max(0.0f, throwDist)*-Physics.gravity.y/ Mathf.Sin(theta_Rad)); //calculating magntitude of force
 			
 		Vector3 dirtoString = new Vector3(end.x - start.x, end.y - start.y, end.z - start.z);
 		dirtoString.Normalize();
@@ -373,7 +373,7 @@ public partial class CALVILIO_Hero : MonoBehaviour,CALVILIO_PurchaseFlowListner
 							Vector3 end = new Vector3(tarPos.x, CALVILIO_Constants.HeroHeight / 2 , tarPos.z); //this is not the obj position: this is the position with offset
 							// Same range formula as the throw but with 15°: sin(30°) = 0.5, so v =
 							// sqrt(2·range·g). A range of 8 gives v ≈ 12.5.
-							float vel = Mathf.Sqrt(kickTarfindingDist * -Physics.gravity.y / Mathf.Sin(Mathf.Deg2Rad * (theta) * 2));
+							float vel = Mathf.Sqrt(Mathf.Max(0.0f, kickTarfindingDist) * -Physics.gravity.y / Mathf.Sin(Mathf.Deg2Rad * (theta) * 2));
 
 							Vector3 dirtoString = new Vector3(end.x - start.x, end.y - start.y, end.z - start.z);
 							dirtoString.Normalize();
