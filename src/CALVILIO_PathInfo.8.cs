@@ -168,7 +168,7 @@ public partial class CALVILIO_PathInfo : MonoBehaviour
             }
         }
         //if user want to reach nearest direction or middle direction
-        if (userIp == 0 && fMinAngle > 10)
+        if ((userIp == 0 && fMinAngle > 10) || fMinAngle == 9999)
         {
             return false;
         }
@@ -741,7 +741,7 @@ public partial class CALVILIO_PathInfo : MonoBehaviour
                         //now for next position
                         if ((i + 1) < pointCount[_curPathID])
                         {
-                            pos[1] = new Vector3(pointPos[_curPathID, (i), 0], pointPos[_curPathID, (i), 1], pointPos[_curPathID, (i), 2]);
+                            pos[1] = new Vector3(pointPos[_curPathID, (i + 1), 0], pointPos[_curPathID, (i + 1), 1], pointPos[_curPathID, (i + 1), 2]);
                         }
                         else
                         {
