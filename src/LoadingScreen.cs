@@ -29,6 +29,9 @@ public class LoadingScreen : MonoBehaviour
 
 	private void Awake()
 	{
+		// The data files write decimals with '.', so numbers are parsed with the invariant culture on
+		// every device.
+		System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
 		tempVal = 0f;
 		loadingBG = Resources.Load<Texture2D>("Images/LoadingScreen_BG");
 		loadingBarEmpty = Resources.Load<Texture2D>("Images/Character_White");

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Moves the level-map camera along points read from a file, driven by swipes with momentum, and
@@ -44,7 +45,7 @@ public class MapLevelCamMove
 
 		// The file holds four values per point and only the first three are used as x, y, z.
 		for (int i=0; i<=data.Count-3; i+=4) {
-			cameraPosList.Add(new Vector3(float.Parse(data[i]), float.Parse(data[i+1]), float.Parse(data[i+2])));
+			cameraPosList.Add(new Vector3(float.Parse(data[i], CultureInfo.InvariantCulture), float.Parse(data[i+1], CultureInfo.InvariantCulture), float.Parse(data[i+2], CultureInfo.InvariantCulture)));
 		}
 
 		// The last three points are kept separately for the intro glide. There must be at least
