@@ -128,11 +128,14 @@ public class lib_FaceBook
         }
 
 
-        sqlliteConn.CreateTable<SQL_FBFrndTable>(CreateFlags.None);
-        sqlliteConn.CreateTable<SQL_FBFrndTableChase>(CreateFlags.None);
-        sqlliteConn.CreateTable<SQL_FBFrndTableMission>(CreateFlags.None);
-        sqlliteConn.CreateTable<SQL_GlobalListTableChase>(CreateFlags.None);
-        sqlliteConn.CreateTable<SQL_GlobalListTableMission>(CreateFlags.None);
+        if (sqlliteConn != null)
+        {
+            sqlliteConn.CreateTable<SQL_FBFrndTable>(CreateFlags.None);
+            sqlliteConn.CreateTable<SQL_FBFrndTableChase>(CreateFlags.None);
+            sqlliteConn.CreateTable<SQL_FBFrndTableMission>(CreateFlags.None);
+            sqlliteConn.CreateTable<SQL_GlobalListTableChase>(CreateFlags.None);
+            sqlliteConn.CreateTable<SQL_GlobalListTableMission>(CreateFlags.None);
+        }
     }
 
 
@@ -1083,7 +1086,7 @@ public class lib_FaceBook
             Mission_Friends[test.ElementAt(i).userID].rank = i + 1;
         }
 
-        if (getMEUserID() != null && Mission_Friends[getMEUserID()].userName.Equals("Me"))
+        if (getMEUserID() != null && Mission_Friends.ContainsKey(getMEUserID()) && Mission_Friends[getMEUserID()].userName.Equals("Me"))
         {
             if (Mission_Friends.Count > 5 && Mission_Friends[getMEUserID()].rank <= 5)
             {
@@ -1971,6 +1974,10 @@ public class lib_FaceBook
                 GetDataFailed(0);
             }
         }
+        else if (GetDataFailed != null)
+        {
+            GetDataFailed(0);
+        }
     }
 
 
@@ -2513,7 +2520,10 @@ public class lib_FaceBook
         }
         else
         {
-            PromptForPublishPermissions(null, null, null);
+            if (FBLoginFailed != null)
+            {
+                FBLoginFailed();
+            }
         }
     }
 }
