@@ -21,7 +21,7 @@ namespace Player
 
 		// street paths: corner points (x z) in waypoint order, path NN in row NN (street layout of scene 1); path 25 starts with a short step, the robbing scene's runners join it at its second waypoint;
 		// path 29 starts at its joint with 3 and 14 and ends heading straight into path 13; the two are long enough for level 4's tiring robber to be caught on them
-		// (CALVILIO_Hero.19.cs, mission 3); path 2 loops south of 29 between the same joints
+		// (CALVILIO_Hero.LevelUpAndMissionChecks.cs, mission 3); path 2 loops south of 29 between the same joints
 		static readonly string[] Streets = {
 			"2 76 36 76", "39 76 74.5 76 74.5 40.5", "37.5 111.5 37.5 80 74.5 80 74.5 111.5", "76 113 78.5 113 78.5 39 76 39",
 			"-38 39 -42 39 -42 -35 -38 -35", "39 -35 44.5 -35 44.5 2 39 2", "-35 76 -1 76", "37.5 74.5 37.5 70.5 0.5 70.5 0.5 74.5",
