@@ -239,7 +239,7 @@ public partial class CALVILIO_GameView : MonoBehaviour , ButtonClickListner , CA
                         // Faces up to the one reached pop in over 0.35 s; the rest pop in faster,
                         // over 0.15 s.
                         if (nCurBustedFaceIdx < pHero.nAIPlayerIndex)
-                        { fTotTime = (float)3.5f / 10f; }
+                        { fTotTime = 3.5f / 10f; }
 
                         // The scale eases from 4 down to 1. The rect below is centred on the slot:
                         // offset = width/2 - width/2*scale. Example: width 40 at scale 4 gives an
@@ -1307,7 +1307,7 @@ public partial class CALVILIO_GameView : MonoBehaviour , ButtonClickListner , CA
                             pCalvilio_Textures.DrawTexture(CALVILIO_Constants._GreyOverLay, new Rect(0f, 0, Screen.width, Screen.height), false);
                             // Scales from the top-left pivot (5, 5), so the leaderboard board
                             // grows out of its corner.
-                            float temp2 = pAnim_HS_LeaderBoard.easeFunctions((float)0.01f, (float)1f, 1f, (int)eJTween_Ease.easeInOutSine);
+                            float temp2 = pAnim_HS_LeaderBoard.easeFunctions(0.01f, 1f, 1f, (int)eJTween_Ease.easeInOutSine);
                             GUIUtility.ScaleAroundPivot(new Vector2(temp2, temp2), new Vector2(5f, 5f));
                             if (bleaderboardHSbtnClick)
                             {
@@ -1617,7 +1617,7 @@ public partial class CALVILIO_GameView : MonoBehaviour , ButtonClickListner , CA
             {
                 // The pause panel y is multiplied by the scale, so it drops from near y 0 to its
                 // place.
-                float temp2 = pAnim_HS_menuBG.easeFunctions((float)0.01f, (float)1f, 1f, (int)eJTween_Ease.easeOutBackAndReset);
+                float temp2 = pAnim_HS_menuBG.easeFunctions(0.01f, 1f, 1f, (int)eJTween_Ease.easeOutBackAndReset);
                 pCalvilio_Textures.DrawTexture(CALVILIO_Constants._Pause_Bg, new Rect(rect_PausescreenBG.x, rect_PausescreenBG.y * temp2, rect_PausescreenBG.width, rect_PausescreenBG.height), false);
                 pCalvilio_Lable.DrawLable(new Rect((rect_PausescreenBG.x + rect_PausescreenBG.width / 2 - CALVILIO_UIcommonFunc.ScaleX(120) / 2), (rect_PausescreenBG.y + CALVILIO_UIcommonFunc.ScaleY(10)) * temp2, CALVILIO_UIcommonFunc.ScaleX(120), CALVILIO_UIcommonFunc.ScaleY(40)), CALVILIO_Constants.Paused, CALVILIO_Constants.Font_alpha_echo, (int)CALVILIO_UIcommonFunc.ScaleX(20), TextAnchor.MiddleCenter, false, Color.yellow, 0, Color.yellow, new Vector2(1,1), Color.black);
 

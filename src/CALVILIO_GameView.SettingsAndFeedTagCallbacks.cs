@@ -47,7 +47,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
     {
         // Eases the scale from 0.01 up to 1 with a bounce, so the prompt pops open instead of
         // appearing at full size.
-        float animtime = (float)pAnim_MailBox.easeFunctions(0.01f, 1, 1, (int)CALVILIO_EaseType.bounceOutFunction);
+        float animtime = pAnim_MailBox.easeFunctions(0.01f, 1, 1, (int)CALVILIO_EaseType.bounceOutFunction);
         // Scales around the centre of the mailbox window rect, so the prompt grows from that point
         // and not from the screen origin.
         GUIUtility.ScaleAroundPivot(new Vector2(animtime, animtime), new Vector2((rect_MailBoxWin.x + (rect_MailBoxWin.width * 0.5f)), (rect_MailBoxWin.y + (rect_MailBoxWin.height * 0.5f))));
@@ -67,7 +67,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
         pCalvilio_Textures.DrawTexture(CALVILIO_Constants._GreyOverLay, new Rect(0, 0, Screen.width, Screen.height));
         // Ani_x is the panel's horizontal slide offset this frame; every element below adds it so
         // the whole panel moves as one.
-        float Ani_x = (float)pAnim_HS_menuBG.easeFunctions(SettingWindow_SrcAnim, SettingWindow_DestAnim, 1, (int)CALVILIO_EaseType.bounceOutFunction) ;
+        float Ani_x = pAnim_HS_menuBG.easeFunctions(SettingWindow_SrcAnim, SettingWindow_DestAnim, 1, (int)CALVILIO_EaseType.bounceOutFunction) ;
         // Once the closing (reverse) slide has finished, the panel stops drawing but the nickname
         // and language windows still draw, so a child window left open outlives the panel.
         if (pAnim_HS_menuBG.isAnimFinished() && pAnim_HS_menuBG.getIsReverse())
@@ -280,7 +280,7 @@ public partial class CALVILIO_GameView : MonoBehaviour,ButtonClickListner,CALVIL
         pCalvilio_Textures.DrawTexture(CALVILIO_Constants._GreyOverLay, new Rect(0.0f, 0.0f, Screen.width, Screen.height));
         float Ani_Y = 0f;
         // Slides the banner down from 280 scaled units above its resting place to 0.
-        Ani_Y = (float)pAnim_GAchievement.easeFunctions(0f - CALVILIO_UIcommonFunc.ScaleY(280f), CALVILIO_UIcommonFunc.ScaleY(0f), (float)1, (int)CALVILIO_EaseType.bounceOutFunction);
+        Ani_Y = pAnim_GAchievement.easeFunctions(0f - CALVILIO_UIcommonFunc.ScaleY(280f), CALVILIO_UIcommonFunc.ScaleY(0f), 1f, (int)CALVILIO_EaseType.bounceOutFunction);
         // After the reverse slide ends, the alert flag is cleared so the pop-up stops drawing from
         // the next frame.
         if (pAnim_GAchievement.isAnimFinished() && pAnim_GAchievement.getIsReverse())

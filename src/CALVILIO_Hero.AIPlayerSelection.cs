@@ -345,21 +345,21 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
             int LocalAIPlayerID = int.Parse(strFile[0]);
             string Name = strFile[1];
             int Intelligence = int.Parse(strFile[2]);
-            float BaseSpeed = (float)(float.Parse(strFile[3]));
-            float MaxSpeed = (float)(float.Parse(strFile[4]));
-            float MinSpeed = (float)(float.Parse(strFile[5]));
+            float BaseSpeed = float.Parse(strFile[3]);
+            float MaxSpeed = float.Parse(strFile[4]);
+            float MinSpeed = float.Parse(strFile[5]);
 
-            float Speed_Acceleration = (float)(float.Parse(strFile[6]));
-            float SpeedDeAcclnFactorPerSeconds = (float)(float.Parse(strFile[7]));
+            float Speed_Acceleration = float.Parse(strFile[6]);
+            float SpeedDeAcclnFactorPerSeconds = float.Parse(strFile[7]);
 
-            float EnergyDec_MinValue = (float)(float.Parse(strFile[8]));
-            float EnergyDec_MaxValue = (float)(float.Parse(strFile[9]));
+            float EnergyDec_MinValue = float.Parse(strFile[8]);
+            float EnergyDec_MaxValue = float.Parse(strFile[9]);
 
-            float Energy_IncValue = (float)(float.Parse(strFile[10]));
-            float prevSpd_Speed_Prop = (float)(float.Parse(strFile[11]));
+            float Energy_IncValue = float.Parse(strFile[10]);
+            float prevSpd_Speed_Prop = float.Parse(strFile[11]);
 
-            float AI_Visble_InA_Path = (float)(float.Parse(strFile[12]));
-            float AI_Visble_InA_Radius = (float)(float.Parse(strFile[13]));
+            float AI_Visble_InA_Path = float.Parse(strFile[12]);
+            float AI_Visble_InA_Radius = float.Parse(strFile[13]);
 
 
             int staticObjPlacingProb = int.Parse(strFile[14]);
@@ -367,7 +367,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 
 
             int dynamicObj_Placing_Prob = int.Parse(strFile[16]);
-            float dynamicObj_Kick_Adj_Fac = (float)(float.Parse(strFile[17]));
+            float dynamicObj_Kick_Adj_Fac = float.Parse(strFile[17]);
 
 
             int nVehicle_SelProb = int.Parse(strFile[18]);

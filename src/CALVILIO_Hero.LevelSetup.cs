@@ -1244,7 +1244,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
         CALVILIO_Constants.splPowers_Chase_placedObj = new float[4, 4];
         CALVILIO_Constants.splPowers_Chase_LastPlacedTime = Time.time;
 
-        CALVILIO_Constants.Interval_Coin = (float)60;
+        CALVILIO_Constants.Interval_Coin = 60f;
 
         PlayerObj.ShowGiven_Streets(PlayerObj.currentPathIndex, PlayerObj.bTraverseReverse, true);
 

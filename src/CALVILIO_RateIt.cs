@@ -265,8 +265,8 @@ public class CALVILIO_RateIt : ButtonClickListner
     /// </summary>
     void setRateitFinished()
     {
-        nRateItFinished = (int)1;
-        CALVILIO_Preference.getInstance()._Set(PREF_RateIt_Finished, (int)nRateItFinished);
+        nRateItFinished = 1;
+        CALVILIO_Preference.getInstance()._Set(PREF_RateIt_Finished, nRateItFinished);
 
         nRateAlertWindow = 3;
         bShowRateItAlert = false;

@@ -21,7 +21,7 @@ public class lib_FaceBook
     /// Read from preferences when the object is created, so the last sign-in status survives
     /// restarts. The values are as in the comment.
     /// </summary>
-    public int status = CALVILIO_Preference.getInstance()._Get<int>(kFBLISTSTATUS, (int)0); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+    public int status = CALVILIO_Preference.getInstance()._Get<int>(kFBLISTSTATUS, 0); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
     public int nPicSize = 64;
     public int nTotUserLim = 100;
 
@@ -231,7 +231,7 @@ public class lib_FaceBook
     public void FBLogin(Action FBLoginCompleted = null, Action FBLoginFailed = null)
     {
         status = 1;
-        CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)1);
+        CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 1);
 
         FB.LogInWithReadPermissions(readPermissions, delegate (ILoginResult result)
             {
@@ -272,7 +272,7 @@ public class lib_FaceBook
                         if (FBLoginCompleted != null)
                         {
                             status = 2;
-                            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)2);
+                            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 2);
                             FBLoginCompleted();
                         }
                     });
@@ -282,7 +282,7 @@ public class lib_FaceBook
                     if (FBLoginFailed != null)
                     {
                         status = 3;
-                        CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)3);
+                        CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 3);
                         FBLoginFailed();
                     }
 
@@ -1339,7 +1339,7 @@ public class lib_FaceBook
             Debug.Log(www.error);
 
             status = 6;
-            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
             yield break;
         }
 
@@ -1366,7 +1366,7 @@ public class lib_FaceBook
             Debug.Log(www.error);
 
             status = 6;
-            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
             yield break;
         }
 
@@ -2311,7 +2311,7 @@ public class lib_FaceBook
             }
 
             status = 0;
-            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)0); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 0); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
 
         }
     }
@@ -2326,7 +2326,7 @@ public class lib_FaceBook
         if (FB.IsLoggedIn)
         {
             status = 4;
-            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)4); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 4); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
 
             string fbURL = "/me/friends?fields=id,first_name,picture.width(" + nPicSize + ").height(" + nPicSize + ")&limit=" + nTotUserLim;
 
@@ -2389,7 +2389,7 @@ public class lib_FaceBook
                 else
                 {
                     status = 6;
-                    CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+                    CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 6); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
                     if (getFBFriendsListEmpty != null)
                     {
                         getFBFriendsListEmpty();
@@ -2422,7 +2422,7 @@ public class lib_FaceBook
                 loadFBFriendsPicSucess();
             }
             status = 5;
-            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, (int)5); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
+            CALVILIO_Preference.getInstance()._Set<int>(kFBLISTSTATUS, 5); // 0 - nothing, 1 - Access token ok, 2 - login ok, 3 - login failed, 4 - friends list ok, 5 - temporary friends list ok, 6 - list building failed
         }
     }
 
