@@ -172,7 +172,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	{
 		// A free spin is granted only when no spins are left and a full day (86400 seconds) has
 		// passed since the last spin was used or granted.
-		if((nLuckyWheel_SpinCount <= 0) && (CALVILIO_GameView.currentTimeSecs() - fLuckyWheel_Spin_AddedTime >= 86400))//Time is equal or greater than a day.
+		if((nLuckyWheel_SpinCount <= 0) && (CALVILIO_GameView.currentTimeSecs() - fLuckyWheel_Spin_AddedTime >= CALVILIO_Constants.secsInADay_86400))//Time is equal or greater than a day.
 		{
 			add_LuckyWheel_SpinCount(1);
 			fLuckyWheel_Spin_AddedTime = CALVILIO_GameView.currentTimeSecs();
@@ -232,7 +232,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 		}
 		
 		// Reading the countdown also grants the spin once a day has passed.
-		if(CALVILIO_GameView.currentTimeSecs() - fLuckyWheel_Spin_AddedTime  >= 86400 )// ready to add the count.
+		if(CALVILIO_GameView.currentTimeSecs() - fLuckyWheel_Spin_AddedTime  >= CALVILIO_Constants.secsInADay_86400 )// ready to add the count.
 		{
 			bCanAdd_Spin();
 		}

@@ -504,7 +504,7 @@ public partial class CALVILIO_Hero : MonoBehaviour, CALVILIO_PurchaseFlowListner
 	//added for storing current star level (1.xx)
 	public int nStar_Current = -1;
 
-	int dailyChallenge_Interval = 86400;
+	int dailyChallenge_Interval = CALVILIO_Constants.secsInADay_86400;
 
 
 	//Varibales for NeededPosPlacement
