@@ -17,8 +17,8 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 		centre_character = (int)Mathf.Round((HScam_cur_angle - HScam_start_angle) / 20f);
 		HS_selectionCamera.transform.LookAt(new Vector3(0f, -1000.49f, 0f));
 		tmp_phase = touch_phase;
-		int num = 0;
-		float num2 = 18f;
+		int nHero = 0;
+		float fScaleRange = 18f;
 		if (!bLeaderBoardbtnClick && !bFBbtnClick && !bGoogleLbbtnClick && !bHS_allshare && !bHS_settings && !bHS_moregames && !bHS_about)
 		{
 			if (mov_btn)
@@ -135,19 +135,19 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
 
 
 		//hero scale increasing or decreasing at detected sides
-		for (; num < 5; num++)
+		for (; nHero < 5; nHero++)
 		{
-			float num3 = Mathf.Abs(HScam_cur_angle - (270f + (float)num * 20f));
-			if (num3 <= num2)
+			float fAngleFromHero = Mathf.Abs(HScam_cur_angle - (270f + (float)nHero * 20f));
+			if (fAngleFromHero <= fScaleRange)
 			{
 				// Scale peaks at 1.18 when exactly centred and falls to 1 at 18 degrees away; 9
 				// degrees off gives 1.09.
-				float num4 = (1f - num3 / num2) * 0.180000007f + 1f;
-				characters_List[num].transform.localScale = new Vector3(num4, num4, num4);
+				float fScale = (1f - fAngleFromHero / fScaleRange) * 0.180000007f + 1f;
+				characters_List[nHero].transform.localScale = new Vector3(fScale, fScale, fScale);
 			}
 			else
 			{
-				characters_List[num].transform.localScale = new Vector3(base.transform.localScale.x, base.transform.localScale.y, base.transform.localScale.z);
+				characters_List[nHero].transform.localScale = new Vector3(base.transform.localScale.x, base.transform.localScale.y, base.transform.localScale.z);
 			}
 		}
 

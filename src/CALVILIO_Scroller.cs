@@ -266,16 +266,16 @@ public class CALVILIO_Scroller
 
 	public void checkOutOfEdge(float x, float y, float minX, float maxX, float minY, float maxY)
 	{
-		bool flag = false;
+		bool bOutOfEdge = false;
 		if (x < minX)
 		{
 			edgeEndPos.x = minX;
-			flag = true;
+			bOutOfEdge = true;
 		}
 		else if (x > maxX)
 		{
 			edgeEndPos.x = maxX;
-			flag = true;
+			bOutOfEdge = true;
 		}
 		else
 		{
@@ -284,18 +284,18 @@ public class CALVILIO_Scroller
 		if (y < minY)
 		{
 			edgeEndPos.y = minY;
-			flag = true;
+			bOutOfEdge = true;
 		}
 		else if (y > maxY)
 		{
 			edgeEndPos.y = maxY;
-			flag = true;
+			bOutOfEdge = true;
 		}
 		else
 		{
 			edgeEndPos.y = y;
 		}
-		if (flag)
+		if (bOutOfEdge)
 		{
 			fEdgeTimeInterval = 0f;
 			edgeStartPos.x = x;
@@ -344,40 +344,40 @@ public class CALVILIO_Scroller
 
 	public float getFlingX()
 	{
-		float num = easeOutQuad(fFlingTimeInterval, 0f, flingVelocity.x, fFlingTotTmeInterval);
-		num = mStartPos.x + num;
-		if (num < mMinMaxX.x - fEdgeDistance)
+		float fPos = easeOutQuad(fFlingTimeInterval, 0f, flingVelocity.x, fFlingTotTmeInterval);
+		fPos = mStartPos.x + fPos;
+		if (fPos < mMinMaxX.x - fEdgeDistance)
 		{
-			num = mMinMaxX.x - fEdgeDistance;
-			flingPos.x = num;
+			fPos = mMinMaxX.x - fEdgeDistance;
+			flingPos.x = fPos;
 			fFlingTimeInterval = fFlingTotTmeInterval;
 		}
-		else if (num > mMinMaxX.y + fEdgeDistance)
+		else if (fPos > mMinMaxX.y + fEdgeDistance)
 		{
-			num = mMinMaxX.y + fEdgeDistance;
-			flingPos.x = num;
+			fPos = mMinMaxX.y + fEdgeDistance;
+			flingPos.x = fPos;
 			fFlingTimeInterval = fFlingTotTmeInterval;
 		}
-		return num;
+		return fPos;
 	}
 
 	public float getFlingY()
 	{
-		float num = easeOutQuad(fFlingTimeInterval, 0f, flingVelocity.y, fFlingTotTmeInterval);
-		num = mStartPos.y + num;
-		if (num < mMinMaxY.x - fEdgeDistance)
+		float fPos = easeOutQuad(fFlingTimeInterval, 0f, flingVelocity.y, fFlingTotTmeInterval);
+		fPos = mStartPos.y + fPos;
+		if (fPos < mMinMaxY.x - fEdgeDistance)
 		{
-			num = mMinMaxY.x - fEdgeDistance;
+			fPos = mMinMaxY.x - fEdgeDistance;
 			fFlingTimeInterval = fFlingTotTmeInterval;
-			flingPos.y = num;
+			flingPos.y = fPos;
 		}
-		else if (num > mMinMaxY.y + fEdgeDistance)
+		else if (fPos > mMinMaxY.y + fEdgeDistance)
 		{
-			num = mMinMaxY.y + fEdgeDistance;
+			fPos = mMinMaxY.y + fEdgeDistance;
 			fFlingTimeInterval = fFlingTotTmeInterval;
-			flingPos.y = num;
+			flingPos.y = fPos;
 		}
-		return num;
+		return fPos;
 	}
 
 	private float lineartwean(float t, float fCurrentPos, float fTargetPos, float fDuration)
@@ -387,17 +387,17 @@ public class CALVILIO_Scroller
 
 	private float easeInQuad(float t, float fBeginPos, float fTargetPos, float fDuration)
 	{
-		float num = fTargetPos - fBeginPos;
-		float num2 = t / fDuration;
-		t = num2;
-		return num * num2 * t + fBeginPos;
+		float fChange = fTargetPos - fBeginPos;
+		float fNormTime = t / fDuration;
+		t = fNormTime;
+		return fChange * fNormTime * t + fBeginPos;
 	}
 
 	private float easeOutQuad(float t, float fBeginPos, float fTargetPos, float fDuration)
 	{
-		float num = -(fTargetPos - fBeginPos);
-		float num2 = t / fDuration;
-		t = num2;
-		return num * num2 * (t - 2f) + fBeginPos;
+		float fChange = -(fTargetPos - fBeginPos);
+		float fNormTime = t / fDuration;
+		t = fNormTime;
+		return fChange * fNormTime * (t - 2f) + fBeginPos;
 	}
 }
