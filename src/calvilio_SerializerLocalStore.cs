@@ -1,14 +1,16 @@
 using UnityEngine;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Runtime.Serialization;
 using System;
+using System.Linq;
 
 public class calvilio_SerializerLocalStore
 {
 	#region FileMgr
 	/// <summary>
-	/// Returns null when the file is missing, cannot be read, or holds a different type. Exceptions
-	/// are logged, not thrown.
+	/// Returns null when the file is missing, cannot be read, holds a different type or names a type
+	/// that SaveTypesBinder refuses. Exceptions are logged, not thrown.
 	/// </summary>
 	public static T Load<T>(string _filenameWithExtension) where T : class
 	{
@@ -22,6 +24,7 @@ public class calvilio_SerializerLocalStore
 				{
 					System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter =
 						new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					formatter.Binder = new SaveTypesBinder { pGameAssembly = typeof(T).Assembly };
 					Debug.Log("Read file " + filename + " is sucess " + stream.Length);
 					return formatter.Deserialize(stream) as T;
 				}
@@ -76,4 +79,30 @@ public class calvilio_SerializerLocalStore
 		}
 	}
 	#endregion
+
+	/// <summary>
+	/// Lets the formatter make only the game's own types, primitives, enums, strings and the generic
+	/// collections and arrays of those, so an altered save file cannot name any other type.
+	/// </summary>
+	class SaveTypesBinder : SerializationBinder
+	{
+		public System.Reflection.Assembly pGameAssembly;
+
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type pType = Type.GetType(typeName + ", " + assemblyName);
+			if (pType == null || !isAllowed(pType))
+				throw new SerializationException("Type not allowed in a save file : " + typeName);
+			return pType;
+		}
+
+		bool isAllowed(Type pType)
+		{
+			if (pType.IsArray)
+				return isAllowed(pType.GetElementType());
+			if (pType.IsGenericType)
+				return (pType.Assembly == pGameAssembly || pType.Namespace == "System.Collections.Generic") && pType.GetGenericArguments().All(isAllowed);
+			return pType.Assembly == pGameAssembly || pType.IsPrimitive || pType.IsEnum || pType == typeof(string) || pType == typeof(decimal) || pType == typeof(DateTime);
+		}
+	}
 }
