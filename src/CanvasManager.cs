@@ -53,9 +53,6 @@ public static class CanvasManager
 	
 	public static void enableCanvas(int canvasObjEnum,bool val)
 	{
-		(canvasList[canvasObjEnum]).SetActive(true);
-		// Any invalid index has already failed on the unguarded access just above, so this check
-		// is reached only with a valid index.
 		if(canvasObjEnum < canvasList.Count && canvasObjEnum >= 0)
 		{
 			if(val)
