@@ -35,7 +35,7 @@ public partial class CALVILIO_GameView : MonoBehaviour, ButtonClickListner, CALV
                 int chsScore = CALVILIO_Preference.getInstance()._Get("CHASE_LEADERBOARD_ID", 0);
                 if (chsScore < _score)
                 {
-                    pLeaderBoard.OnAddScoreToLeaderBorad("CHASE_LEADERBOARD_ID", _score);
+                    pLeaderBoard.OnAddScoreToLeaderBorad(Android_GPGSIds.leaderboard_chase_leaders, _score);
                     CALVILIO_Preference.getInstance()._Set("CHASE_LEADERBOARD_ID", _score);
                 }
             }

@@ -193,6 +193,7 @@ public class J4_FailReviveTests
 		Assert.Contains("label \"Score\"", strOver);
 		Assert.Contains("Images/UI/Replay_btn", strOver);
 		Assert.True(ChasePlay.Pref(CALVILIO_Constants.playerPref_HighScore_Chase, 0) > 0);
+		Assert.Contains(UnityEngine.SocialPlatforms.Local.Reports, r => r.Item1 == "score" && r.Item2 == "LEADERBOARD_ID_CHASE_LEADERS");	// on the chase's board
 		if (strOver.Contains("Rate your experience"))
 		{
 			s.Execute("frames 120");	// the rate prompt (after a robber caught on the way) slides in, is closed and slides out
