@@ -52,8 +52,8 @@ public class CALVILIO_AnimStatesCntrler : MonoBehaviour
         fjmpFeetPosFrPit = ((pHero.player.transform.position.y));
         fJumpNormalizeTime = 0.464f;
         fSlideNormalizeTime = 0.526f;
-        // Step per update so a jump covers the hero's height over half the jump's normalized
-        // length. Example: y 0, height 2 gives (2 / 0.232) / 100, about 0.086.
+        // Step per 1/60 s (Update scales it by the frame's time) so a jump covers the hero's height
+        // over half the jump's normalized length. Example: y 0, height 2 gives (2 / 0.232) / 100, about 0.086.
         fJumpIncreseFactor = ((pHero.player.transform.position.y + CALVILIO_Constants.HeroHeight) / (fJumpNormalizeTime / 2.0f)) / (100);
         // The slide uses a quarter of the hero's height, so the head dips less than a jump lifts
         // the feet.
@@ -136,16 +136,16 @@ public class CALVILIO_AnimStatesCntrler : MonoBehaviour
                 }
                 fjmpFeetPosFrPit = pHero.player.transform.position.y + CALVILIO_Constants.HeroHeight;
                 // Rises for the first half of the jump and falls after it; the fall step is 1.5
-                // times the rise step.
+                // times the rise step, both per 1/60 s.
                 if (HeroAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime <= (fAnimNormStrtTime + (fJumpNormalizeTime / 2)))
                 {
-                    feetPos  += fJumpIncreseFactor * 4;
-                    HeadPos += fJumpIncreseFactor * 4;
+                    feetPos  += fJumpIncreseFactor * 4 * Time.deltaTime * 60f;
+                    HeadPos += fJumpIncreseFactor * 4 * Time.deltaTime * 60f;
                 }
                 else
                 {
-                    feetPos -= fJumpIncreseFactor * 6; ;
-                    HeadPos -= fJumpIncreseFactor * 6;
+                    feetPos -= fJumpIncreseFactor * 6 * Time.deltaTime * 60f; ;
+                    HeadPos -= fJumpIncreseFactor * 6 * Time.deltaTime * 60f;
                 }
 
             }
@@ -167,11 +167,11 @@ public class CALVILIO_AnimStatesCntrler : MonoBehaviour
                     {
                         HeadPos =  pHero.player.transform.position.y + CALVILIO_Constants.HeroHeight;
                     }
-                    HeadPos  -= fslideIncreseFactor * 5;
+                    HeadPos  -= fslideIncreseFactor * 5 * Time.deltaTime * 60f;
                 }
                 else
                 {
-                    HeadPos  += fslideIncreseFactor * 6;
+                    HeadPos  += fslideIncreseFactor * 6 * Time.deltaTime * 60f;
                     // While rising back up, the head never passes standing height.
                     if (HeadPos >= (pHero.player.transform.position.y + CALVILIO_Constants.HeroHeight))
                     {
