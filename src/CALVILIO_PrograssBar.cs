@@ -108,8 +108,8 @@ public class CALVILIO_PrograssBar
 	}
 	
 	/// <summary>
-	/// Resets the current filler size but not the Initial_ values, so the next draw call recomputes
-	/// the size from the dimensions given to the constructor.
+	/// Sets the current filler size and the Initial_ values, so the next draw call recomputes the
+	/// size from these dimensions.
 	/// </summary>
 	public void setDimensions(Rect containerDimension, Rect fillerDimension)
 	{ 
@@ -122,5 +122,10 @@ public class CALVILIO_PrograssBar
 		fillerY = fillerDimension.y;
 		fillerCurWidth = fillerDimension.width;
 		fillerCurHeight = fillerDimension.height;
+		
+		Initial_fillerX = fillerDimension.x;
+		Initial_fillerWidth = fillerDimension.width;
+		Initial_fillerY = fillerDimension.y;
+		Initial_fillerHeight = fillerDimension.height;
 	}
 }
