@@ -42,7 +42,7 @@ public class CALVILIO_Preference
         switch (tempCase)
         {
             case 0:
-                int valueAsInt = Convert.ToInt32(value);
+                long valueAsInt = Convert.ToInt64(value);
                 string tempStr = _Encode_Int(valueAsInt);
                 long crcValue = CRC(tempStr);
                 tempStr = tempStr + "@" + crcValue.ToString();
@@ -84,7 +84,7 @@ public class CALVILIO_Preference
                 // "Null" marks an absent key, so a stored text equal to "Null" would also read as
                 // absent.
                 string tempStr = PlayerPrefs.GetString(key, "Null");
-                int tempIInt = Convert.ToInt32(defaulValue);
+                long tempIInt = Convert.ToInt64(defaulValue);
                 if(tempStr != "Null")
                 {
                     string[] TempSplitedDataInfo = tempStr.Split('@');
@@ -98,8 +98,7 @@ public class CALVILIO_Preference
                         tempIInt = _Decode_Int(encodedStr);
                     }
                 }
-                // Convert.ChangeType turns the int back into T, so a short or long T can overflow
-                // or be narrowed.
+                // Convert.ChangeType turns the long back into T, so an int or short T can overflow.
                 returnValue = (T)Convert.ChangeType(tempIInt, typeof(T));
                 break;
             case 1:
@@ -177,7 +176,7 @@ public class CALVILIO_Preference
     }
 
     /// <summary>
-    /// int, short and long share case 0 and are stored as Int32. Types not listed fall to case 3
+    /// int, short and long share case 0 and are stored as Int64. Types not listed fall to case 3
     /// and are stored through ToString().
     /// </summary>
     private int getDataType<T>(T type)
@@ -204,32 +203,32 @@ public class CALVILIO_Preference
     /// Writes digits in base 29 from the key alphabet, least significant first. The loop exits at
     /// value &lt;= 29, so a final value of exactly 29 becomes key[29].
     /// </summary>
-    private string _Encode_Int(int value)
+    private string _Encode_Int(long value)
     {
         int _length = 29;
         string Result = string.Empty;
         if (value < 0)
         {
             Result = "-";
-            // Math.Abs throws for int.MinValue.
+            // Math.Abs throws for long.MinValue.
             value = Math.Abs(value);
         }
 
         if (value >= 0)
         {
-            int remainder = CALVILIO_CommonConstants.zero;
+            long remainder = CALVILIO_CommonConstants.zero;
             do
             {
                 remainder = value % _length;
                 value = value / _length;
 
-                Result += key.ElementAt(remainder);
+                Result += key.ElementAt((int)remainder);
 
             } while (value > _length);
 
             if (value > 0)
             {
-                Result += key.ElementAt(value);
+                Result += key.ElementAt((int)value);
             }
         }
 
@@ -240,7 +239,7 @@ public class CALVILIO_Preference
     /// Reads digits least significant first. A letter maps to its code minus 97 plus 10, which only
     /// matches the key alphabet for lowercase letters.
     /// </summary>
-    private int _Decode_Int(string value)
+    private long _Decode_Int(string value)
     {
         bool isNegative = false;
         if (value.StartsWith("-"))
@@ -251,18 +250,18 @@ public class CALVILIO_Preference
         int _base = 29;
         int count = value.Length;
         int digit;
-        int result = CALVILIO_CommonConstants.zero;
+        long result = CALVILIO_CommonConstants.zero;
         for (int iterator = CALVILIO_CommonConstants.zero; iterator < count; iterator++)
         {
             if (char.IsDigit(value.ElementAt(iterator)) == false)
             {
                 // Example: "b1" gives 11 + 1 * 29 = 40.
                 digit = value.ElementAt(iterator) - 97 + 10;
-                result += (int)(digit * Math.Pow(_base, iterator));
+                result += (long)(digit * Math.Pow(_base, iterator));
             }
             else
             {
-                result += (int)(int.Parse(string.Empty + value.ElementAt(iterator)) * Math.Pow(_base, iterator));
+                result += (long)(int.Parse(string.Empty + value.ElementAt(iterator)) * Math.Pow(_base, iterator));
             }
             
         }
@@ -337,7 +336,7 @@ public class CALVILIO_Preference
             string Value = string.Empty + value;
             string beforeDecimalValue = Value.Substring(CALVILIO_CommonConstants.zero, Value.IndexOf("."));
             string afterDecimalValue = Value.Substring(Value.IndexOf(".") + CALVILIO_CommonConstants.one, Value.Length - beforeDecimalValue.Length - CALVILIO_CommonConstants.one);
-            int BeforeDecimalPart = _Decode_Int(beforeDecimalValue);
+            long BeforeDecimalPart = _Decode_Int(beforeDecimalValue);
             string modifiedValue = BeforeDecimalPart + "." + afterDecimalValue;
             // float.Parse uses the invariant culture, matching the '.' written by _Encode_Float.
             result = float.Parse(modifiedValue, CultureInfo.InvariantCulture);
